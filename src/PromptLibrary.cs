@@ -1,0 +1,70 @@
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using System.Windows.Forms;
+using static Vectors;
+
+namespace StructCAD {
+    public class PromptLibrary {
+        private DrawingLibrary lib;
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="library"></param>
+        public PromptLibrary(DrawingLibrary library) {
+            lib = library;
+        }
+
+        /// <summary>
+        /// Get a point vector
+        /// </summary>
+        /// <param name="message"></param>
+        /// <returns></returns>
+        public vec GetPointVector(string message, Form form = null, bool hidden = false) {
+            // With hidden set the caller owns the form's visibility and this method leaves it
+            // alone.
+            if (form != null && !hidden) form.Hide();
+            PromptPointOptions promptPointOptions = new PromptPointOptions(message);
+            PromptPointResult pt_prompt = lib.document.Editor.GetPoint(promptPointOptions);
+            // A cancel returns the origin, so callers cannot tell it from a real pick at 0,0,0; on
+            // cancel the form also stays hidden.
+            if (pt_prompt.Status == PromptStatus.Cancel) return new vec(0, 0, 0);
+            vec vec1 = point_from_pt3d(pt_prompt.Value);
+            if (form != null && !hidden) form.Show();
+            return vec1;
+        }
+
+        /// <summary>
+        /// Get a point corner
+        /// </summary>
+        /// <param name="message1"></param>
+        /// <param name="message2"></param>
+        /// <param name="check"></param>
+        /// <returns></returns>
+        public vec[] GetPointCorners(string message1, string message2, bool check = true) {
+            vec vec1, vec2;
+            PromptPointOptions promptPointOptions = new PromptPointOptions(message1);
+            PromptPointResult pt_prompt = lib.document.Editor.GetPoint(promptPointOptions);
+            if (pt_prompt.Status != PromptStatus.OK) return null;
+            vec1 = point_from_pt3d(pt_prompt.Value);
+            // The corner rubber band starts from the first picked point.
+            PromptCornerOptions cornerOptions = new PromptCornerOptions(message2, pt_prompt.Value);
+            PromptPointResult corner_prompt = lib.document.Editor.GetCorner(cornerOptions);
+            if (corner_prompt.Status != PromptStatus.OK) return null;
+            vec2 = point_from_pt3d(corner_prompt.Value);
+            if (check) {
+                // With check on, the second corner must lie right of or level with and strictly
+                // below the first, e.g. first (0,10) and second (5,2) pass; anything else shows a
+                // message and returns null, as a cancel does.
+                if (vec2.y >= vec1.y || vec2.x < vec1.x) {
+                    MessageBox.Show("Wrong point selection!");
+                    return null;
+                }
+            }
+            var output = new vec[] { vec1, vec2 };
+            return output;
+        }
+    }
+}
