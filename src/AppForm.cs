@@ -1,7 +1,3 @@
-using Autodesk.AutoCAD.Interop;
-using functions;
-using lib;
-using libDrawing;
 using System;
 using System.Linq;
 using System.Windows.Forms;
@@ -973,6 +969,7 @@ namespace StructCAD
                 Button8.Enabled = true;
                 Button9.Enabled = true;
                 Button10.Enabled = true;
+                Button11.Enabled = true;
                 Button12.Enabled = true;
                 Button13.Enabled = true;
                 Button14.Enabled = true;
@@ -990,6 +987,7 @@ namespace StructCAD
             Button8.Enabled = false;
             Button9.Enabled = false;
             Button10.Enabled = false;
+            Button11.Enabled = false;
             Button12.Enabled = false;
             Button13.Enabled = false;
             Button14.Enabled = false;
@@ -1134,6 +1132,7 @@ namespace StructCAD
         {
             this.Close();
             AutoView form = new AutoView(library, main_object);
+            main_object.AutoViewForm = form;
             form.Show();
             form.Focus();
         }
@@ -1157,7 +1156,7 @@ namespace StructCAD
         {
             // Defaults are loaded into the library. The slab controls pick them up the next time
             // the form becomes visible or the Slabs tab is selected.
-            library.load_defaults();
+            library.load_defaults(null);
             MessageBox.Show("Settings loaded successfully");
         }
 

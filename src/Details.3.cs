@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static Vectors;
+using static StructCAD.Vectors;
 using Newtonsoft.Json;
 
 namespace StructCAD
@@ -478,8 +478,7 @@ namespace StructCAD
                 this.steel_layer = column_settings.steel_layer;
                 this.dim_layer = column_settings.dim_layer;
                 this.dim_style = column_settings.dim_style;
-                // text_style is filled from the text layer setting, not a text style setting.
-                this.text_style = column_settings.text_layer;
+                this.text_style = column_settings.text_style;
                 
                 this.text_layer = column_settings.text_layer;
                 this.hatch_style = column_settings.hatch_style;

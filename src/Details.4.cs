@@ -130,10 +130,10 @@ namespace StructCAD
                 Vec sec_pt1 = mark_pt.copy().translateX(-150);
                 Vec sec_pt2 = mark_pt.copy().translateX(150 + section_pt_x * 2);
 
-                lib.drawSectionMark(sec_pt1, sec_pt1.copy().translateX(-200), 100, scale, lib.GetLayer(leader_layer), lib.GetLayer(text_layer), lib.GetTextStyle(text_style_bigger), Math.PI/2, -1, leader_distance: -1, control_pt:null, use_control_pt:false);
+                lib.drawSectionMark(sec_pt1, sec_pt1.copy().translateX(-200), 100, scale, lib.GetLayer(leader_layer), lib.GetLayer(text_layer), lib.GetTextStyle(text_style_bigger), Math.PI/2, -1, text_translate_f: -1, t_dir: null, no_commit: false);
 
 
-                lib.drawSectionMark(sec_pt2, sec_pt2.copy().translateX(200), 100, scale, lib.GetLayer(leader_layer), lib.GetLayer(text_layer), lib.GetTextStyle(text_style_bigger), Math.PI / 2, 1, leader_distance: 1, control_pt: null, use_control_pt: false);
+                lib.drawSectionMark(sec_pt2, sec_pt2.copy().translateX(200), 100, scale, lib.GetLayer(leader_layer), lib.GetLayer(text_layer), lib.GetTextStyle(text_style_bigger), Math.PI / 2, 1, text_translate_f: 1, t_dir: null, no_commit: false);
                 // footing_spacing is twice the half-width the marks need plus 1500, with at least
                 // 1500 each side, so the next footing drawn does not overlap these marks.
                 footing_spacing = Math.Max(sec_pt2.copy().translateX(200).distance(center) + 1500-(length/2), 1500) * 2;

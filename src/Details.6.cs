@@ -3,12 +3,7 @@ using Autodesk.AutoCAD.EditorInput;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static StructCAD.Global;
-using static StructCAD.Material;
-using static StructCAD.Section;
 using static StructCAD.Vectors;
-using static UnitsEnglish;
-using Vectors;
 using StructCAD;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -212,7 +207,7 @@ namespace StructCAD
                                     string A1_desc = ftg.lib.Footing_Settings.floor_slab_description;
                                     lib.drawLabel2(pt1_dsc.copy().translateX(hatch_width / 2), pt1_dsc.copy().translateY(slab + 100), -1 * 125, lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style), A1_desc, null, false);
                                     vec pt3_dsc = stub1_n_base_pt.copy().translate(new vec(50, -1 * slab - ftg.lib.Footing_Settings.hardcore / 2, 0));
-                                    string A2_desc = ftg.lib.Footing_Settings.floor_slab_description;
+                                    string A2_desc = ftg.lib.Footing_Settings.hardcore_description;
                                     lib.drawLabel2(pt3_dsc, pt3_dsc.copy().translateX(-150), -1 * 125, lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style), A2_desc, null, false);
                                     // With a single column there is no later call to close the
                                     // slab, so the slab is carried from face B to the far end of

@@ -4,9 +4,8 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Internal;
 using System.Collections.Generic;
-using StructCAD.settings;
+using static StructCAD.settings;
 using System.Windows.Forms;
-using StructCAD.reinforcement;
 using System.IO;
 using static StructCAD.Vectors;
 using Newtonsoft.Json;
@@ -751,7 +750,7 @@ namespace StructCAD
         /// selector 0 keeps every selected entity, 1 keeps model space entities, and 2 keeps
         /// entities in the paper space block. Any other value returns an empty list.
         /// </summary>
-        public List<Entity> selectAll(int selector = 1)
+        public List<Entity> selectAll(int selector = 0)
         {
             Document doc = this.document;
             Database db1 = database;
@@ -811,12 +810,9 @@ namespace StructCAD
         {
             return selectAll(2);
         }
-        /// <summary>
-        /// Uses selector 0, so entities on layouts are included as well.
-        /// </summary>
         public List<Entity> selectAll_Model()
         {
-            return selectAll(0);
+            return selectAll(1);
         }
 
         public void focusAutoCADView()
@@ -1522,6 +1518,29 @@ namespace StructCAD
                         }
                     }
 
+                }
+
+                tr.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Moves the entities on original_layer to target_layer; among them dimensions take
+        /// dim_style and texts take text_style. A null argument changes nothing.
+        /// </summary>
+        public void adjustWithLayers(List<Entity> entities, LayerTableRecord original_layer, LayerTableRecord target_layer, DimStyleTableRecord dim_style, TextStyleTableRecord text_style)
+        {
+            if (original_layer == null) { return; }
+            document.LockDocument();
+            using (Transaction tr = this.create_transition())
+            {
+                foreach (Entity entity in entities)
+                {
+                    Entity dbobj = (Entity)tr.GetObject(entity.Id, OpenMode.ForWrite);
+                    if (dbobj.LayerId != original_layer.Id) { continue; }
+                    if (target_layer != null) { dbobj.LayerId = target_layer.Id; }
+                    if (dbobj is Dimension dim && dim_style != null) { dim.DimensionStyle = dim_style.Id; }
+                    if (dbobj is DBText text && text_style != null) { text.TextStyleId = text_style.Id; }
                 }
 
                 tr.Commit();

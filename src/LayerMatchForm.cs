@@ -1,5 +1,4 @@
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Windows;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

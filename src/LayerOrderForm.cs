@@ -216,7 +216,8 @@ namespace StructCAD
             if (TemplateList.Items.Count <= 0 || TemplateList.SelectedIndex == -1) { return; }
             int id = int.Parse(TemplateList.SelectedItem.ToString().Split(':')[0]);
             settings.layerOrderTemplate tmp = get_template(id);
-            tmp.copy(library);
+            templates.Add(tmp.copy(library));
+            generateIds();
             loadOrders();
             if (TemplateList.Items.Count > 0) { TemplateList.SelectedIndex = TemplateList.Items.Count - 1; }
             loadActivateTemplate();

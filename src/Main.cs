@@ -7,32 +7,14 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.GraphicsInterface;
-using Autodesk.AutoCAD.LayerManager;
-using Autodesk.AutoCAD.PlottingServices;
-using settings;
-using jigLibrary;
-using PlateLibrary;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using bricksCAD;
-using static bricksCAD.Vectors;
-using static bricksCAD.Colours;
-using static bricksCAD.Lines;
-using static bricksCAD.Voids;
-using static bricksCAD.Hatches;
-using static bricksCAD.Arcs;
-using static bricksCAD.Borders;
-using static bricksCAD.Ellipses;
-using static bricksCAD.Points;
-using static bricksCAD.Solids;
 using Point3d = Autodesk.AutoCAD.Geometry.Point3d;
 using Vector3d = Autodesk.AutoCAD.Geometry.Vector3d;
 using Matrix3d = Autodesk.AutoCAD.Geometry.Matrix3d;
-using Field = Autodesk.AutoCAD.DatabaseServices.Field;
 using System.CodeDom;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using Autodesk.AutoCAD.GraphicsSystem;
 
 
 namespace StructCAD
@@ -282,7 +264,7 @@ namespace StructCAD
             pPtResFrom = library.document.Editor.GetPoint(pPtOptFrom);
             if (pPtResFrom.Status == PromptStatus.Cancel) { return; }
 
-            jigLibrary.GridJig jig = new jigLibrary.GridJig(library, (pPtResFrom.Value).point_from_pt3d());
+            jigLibrary.GridJig jig = new jigLibrary.GridJig(library, Vectors.point_from_pt3d(pPtResFrom.Value));
 
             PromptResult pResult;
             pResult = null;
@@ -347,7 +329,7 @@ namespace StructCAD
             pPtResFrom = library.document.Editor.GetPoint(pPtOptFrom);
             if (pPtResFrom.Status == PromptStatus.Cancel) { return; }
 
-            jigLibrary.DonutJig jig = new jigLibrary.DonutJig(library, (pPtResFrom.Value).point_from_pt3d());
+            jigLibrary.DonutJig jig = new jigLibrary.DonutJig(library, Vectors.point_from_pt3d(pPtResFrom.Value));
 
             PromptResult pResult;
             do
@@ -379,7 +361,7 @@ namespace StructCAD
             pPtResFrom = library.document.Editor.GetPoint(pPtOptFrom);
             if (pPtResFrom.Status == PromptStatus.Cancel) { return; }
 
-            jigLibrary.SectionHatchJig jig = new jigLibrary.SectionHatchJig(new Autodesk.AutoCAD.DatabaseServices.Polyline(), library, (pPtResFrom.Value).point_from_pt3d());
+            jigLibrary.SectionHatchJig jig = new jigLibrary.SectionHatchJig(new Autodesk.AutoCAD.DatabaseServices.Polyline(), library, Vectors.point_from_pt3d(pPtResFrom.Value));
 
             PromptResult pResult;
             pResult = null;
@@ -454,7 +436,7 @@ namespace StructCAD
             // shows at the pick.
             text.Position = pPtResFrom.Value;
 
-            jigLibrary.TextJig jig = new jigLibrary.TextJig(text, library, (pPtResFrom.Value).point_from_pt3d());
+            jigLibrary.TextJig jig = new jigLibrary.TextJig(text, library, Vectors.point_from_pt3d(pPtResFrom.Value));
 
             PromptResult pResult = library.document.Editor.Drag(jig);
 
@@ -668,9 +650,10 @@ namespace StructCAD
             pKeyRes = library.document.Editor.GetKeywords(pKeyOpts);
             string res = "";
 
-            if (pKeyRes.Status == PromptStatus.Keyword) { res = pKeyRes.StringResult.ToString(); }
+            // GetKeywords answers a chosen keyword with OK, as the jigs' keyword prompts read it.
+            if (pKeyRes.Status == PromptStatus.OK) { res = pKeyRes.StringResult.ToString(); }
             if (pKeyRes.Status == PromptStatus.Cancel) { return; }
-            // An empty result covers every status other than Keyword and Cancel, so nothing is
+            // An empty result covers every status other than OK and Cancel, so nothing is
             // changed.
             if (res == "") { return; }
             double val = 0.0;

@@ -3,7 +3,7 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using System.Windows.Forms;
-using static Vectors;
+using static StructCAD.Vectors;
 
 namespace StructCAD {
     public class PromptLibrary {

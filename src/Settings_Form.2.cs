@@ -8,7 +8,6 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.Windows;
 using acad = Autodesk.AutoCAD.ApplicationServices.Application;
 using _Color = Autodesk.AutoCAD.Colors.Color;
 
@@ -276,8 +275,8 @@ namespace StructCAD
                 general_settings.gridline_layer = this.get_combox_value(general_settings.gridline_layer, this.general_gridline_layer);
                 general_settings.hatch_style = this.get_combox_value(general_settings.hatch_style, this.general_hatch_layer);
                 general_settings.text_style = this.get_combox_value(general_settings.text_style, this.general_text_style);
-                general_settings.section_text_style = this.get_combox_value(general_settings.grid_text_style, this.general_grid_text_style);
-                general_settings.grid_text_style = this.get_combox_value(general_settings.section_text_style, this.general_section_text_style);
+                general_settings.section_text_style = this.get_combox_value(general_settings.section_text_style, this.general_section_text_style);
+                general_settings.grid_text_style = this.get_combox_value(general_settings.grid_text_style, this.general_grid_text_style);
                 general_settings.dim_style = this.get_combox_value(general_settings.dim_style, this.general_dim_style);
                 general_settings.cover = this.get_double(this.general_concrete_cover.Text, general_settings.cover);
                 string value = general_settings.Stringify();

@@ -10,7 +10,6 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.ApplicationServices;
 using DB = Autodesk.AutoCAD.DatabaseServices;
 using GE = Autodesk.AutoCAD.Geometry;
-using static StructCAD.doc;
 using Acad = Autodesk.AutoCAD;
 
 namespace StructCAD

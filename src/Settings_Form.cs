@@ -314,15 +314,14 @@ namespace StructCAD
         public Settings_Form(DrawingLibrary library)
         {
             this.library = library;
-            // The caption is the title, two spaces and the document name, for example "Settings:
-            // Drawing1.dwg". library is dereferenced here, so it must be non-null when the form is
-            // built.
-            this.Text = this.title + ":  " + library.document.Name;
             // Closing the drawing closes this form as well.
             this.library.DrawingClosing += new EventHandler(this.closeHander);
 
             // The controls exist only after this call, so loadSettings must follow it.
             InitializeComponent();
+            // The caption is the title, two spaces and the document name, for example "Settings:
+            // Drawing1.dwg". It is set after InitializeComponent, which sets its own caption.
+            this.Text = this.title + ":  " + library.document.Name;
             loadSettings();
         }
 
@@ -508,8 +507,8 @@ namespace StructCAD
                 
                 selected = values[0];
             }
-            // Items are added to whatever the box already holds. In this code each box is filled
-            // once, from the constructor.
+            // The box is refilled on every load, so names are not repeated after Import or Reset.
+            view.Items.Clear();
             foreach (var val in values)
             {
                 view.Items.Add(val);

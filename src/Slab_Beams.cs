@@ -3,7 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using StructCAD.settings;
+using static StructCAD.settings;
 
 
 namespace StructCAD

@@ -8,7 +8,6 @@ using Autodesk.AutoCAD.EditorInput;
 using System.Collections.Generic;
 using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.GraphicsInterface;
-using Autodesk.AutoCAD.DatabaseServices.Filters;
 using System.Runtime.Remoting.Services;
 using Newtonsoft.Json;
 using Vec = StructCAD.Vectors.vec;
@@ -1172,7 +1171,7 @@ namespace StructCAD
                 this.steel_layer = fSettings.steel_layer;
                 this.dim_layer = fSettings.dim_layer;
                 this.dim_style = fSettings.dim_style;
-                this.text_style = fSettings.text_layer;
+                this.text_style = fSettings.text_style;
                 this.text_layer = fSettings.text_layer;
                 this.hatch_style = fSettings.hatch_style;
                 this.leader_layer = fSettings.leader_layer;

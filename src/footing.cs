@@ -132,6 +132,7 @@ namespace StructCAD
                 T2_spacing = ftg.T2_spacing;
                 B1_spacing = ftg.B1_spacing;
                 B2_spacing = ftg.B2_spacing;
+                B1_str = "T" + B1; B2_str = "T" + B2; T1_str = "T" + T1; T2_str = "T" + T2;
 
                 depth = ftg.depth;
                 width = ftg.width;
@@ -142,7 +143,7 @@ namespace StructCAD
                 // starts at the footing centre before its saved data is applied.
                 foreach (string strl in ftg.stubs)
                 {
-                    stub_column sc = new stub_column(length / 2, width / 2, this);
+                    stub_column sc = new stub_column(length / 2, width / 2, this, "");
                     sc.load_from_string(strl, this, sectionTable);
                     stubs.Add(sc);
                 }
@@ -358,9 +359,7 @@ namespace StructCAD
                 steel_layer = sett.steel_layer;
                 dim_layer = sett.dim_layer;
                 dim_style = sett.dim_style;
-                // text_style is filled from the settings' text layer name, so it follows that
-                // value rather than a separate style setting.
-                text_style = sett.text_layer;
+                text_style = sett.text_style;
                 text_layer = sett.text_layer;
                 hatch_style = sett.hatch_style;
                 leader_layer = sett.leader_layer;

@@ -8,13 +8,12 @@ using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Colors;
-using Autodesk.AutoCAD.Windows;
 using Autodesk.AutoCAD.GraphicsInterface;
 
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using StructCAD.Details;
-using StructCAD.Vectors;
+using static StructCAD.Details;
+using static StructCAD.Vectors;
 
 namespace StructCAD
 {
@@ -559,6 +558,7 @@ namespace StructCAD
                 store.has_top_slab = get_bool(row.Cells[11].Value.ToString(), store.has_top_slab);
                 store.top_slab_depth_left = get_double(row.Cells[12].Value.ToString(), store.top_slab_depth_left);
                 store.top_slab_depth_right = get_double(row.Cells[13].Value.ToString(), store.top_slab_depth_right);
+                store.storey_offset = get_double(row.Cells[14].Value.ToString(), store.storey_offset);
                 return 0;    
             }
             return -1;
@@ -621,8 +621,6 @@ namespace StructCAD
                 row.Cells[11].Value = store.has_top_slab;
                 row.Cells[12].Value = store.top_slab_depth_left;
                 row.Cells[13].Value = store.top_slab_depth_right;
-                // Cell 14 is filled for display, but UpdateStoreyInfo never reads it back, so
-                // storey_offset is not changed from the grid.
                 row.Cells[14].Value = store.storey_offset;
             }
         }

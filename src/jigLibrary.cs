@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.DatabaseServices.Filters;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Colors;
@@ -12,10 +11,8 @@ using Autodesk.AutoCAD.GraphicsInterface;
 
 using System.Diagnostics.Tracing;
 using System.Security.Cryptography;
-using Autodesk.AutoCAD.Windows;
 using Autodesk.AutoCAD.Internal;
 
-using BlockReference = Autodesk.AutoCAD.DatabaseServices.BlockReference;
 using Polyline = Autodesk.AutoCAD.DatabaseServices.Polyline;
 using Exception = System.Exception;
 using acApp = Autodesk.AutoCAD.ApplicationServices.Application;
@@ -25,7 +22,6 @@ using static StructCAD.Vectors;
 using System.CodeDom;
 using System.ComponentModel;
 using System.Dynamic;
-using Autodesk.AutoCAD.LayerManager;
 using System.Text.RegularExpressions;
 
 

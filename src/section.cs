@@ -1,14 +1,12 @@
 using System;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Autodesk;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Geometry;
 namespace StructCAD
 {
     using static Vectors;
-    using static lib;
 
     public partial class Details
     {
@@ -53,7 +51,7 @@ namespace StructCAD
                     STR_steel_layer = ftg_settings.steel_layer;
                     STR_dim_layer = ftg_settings.dim_layer;
                     STR_dim_style = ftg_settings.dim_style;
-                    STR_text_style = ftg_settings.text_layer;
+                    STR_text_style = ftg_settings.text_style;
                     STR_text_layer = ftg_settings.text_layer;
                     STR_hatch_style = ftg_settings.hatch_style;
                 }
@@ -65,11 +63,11 @@ namespace StructCAD
                     // This polyline is only a boundary for the hatch. It is deleted and the
                     // outline is drawn again, so the drawing ends with one outline whether or not
                     // hatching ran.
-                    Polyline temp = drawRectanglePoly(vec2, dim1, dim2, GetLayer(STR_layer));
+                    Polyline temp = lib.drawRectanglePoly(vec2, dim1, dim2, lib.GetLayer(STR_layer));
                     if (hatched)
-                        drawHatch(temp, GetLayer(STR_hatch_style));
-                    deleteObject(temp.ObjectId);
-                    drawRectanglePoly(vec2, dim1, dim2, GetLayer(STR_layer));
+                        lib.drawHatch(temp, lib.GetLayer(STR_hatch_style));
+                    lib.deleteObject(temp.ObjectId);
+                    lib.drawRectanglePoly(vec2, dim1, dim2, lib.GetLayer(STR_layer));
                     double bars_size = main_bars_size;
                     // Corner bar centres sit 5 + cover + half a bar in from each face. For
                     // example, cover 25 and bar 16 put each centre 38 in from both faces.
@@ -79,7 +77,7 @@ namespace StructCAD
                     vec BR = vec2.copy().translate(vec3d(dim1 - 5 - COVER - bars_size / 2, -dim2 + 5 + COVER + bars_size / 2, 0));
                     // The perimeter link is drawn from the section outline, cover and main bar
                     // size, so it stays consistent with the corner bars placed above.
-                    drawRectLinks(vec2, dim1, dim2, COVER, bars_size, STR_steel_layer);
+                    lib.drawRectLinks(vec2, dim1, dim2, COVER, bars_size, STR_steel_layer);
 
                     // These defaults of 50 are replaced by the measured label height or width plus
                     // 10 when bar labels are drawn. They must be settled before the dimensions and
@@ -94,12 +92,12 @@ namespace StructCAD
                             // bars plus the 2 corner bars. The same text is placed above the top
                             // face and below the bottom face.
                             int temp_quantity = middle_bars + 2;
-                            DBText temp_txt = drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), temp_quantity.ToString() + main_bar_type + main_bars_size.ToString(), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                            DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), temp_quantity.ToString() + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp_txt, "center");
                             // The dimension above the section is pushed out by the height of this
                             // label plus 10, so the two do not overlap.
                             mtext_back_offset = lib.MeasureText(temp_txt)[1] + 10;
-                            DBText temp1 = drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), temp_quantity.ToString() + main_bar_type + main_bars_size.ToString(), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                            DBText temp1 = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), temp_quantity.ToString() + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp1, "center+bottom");
                         }
                         else if (element_type == 1)//BEAM
@@ -110,7 +108,7 @@ namespace StructCAD
                             {
                                 int temp_quantity = 4 + 2 * side_bars + 2 * middle_bars;
                                 string temp_str = temp_quantity.ToString() + main_bar_type + main_bars_size.ToString();
-                                DBText temp_txt = drawText(vec1, temp_str, GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                DBText temp_txt = lib.drawText(vec1, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                 lib.alignText(temp_txt, "center+middle");
                             }
                             else
@@ -140,7 +138,7 @@ namespace StructCAD
                                 }
 
 
-                                DBText temp_txt = drawText(vec1, temp_str, GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                DBText temp_txt = lib.drawText(vec1, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                 lib.alignText(temp_txt, "center+middle");
                             }
 
@@ -157,7 +155,7 @@ namespace StructCAD
                                 // When main and middle sizes differ, beam text is placed at the
                                 // centre through drawText's extra flag rather than a separate
                                 // alignment call.
-                                DBText temp_txt = drawText(vec1, temp_str, GetLayer(STR_text_layer), GetTextStyle(STR_text_style), true);
+                                DBText temp_txt = lib.drawText(vec1, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), true);
                             }
                             else
                             {
@@ -177,7 +175,7 @@ namespace StructCAD
                                     if (side_bars == 0) side_temp_str = "";
                                     temp_str = 4.ToString() + main_bar_type + main_bars_size.ToString() + middle_temp_str + side_temp_str;
                                 }
-                                DBText temp_txt = drawText(vec1, temp_str, GetLayer(STR_text_layer), GetTextStyle(STR_text_style), true);
+                                DBText temp_txt = lib.drawText(vec1, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), true);
                             }
                         }
 
@@ -186,18 +184,18 @@ namespace StructCAD
                         // label below is used only when there are no middle bars.
                         if (middle_bars > 0 && element_type == 0)//COLUMN
                         {
-                            DBText temp_txt = drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), "2" + main_bar_type + main_bars_size.ToString() + " + " + middle_bars.ToString() + middle_bar_type + middle_bars_size.ToString(), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                            DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), "2" + main_bar_type + main_bars_size.ToString() + " + " + middle_bars.ToString() + middle_bar_type + middle_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp_txt, "center");
                             mtext_back_offset = lib.MeasureText(temp_txt)[1] + 10;
-                            DBText temp1 = drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2" + main_bar_type + main_bars_size.ToString() + " + " + middle_bars.ToString() + middle_bar_type + middle_bars_size.ToString(), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                            DBText temp1 = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2" + main_bar_type + main_bars_size.ToString() + " + " + middle_bars.ToString() + middle_bar_type + middle_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp1, "center+bottom");
                         }
                         else if (main_bars_number > 0 && element_type == 0)//COLUMN
                         {
-                            DBText temp_txt = drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), "2T" + main_bars_size.ToString(), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                            DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), "2T" + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp_txt, "center");
                             mtext_back_offset = lib.MeasureText(temp_txt)[1] + 10;
-                            DBText temp1 = drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2T" + main_bars_size.ToString(), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                            DBText temp1 = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2T" + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp1, "center+bottom");
                         }
                     }
@@ -209,8 +207,8 @@ namespace StructCAD
                         // 2. The value -1 is what get_link_str receives when no mark was given,
                         // including bar_mark 0.
                         if (bar_mark > 0) lnk_id = bar_mark + 2;
-                        drawDonut(TL, bars_size, GetLayer(STR_steel_layer));
-                        drawDonut(TR, bars_size, GetLayer(STR_steel_layer));
+                        lib.drawDonut(TL, bars_size, lib.GetLayer(STR_steel_layer));
+                        lib.drawDonut(TR, bars_size, lib.GetLayer(STR_steel_layer));
                         if (middle_bars > 0)
                         {
                             double interval = TL.distance(TR);
@@ -228,8 +226,8 @@ namespace StructCAD
                                 {
                                     // Middle bars are mirrored on the top and bottom rows at the
                                     // same x offsets from the left corner bars.
-                                    drawDonut(TL.copy().translateX(temp_y), middle_bars_size, GetLayer(STR_steel_layer));
-                                    drawDonut(BL.copy().translateX(temp_y), middle_bars_size, GetLayer(STR_steel_layer));
+                                    lib.drawDonut(TL.copy().translateX(temp_y), middle_bars_size, lib.GetLayer(STR_steel_layer));
+                                    lib.drawDonut(BL.copy().translateX(temp_y), middle_bars_size, lib.GetLayer(STR_steel_layer));
                                     temp_y += interval;
                                 }
                             }
@@ -260,7 +258,7 @@ namespace StructCAD
                                     {
                                         summer1 = (3 * counter1 + 2) * interval;
 
-                                        drawRectLinks(TL.copy().
+                                        lib.drawRectLinks(TL.copy().
                                             translate(vec3d(summer1 - x3 / 2, bars_size / 2 + 5, 0)),
                                             x3, x2, 0, 0, STR_steel_layer, middle_bars_size
                                             );
@@ -279,9 +277,9 @@ namespace StructCAD
                                             // the bars.
                                             temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 25, -(side_link_int / 2 + 0.5) * interval - 10, 0));
 
-                                            drawLabel2(temp_m1,
+                                            lib.drawLabel2(temp_m1,
                                         temp_m2,
-                                        -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id)
+                                        -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id)
                                     );
                                         }
                                         else
@@ -289,9 +287,9 @@ namespace StructCAD
                                             temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                             temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 25, -(side_link_int / 2 + 0.5) * interval - 10, 0));
 
-                                            drawLabel2(temp_m1,
+                                            lib.drawLabel2(temp_m1,
                                         temp_m2,
-                                        50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                        50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                         }
                                     }
                                 }
@@ -307,7 +305,7 @@ namespace StructCAD
                                     for (; counter1 < times; counter1++)
                                     {
                                         summer1 = (2 * counter1 + 1) * interval;
-                                        drawRectLinks(TL.copy().
+                                        lib.drawRectLinks(TL.copy().
                                             translate(vec3d(summer1 - x3 / 2 + interval / 2, bars_size / 2 + 5, 0)),
                                             x3, x2, 0, 0, STR_steel_layer, middle_bars_size
                                             );
@@ -319,18 +317,18 @@ namespace StructCAD
 
                                             temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2 + interval / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                             temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 25, -(side_link_int / 2 + 0.5) * interval - 10, 0));
-                                            drawLabel2(temp_m1,
+                                            lib.drawLabel2(temp_m1,
                                         temp_m2,
-                                        -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id)
+                                        -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id)
                                     );
                                         }
                                         else
                                         {
                                             temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2 + interval / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                             temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 25, -(side_link_int / 2 + 0.5) * interval - 10, 0));
-                                            drawLabel2(temp_m1,
+                                            lib.drawLabel2(temp_m1,
                                         temp_m2,
-                                        50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                        50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                         }
                                     }
                                 }
@@ -355,7 +353,7 @@ namespace StructCAD
                                             // centre bar. It is measured from the left corner in
                                             // steps of three intervals.
                                             summer1 = (3 * counter1 + 2) * interval;
-                                            drawRectLinks(TL.copy().
+                                            lib.drawRectLinks(TL.copy().
                                             translate(vec3d(summer1 - x3 / 2, bars_size / 2 + 5, 0)),
                                             x3, x2, 0, 0, STR_steel_layer, middle_bars_size
                                             );
@@ -366,9 +364,9 @@ namespace StructCAD
                                             {
                                                 temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                                 temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 50, -(side_link_int / 2 + 0.5) * interval - 10, 0));
-                                                drawLabel2(temp_m1,
+                                                lib.drawLabel2(temp_m1,
                                             temp_m2,
-                                            -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id)
+                                            -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id)
                                         );
                                             }
                                             else
@@ -376,9 +374,9 @@ namespace StructCAD
                                                 temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                                 temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 50, -(side_link_int / 2 + 0.5) * interval - 10, 0));
 
-                                                drawLabel2(temp_m1,
+                                                lib.drawLabel2(temp_m1,
                                             temp_m2,
-                                            50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                            50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
 
                                             }
 
@@ -392,7 +390,7 @@ namespace StructCAD
                                         for (; counter1 < times; counter1++)
                                         {
                                             summer1 += (3 * counter1 + 2) * interval;
-                                            drawRectLinks(TL.copy().
+                                            lib.drawRectLinks(TL.copy().
                                             translate(vec3d(summer1 - x3 / 2, bars_size / 2 + 5, 0)),
                                             x3, x2, 0, 0, STR_steel_layer, middle_bars_size
                                             );
@@ -401,9 +399,9 @@ namespace StructCAD
                                             temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                             temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 50, -(side_link_int / 2 + 0.5) * interval - 10, 0));
 
-                                            drawLabel2(temp_m1,
+                                            lib.drawLabel2(temp_m1,
                                         temp_m2,
-                                        50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                        50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                         }
 
                                     }
@@ -419,7 +417,7 @@ namespace StructCAD
                                         for (; counter1 < times; counter1++)
                                         {
                                             summer1 = (2 * counter1 + 1) * interval;
-                                            drawRectLinks(TL.copy().
+                                            lib.drawRectLinks(TL.copy().
                                             translate(vec3d(summer1 - x3 / 2 + interval / 2, bars_size / 2 + 5, 0)),
                                             x3, x2, 0, 0, STR_steel_layer, middle_bars_size
                                             );
@@ -429,18 +427,18 @@ namespace StructCAD
                                             {
                                                 temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2 + interval / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                                 temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 50, -(side_link_int / 2 + 0.5) * interval - 10, 0));
-                                                drawLabel2(temp_m1,
+                                                lib.drawLabel2(temp_m1,
                                             temp_m2,
-                                            -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id)
+                                            -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id)
                                         );
                                             }
                                             else
                                             {
                                                 temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2 + interval / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                                 temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 50, -(side_link_int / 2 + 0.5) * interval - 10, 0));
-                                                drawLabel2(temp_m1,
+                                                lib.drawLabel2(temp_m1,
                                             temp_m2,
-                                            50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                            50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                             }
                                         }
                                         summer1 += 2 * interval;
@@ -451,7 +449,7 @@ namespace StructCAD
                                             // accumulates from the position left after the first
                                             // group plus two intervals.
                                             summer1 += (2 * counter1 + 1) * interval;
-                                            drawRectLinks(TL.copy().
+                                            lib.drawRectLinks(TL.copy().
                                             translate(vec3d(summer1 - x3 / 2 + interval / 2, bars_size / 2 + 5, 0)),
                                             x3, x2, 0, 0, STR_steel_layer, middle_bars_size
                                             );
@@ -460,9 +458,9 @@ namespace StructCAD
                                             temp_m1 = TL.copy().translate(vec3d(summer1 - x3 / 2 + interval / 2, -(side_link_int / 2 + 0.5) * interval - 10, 0));
                                             temp_m2 = TL.copy().translate(vec3d(-COVER - bars_size / 2 - 5 - mtext_side_offset - 50, -(side_link_int / 2 + 0.5) * interval - 10, 0));
 
-                                            drawLabel2(temp_m1,
+                                            lib.drawLabel2(temp_m1,
                                         temp_m2,
-                                        50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                        50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                         }
                                     }
                                 }
@@ -473,8 +471,8 @@ namespace StructCAD
                     //SIDE
                     if (dim2 > 0)
                     {
-                        drawDonut(BL, bars_size, GetLayer(STR_steel_layer));
-                        drawDonut(BR, bars_size, GetLayer(STR_steel_layer));
+                        lib.drawDonut(BL, bars_size, lib.GetLayer(STR_steel_layer));
+                        lib.drawDonut(BR, bars_size, lib.GetLayer(STR_steel_layer));
                         if (side_bars > 0)
                         {
                             if (element_type == 0)//COLUMN
@@ -482,10 +480,10 @@ namespace StructCAD
                                 // Column side bars are labelled at mid-height on both faces. The
                                 // width of the left label plus 10 becomes the side offset used by
                                 // the height dimension and the inner link leaders.
-                                DBText temp_txt = drawText(vec2.copy().translate(vec3d(-10, -dim2 / 2, 0)), side_bars.ToString() + "T" + side_bars_size.ToString(), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(-10, -dim2 / 2, 0)), side_bars.ToString() + "T" + side_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                 lib.alignText(temp_txt, "left");
                                 mtext_side_offset = lib.MeasureText(temp_txt)[0] + 10;
-                                drawText(vec2.copy().translate(vec3d(10 + dim1, -dim2 / 2, 0)), side_bars.ToString() + "T" + side_bars_size.ToString(), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                lib.drawText(vec2.copy().translate(vec3d(10 + dim1, -dim2 / 2, 0)), side_bars.ToString() + "T" + side_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             }
                             // Side bar spacing splits the clear height between corner rows into
                             // side_bars + 1 gaps. The bars are drawn only when that spacing
@@ -499,8 +497,8 @@ namespace StructCAD
                                 double temp_x = summer;
                                 for (; counter < side_bars; counter++)
                                 {
-                                    drawDonut(TL.copy().translateY(-temp_x), side_bars_size, GetLayer(STR_steel_layer));
-                                    drawDonut(TR.copy().translateY(-temp_x), side_bars_size, GetLayer(STR_steel_layer));
+                                    lib.drawDonut(TL.copy().translateY(-temp_x), side_bars_size, lib.GetLayer(STR_steel_layer));
+                                    lib.drawDonut(TR.copy().translateY(-temp_x), side_bars_size, lib.GetLayer(STR_steel_layer));
                                     temp_x += interval;
                                 }
                             }
@@ -531,7 +529,7 @@ namespace StructCAD
                                         for (; counter1 < times; counter1++)
                                         {
                                             summer1 = (3 * counter1 + 2) * interval;
-                                            drawRectLinks(TL.copy().
+                                            lib.drawRectLinks(TL.copy().
                                             translate(vec3d(-(bars_size / 2 + 5),
                                             -(summer1 - x3 / 2), 0)),
                                             x2, x3, 0, 0, STR_steel_layer, middle_bars_size
@@ -547,18 +545,18 @@ namespace StructCAD
                                                 temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2, 0));
                                                 temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
 
-                                                drawLabel2(temp_m1,
+                                                lib.drawLabel2(temp_m1,
                                             temp_m2,
-                                            -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id)
+                                            -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id)
                                         );
                                             }
                                             else
                                             {
                                                 temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2, 0));
                                                 temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
-                                                drawLabel2(temp_m1,
+                                                lib.drawLabel2(temp_m1,
                                             temp_m2,
-                                            -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                            -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
 
                                             }
 
@@ -576,7 +574,7 @@ namespace StructCAD
                                         for (; counter1 < times; counter1++)
                                         {
                                             summer1 = (2 * counter1 + 1) * interval;
-                                            drawRectLinks(TL.copy().
+                                            lib.drawRectLinks(TL.copy().
                                             translate(vec3d(-(bars_size / 2 + 5),
                                             -(summer1 - x3 / 2 + interval / 2), 0)),
                                             x2, x3, 0, 0, STR_steel_layer, middle_bars_size
@@ -584,9 +582,9 @@ namespace StructCAD
                                             vec temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2 - interval / 2, 0));
                                             vec temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
                                             if (counter1 == 0)
-                                                drawLabel2(temp_m1, temp_m2, -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id));
+                                                lib.drawLabel2(temp_m1, temp_m2, -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id));
                                             else
-                                                drawLabel2(temp_m1, temp_m2, -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                                lib.drawLabel2(temp_m1, temp_m2, -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                         }
                                     }
                                     else if (side_bars % 2 != 0)
@@ -607,7 +605,7 @@ namespace StructCAD
                                             for (; counter1 < times; counter1++)
                                             {
                                                 summer1 = (3 * counter1 + 2) * interval;
-                                                drawRectLinks(TL.copy().
+                                                lib.drawRectLinks(TL.copy().
                                             translate(vec3d(-(bars_size / 2 + 5),
                                             -(summer1 - x3 / 2), 0)),
                                             x2, x3, 0, 0, STR_steel_layer, middle_bars_size
@@ -619,9 +617,9 @@ namespace StructCAD
                                                     temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2, 0));
                                                     temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
 
-                                                    drawLabel2(temp_m1,
+                                                    lib.drawLabel2(temp_m1,
                                                 temp_m2,
-                                                -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id)
+                                                -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id)
                                             );
                                                 }
                                                 else
@@ -629,9 +627,9 @@ namespace StructCAD
                                                     temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2, 0));
                                                     temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
 
-                                                    drawLabel2(temp_m1,
+                                                    lib.drawLabel2(temp_m1,
                                                 temp_m2,
-                                                -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                                -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
 
                                                 }
 
@@ -643,7 +641,7 @@ namespace StructCAD
                                             for (; counter1 < times; counter1++)
                                             {
                                                 summer1 += (3 * counter1 + 2) * interval;
-                                                drawRectLinks(TL.copy().
+                                                lib.drawRectLinks(TL.copy().
                                             translate(vec3d(-(bars_size / 2 + 5),
                                             -(summer1 - x3 / 2), 0)),
                                             x2, x3, 0, 0, STR_steel_layer, middle_bars_size
@@ -653,9 +651,9 @@ namespace StructCAD
                                                 temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2, 0));
                                                 temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
 
-                                                drawLabel2(temp_m1,
+                                                lib.drawLabel2(temp_m1,
                                             temp_m2,
-                                            -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                            -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                             }
 
 
@@ -672,7 +670,7 @@ namespace StructCAD
                                             for (; counter1 < times; counter1++)
                                             {
                                                 summer1 = (2 * counter1 + 1) * interval;
-                                                drawRectLinks(TL.copy().
+                                                lib.drawRectLinks(TL.copy().
                                             translate(vec3d(-(bars_size / 2 + 5),
                                             -(summer1 - x3 / 2 + interval / 2), 0)),
                                             x2, x3, 0, 0, STR_steel_layer, middle_bars_size
@@ -683,18 +681,18 @@ namespace StructCAD
                                                 {
                                                     temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2 - interval / 2, 0));
                                                     temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
-                                                    drawLabel2(temp_m1,
+                                                    lib.drawLabel2(temp_m1,
                                                 temp_m2,
-                                                -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id)
+                                                -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id)
                                             );
                                                 }
                                                 else
                                                 {
                                                     temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2 - interval / 2, 0));
                                                     temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
-                                                    drawLabel2(temp_m1,
+                                                    lib.drawLabel2(temp_m1,
                                                 temp_m2,
-                                                -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                                -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                                 }
                                             }
                                             summer1 += 2 * interval;
@@ -702,7 +700,7 @@ namespace StructCAD
                                             for (; counter1 < times; counter1++)
                                             {
                                                 summer1 += (2 * counter1 + 1) * interval;
-                                                drawRectLinks(TL.copy().
+                                                lib.drawRectLinks(TL.copy().
                                             translate(vec3d(-(bars_size / 2 + 5),
                                             -(summer1 - x3 / 2 + interval / 2), 0)),
                                             x2, x3, 0, 0, STR_steel_layer, middle_bars_size
@@ -711,9 +709,9 @@ namespace StructCAD
                                                 vec temp_m2;
                                                 temp_m1 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, -summer1 + x3 / 2 - interval / 2, 0));
                                                 temp_m2 = TL.copy().translate(vec3d((middle_link_int / 2 + 0.5) * interval + 10, COVER + bars_size / 2 + 5 + mtext_back_offset + 75, 0));
-                                                drawLabel2(temp_m1,
+                                                lib.drawLabel2(temp_m1,
                                             temp_m2,
-                                            -50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                                            -50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
 
                                             }
                                         }
@@ -726,8 +724,8 @@ namespace StructCAD
                     // Overall width and height dimensions sit outside the bar labels, using the
                     // offsets measured above. Without those offsets, the dimensions would cross
                     // the text.
-                    drawDim(vec2, vec2.copy().translateX(dim1), null, -mtext_back_offset, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style));
-                    drawDim(vec2, vec2.copy().translateY(-dim2), null, mtext_side_offset, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style));
+                    lib.drawDim(vec2, vec2.copy().translateX(dim1), null, -mtext_back_offset, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style));
+                    lib.drawDim(vec2, vec2.copy().translateY(-dim2), null, mtext_side_offset, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style));
 
 
                     // One middle bar and one side bar on a beam get a single diamond tie through
@@ -780,8 +778,8 @@ namespace StructCAD
 
                         // Short tails of three bar diameters hang from the top bend; they depend
                         // on middle_bars_size.
-                        drawLine(colum_BL1, colum_BL1.copy().translateY(-B * 3), GetLayer(STR_steel_layer));
-                        drawLine(colum_BL2, colum_BL2.copy().translateY(-B * 3), GetLayer(STR_steel_layer));
+                        lib.drawLine(colum_BL1, colum_BL1.copy().translateY(-B * 3), lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(colum_BL2, colum_BL2.copy().translateY(-B * 3), lib.GetLayer(STR_steel_layer));
 
                         vec colum_BR1 = colum_BR.copy().translate(new vec(0, offset, 0)).add(mPerp.copy().scale(mSize));
                         vec colum_BR2 = colum_BR.copy().translate(new vec(0, offset, 0)).add(mPerp.copy().scale(-mSize));
@@ -790,18 +788,18 @@ namespace StructCAD
 
                         // The legs join the chord ends in order around the diamond. Swapping the
                         // ends would cross the legs.
-                        drawLine(side_TL1, colum_BL1, GetLayer(STR_steel_layer));
-                        drawLine(colum_BL2, side_TR1, GetLayer(STR_steel_layer));
-                        drawLine(side_TR2, colum_BR2, GetLayer(STR_steel_layer));
-                        drawLine(colum_BR1, side_TL2, GetLayer(STR_steel_layer));
+                        lib.drawLine(side_TL1, colum_BL1, lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(colum_BL2, side_TR1, lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(side_TR2, colum_BR2, lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(colum_BR1, side_TL2, lib.GetLayer(STR_steel_layer));
 
 
 
 
-                        drawArc(side_TL1, colum_TL, side_TL2, GetLayer(STR_steel_layer));
-                        drawArc(side_TR1, colum_TR, side_TR2, GetLayer(STR_steel_layer));
-                        drawArc(colum_BL1, colum_BL, colum_BL2, GetLayer(STR_steel_layer));
-                        drawArc(colum_BR1, colum_BR, colum_BR2, GetLayer(STR_steel_layer));
+                        lib.drawArc(side_TL1, colum_TL, side_TL2, lib.GetLayer(STR_steel_layer));
+                        lib.drawArc(side_TR1, colum_TR, side_TR2, lib.GetLayer(STR_steel_layer));
+                        lib.drawArc(colum_BL1, colum_BL, colum_BL2, lib.GetLayer(STR_steel_layer));
+                        lib.drawArc(colum_BR1, colum_BR, colum_BR2, lib.GetLayer(STR_steel_layer));
 
                         vec temp_side = midpoint(colum_BL2, side_TR1);
                         vec temp_lnk = BR.copy().translate(
@@ -813,7 +811,7 @@ namespace StructCAD
                         int lnk_id = -1;
                         if (bar_mark > 0)
                             lnk_id = bar_mark + 2;
-                        drawLabel2(temp_side, temp_lnk, 50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id));
+                        lib.drawLabel2(temp_side, temp_lnk, 50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id));
 
                     }
 
@@ -838,7 +836,7 @@ namespace StructCAD
                     int link_main = -1;
                     if (bar_mark > 0)
                         link_main = bar_mark + 1;
-                    drawLabel2(link_second_line, link_second_line_2, 50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(link_main));
+                    lib.drawLabel2(link_second_line, link_second_line_2, 50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(link_main));
 
                     vec label_pos = vec1.copy();
                     // The title sits below the section and below the measured top label height,
@@ -856,13 +854,13 @@ namespace StructCAD
                     {
                         if (!column_draw)
                         {
-                            DBText temp_txt = drawText(label_pos, label1, GetLayer(STR_label_layer), GetTextStyle(STR_label_text_style));
+                            DBText temp_txt = lib.drawText(label_pos, label1, lib.GetLayer(STR_label_layer), lib.GetTextStyle(STR_label_text_style));
                             lib.alignText(temp_txt, "center+bottom");
                         }
 
                         else
                         {
-                            DBText temp_txt = drawText(label_pos, section_label, GetLayer(STR_label_layer), GetTextStyle(STR_label_text_style));
+                            DBText temp_txt = lib.drawText(label_pos, section_label, lib.GetLayer(STR_label_layer), lib.GetTextStyle(STR_label_text_style));
                             lib.alignText(temp_txt, "center+bottom");
                         }
 
@@ -874,13 +872,13 @@ namespace StructCAD
                     double COVER = cover();
                     // This circle is only a hatch boundary. It is removed and the outline is
                     // redrawn so one outline remains whether or not hatching ran.
-                    Circle temp = drawCircle(vec2, dim1 / 2, GetLayer(STR_layer));
+                    Circle temp = lib.drawCircle(vec2, dim1 / 2, lib.GetLayer(STR_layer));
                     if (hatched)
-                        drawHatchObj(new ObjectIdCollection(new ObjectId[] { temp.Id }), GetLayer(STR_hatch_style));
-                    deleteObject(temp.Id);
-                    drawCircle(vec2, dim1 / 2, GetLayer(STR_layer));
+                        lib.drawHatchObj(new ObjectIdCollection(new ObjectId[] { temp.Id }), lib.GetLayer(STR_hatch_style));
+                    lib.deleteObject(temp.Id);
+                    lib.drawCircle(vec2, dim1 / 2, lib.GetLayer(STR_layer));
                     // The inner circle is the link, drawn at the cover distance inside the face.
-                    drawCircle(vec2, dim1 / 2 - COVER, GetLayer(STR_steel_layer));
+                    lib.drawCircle(vec2, dim1 / 2 - COVER, lib.GetLayer(STR_steel_layer));
 
 
                     double rad = dim1 / 2;
@@ -889,7 +887,7 @@ namespace StructCAD
                     vec label_pos1 = vec1.copy().translateY(rad + 50).translateX(-rad);
 
                     // The diameter dimension sits 50 above the circle, across its full width.
-                    drawDim(label_pos, label_pos1, null, 0, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetTextStyle(STR_text_style));
+                    lib.drawDim(label_pos, label_pos1, null, 0, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetTextStyle(STR_text_style));
 
 
                     if (main_bars_number > 0)
@@ -909,10 +907,10 @@ namespace StructCAD
                         {
                             topright = new vec(R * cos(sum * Deg2Rad()), R * sin(sum * Deg2Rad()), 0);
                             bar_pos = vec2.copy().add(topright);
-                            drawDonut(bar_pos, main_bars_size, GetLayer(STR_steel_layer));
+                            lib.drawDonut(bar_pos, main_bars_size, lib.GetLayer(STR_steel_layer));
                             sum += B;
                         }
-                        DBText temp_txt = drawText(vec2, main_bars_str, GetLayer(STR_text_layer), GetTextStyle(STR_text_style));
+                        DBText temp_txt = lib.drawText(vec2, main_bars_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                         lib.alignText(temp_txt, "center+middle");
 
 
@@ -925,13 +923,13 @@ namespace StructCAD
                         int lnk_id = -1;
                         if (bar_mark > 0)
                             lnk_id = bar_mark + 1;
-                        drawLabel2(m1, m2,
-                            50, GetLayer(STR_dim_layer), GetDimStyle(STR_dim_style), GetLayer(STR_text_layer), GetTextStyle(STR_text_style), get_link_str(lnk_id)
+                        lib.drawLabel2(m1, m2,
+                            50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(lnk_id)
                         );
                     }
 
                     vec label_pos2 = vec1.copy();
-                    label_pos2.translateY(-dim2 / 2 - 100);
+                    label_pos2.translateY(-dim1 / 2 - 100);
 
                     string label1 = "SECTION " + id.ToString("00") + " - " + id.ToString("00");
                     if (name != "SEC-" + id.ToString())
@@ -940,20 +938,20 @@ namespace StructCAD
                     {
                         if (!column_draw)
                         {
-                            DBText temp_txt = drawText(label_pos2, label1, GetLayer(STR_label_layer), GetTextStyle(STR_label_text_style));
+                            DBText temp_txt = lib.drawText(label_pos2, label1, lib.GetLayer(STR_label_layer), lib.GetTextStyle(STR_label_text_style));
                             lib.alignText(temp_txt, "center+bottom");
                         }
 
                         else
                         {
-                            DBText temp_txt = drawText(label_pos2, section_label, GetLayer(STR_label_layer), GetTextStyle(STR_label_text_style));
+                            DBText temp_txt = lib.drawText(label_pos2, section_label, lib.GetLayer(STR_label_layer), lib.GetTextStyle(STR_label_text_style));
                             lib.alignText(temp_txt, "center+bottom");
                         }
 
                     }
                 }
                 // Regeneration makes every entity added above appear in the open view.
-                document.Editor.Regen();
+                lib.document.Editor.Regen();
                 
             }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
 using Newtonsoft.Json;
 using Autodesk.AutoCAD.ApplicationServices.Core;
-using StructCAD.Variables;
 
 namespace StructCAD
 {

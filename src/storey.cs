@@ -173,7 +173,7 @@ namespace StructCAD
                         left_breakline = lib.drawBreakLine(left, left_slb, lib.GetLayer(leader_layer), -1, false);
 
                     //dim settigns
-                    lib.drawDim(right, right_slb, layer: lib.GetLayer(dim_layer), sty: lib.GetDimStyle(dim_style), txty: lib.GetTextStyle(text_style));
+                    lib.drawDim(right, right_slb, Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
                     // The ids are added in order around the slab outline so the hatch boundary
                     // forms one closed loop; reordering them can break the hatch.
                     Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection obj = new Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection();
@@ -227,8 +227,8 @@ namespace StructCAD
                         left_breakline = lib.drawBreakLine(left, left_slb, lib.GetLayer(leader_layer), -1, false);
 
                     //dim settigns
-                    lib.drawDim(right, right_slb, layer: lib.GetLayer(dim_layer), sty: lib.GetDimStyle(dim_style), txty: lib.GetTextStyle(text_style));
-                    lib.drawDim(right_slb, right_slb.copy().translateY(-(btm_beam_lvl - lft_slab_lvl)), layer: lib.GetLayer(dim_layer), sty: lib.GetDimStyle(dim_style), txty: lib.GetTextStyle(text_style));
+                    lib.drawDim(right, right_slb, Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
+                    lib.drawDim(right_slb, right_slb.copy().translateY(-(btm_beam_lvl - lft_slab_lvl)), Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
                     // The right-hand slab depth is dimensioned only when it differs from the left
                     // one.
                     if (lft_slab_lvl != rgt_slab_lvl)
@@ -313,8 +313,8 @@ namespace StructCAD
                             left_breakline = lib.drawBreakLine(left, left_slb, lib.GetLayer(leader_layer), -1, false);
 
                         //dim settigns
-                        lib.drawDim(right, right_slb, layer: lib.GetLayer(dim_layer), sty: lib.GetDimStyle(dim_style), txty: lib.GetTextStyle(text_style));
-                        lib.drawDim(right_slb, right_slb.copy().translateY(-(btm_beam_lvl - lft_slab_lvl)), layer: lib.GetLayer(dim_layer), sty: lib.GetDimStyle(dim_style), txty: lib.GetTextStyle(text_style));
+                        lib.drawDim(right, right_slb, Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
+                        lib.drawDim(right_slb, right_slb.copy().translateY(-(btm_beam_lvl - lft_slab_lvl)), Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
 
                         // Same loop order as the lower slab so the hatch boundary closes.
                         Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection obj = new Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection();

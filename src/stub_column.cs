@@ -189,7 +189,7 @@ namespace StructCAD
                             }
 
                             // single links
-                            return total_internal.ToString() + "x" + Section.get_link_str(mark + 1);
+                            return total_internal.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 1);
                         }
                         else
                         {

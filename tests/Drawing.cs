@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using StructCAD;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace StructCAD.Tests
+{
+    /// <summary>
+    /// A new drawing opened through the host's own document set-up, with the editor answered from
+    /// given lines and its output kept.
+    /// </summary>
+    public class Drawing
+    {
+        public Document Document;
+        public StringWriter Output = new StringWriter();
+        public Main Main;
+
+        public Drawing()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "structcad-test-" + Guid.NewGuid().ToString("N") + ".dwg");
+            Document = AcadHost.Host.OpenDrawing(path);
+            AcadHost.Host.NetLoad(typeof(Main).Assembly);
+            Editor.Input = new StringReader("");
+            Editor.Output = Output;
+            Main = (Main)AcadHost.Host.GetCommandObject(typeof(Main));
+        }
+
+        /// <summary>
+        /// The lines the editor reads next, one answer a line.
+        /// </summary>
+        public void Answer(params string[] lines)
+        {
+            Editor.Input = new StringReader(string.Join("\n", lines) + "\n");
+        }
+
+        /// <summary>
+        /// Puts the licence manager into its activated state, as tests may: the licence server is
+        /// not reachable here. The licence window that the failed load opens is closed.
+        /// </summary>
+        public DrawingLibrary Licensed()
+        {
+            DrawingLibrary lib = Main.load_lib();
+            lcMgr mgr = lcMgr.provideSeed(lib, Main);
+            typeof(lcMgr).GetField("act", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mgr, true);
+            if (mgr.form != null && !mgr.form.IsDisposed) { mgr.form.Close(); }
+            return lib;
+        }
+
+        public void Run(string command, params string[] answers)
+        {
+            Answer(answers);
+            Assert.True(AcadHost.Host.RunCommand(command));
+        }
+
+        /// <summary>
+        /// The entities of one space (model space by default), in the order they were added.
+        /// </summary>
+        public List<Entity> Entities(string space = null)
+        {
+            var list = new List<Entity>();
+            Database db = Document.Database;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                var btr = (BlockTableRecord)tr.GetObject(bt[space ?? BlockTableRecord.ModelSpace], OpenMode.ForRead);
+                foreach (ObjectId id in btr)
+                {
+                    list.Add((Entity)tr.GetObject(id, OpenMode.ForRead));
+                }
+                tr.Commit();
+            }
+            return list;
+        }
+
+        public List<T> Of<T>(string space = null) where T : Entity
+        {
+            return Entities(space).FindAll(e => e is T).ConvertAll(e => (T)e);
+        }
+
+        public string LayerOf(Entity e)
+        {
+            using (Transaction tr = Document.Database.TransactionManager.StartTransaction())
+            {
+                return ((LayerTableRecord)tr.GetObject(e.LayerId, OpenMode.ForRead)).Name;
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace StructCAD.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StructcadOnANewDrawingWithoutLicenceShowsTheLicenceWindow()
+        {
+            var d = new Drawing();
+            d.Main.StructCAD();
+
+            Assert.True(d.Main.form.IsDisposed || !d.Main.form.Visible);
+            Assert.NotNull(d.Main.lcMGR.form);
+            Assert.True(d.Main.lcMGR.form.Visible);
+            Assert.Contains("Licence Check Failed!", d.Output.ToString());
+            d.Main.lcMGR.form.Close();
+        }
+    }
+}
