@@ -16,7 +16,7 @@ namespace StructCAD.Tests
     /// A new drawing opened through the host's own document set-up, with the editor answered from
     /// given lines and its output kept.
     /// </summary>
-    public class Drawing
+    public class Drawing : IDisposable
     {
         public Document Document;
         public StringWriter Output = new StringWriter();
@@ -30,6 +30,14 @@ namespace StructCAD.Tests
             Editor.Input = new StringReader("");
             Editor.Output = Output;
             Main = (Main)AcadHost.Host.GetCommandObject(typeof(Main));
+        }
+
+        /// <summary>
+        /// Closes the drawing without saving; its windows close with it.
+        /// </summary>
+        public void Dispose()
+        {
+            Document.CloseAndDiscard();
         }
 
         /// <summary>

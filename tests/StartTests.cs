@@ -8,7 +8,7 @@ namespace StructCAD.Tests
         [Fact]
         public void StructcadOnANewDrawingWithoutLicenceShowsTheLicenceWindow()
         {
-            var d = new Drawing();
+            using var d = new Drawing();
             d.Main.StructCAD();
 
             Assert.True(d.Main.form.IsDisposed || !d.Main.form.Visible);
