@@ -1526,7 +1526,8 @@ namespace StructCAD
 
         /// <summary>
         /// Moves the entities on original_layer to target_layer; among them dimensions take
-        /// dim_style and texts take text_style. A null argument changes nothing.
+        /// dim_style and texts take text_style (its width and height, as drawText applies it). A
+        /// null argument changes nothing.
         /// </summary>
         public void adjustWithLayers(List<Entity> entities, LayerTableRecord original_layer, LayerTableRecord target_layer, DimStyleTableRecord dim_style, TextStyleTableRecord text_style)
         {
@@ -1540,7 +1541,7 @@ namespace StructCAD
                     if (dbobj.LayerId != original_layer.Id) { continue; }
                     if (target_layer != null) { dbobj.LayerId = target_layer.Id; }
                     if (dbobj is Dimension dim && dim_style != null) { dim.DimensionStyle = dim_style.Id; }
-                    if (dbobj is DBText text && text_style != null) { text.TextStyleId = text_style.Id; }
+                    if (dbobj is DBText text && text_style != null) { text.TextStyleId = text_style.Id; text.WidthFactor = text_style.XScale; text.SetFromStyle(); }
                 }
 
                 tr.Commit();
