@@ -821,7 +821,7 @@ namespace StructCAD
 
         private void loadDefaultBars(System.Windows.Forms.ComboBox combo)
         {
-            // Cleared first, unlike loadComboBoxValue, so refilling never duplicates entries.
+            // Cleared first, as loadComboBoxValue is, so refilling never duplicates entries.
             combo.Items.Clear();
             foreach(var i in default_bars)
             {
