@@ -15,6 +15,8 @@ namespace StructCAD.Tests
             Assert.NotNull(d.Main.lcMGR.form);
             Assert.True(d.Main.lcMGR.form.Visible);
             Assert.Contains("Licence Check Failed!", d.Output.ToString());
+            Assert.Equal("No active StructCAD licence detected! Please activate licence.",
+                d.Main.lcMGR.form.Controls.Find("message_label", true)[0].Text);
             d.Main.lcMGR.form.Close();
         }
     }
