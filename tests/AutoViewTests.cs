@@ -40,25 +40,10 @@ namespace StructCAD.Tests
             d.Licensed();
             d.Run("STAUTOVIEW");
             AutoView form = d.Main.AutoViewForm;
-            // The order check answers with a modal message box; close it as the user would.
-            bool warned = false;
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    warned = true;
-                    box.Close();
-                }
-            };
-            timer.Start();
-
-            // The second corner lies above the first.
+            // The second corner lies above the first; the order check answers with a modal message
+            // box, closed as the user would.
             d.Answer("100,100", "500,400", "150,120");
-            ((Button)form.Controls.Find("create_viewport", true)[0]).PerformClick();
-            timer.Dispose();
-
-            Assert.True(warned);
+            Assert.Equal(new[] { "Wrong point selection!" }, Drawing.Dismissing(() => ((Button)form.Controls.Find("create_viewport", true)[0]).PerformClick()));
             Assert.Empty(d.Of<Viewport>(BlockTableRecord.PaperSpace));
             Assert.True(form.Visible);
         }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
@@ -85,6 +87,35 @@ namespace StructCAD.Tests
                 tr.Commit();
             }
             return list;
+        }
+
+        /// <summary>
+        /// A field of a window or object, public or not, as the tests reach controls and lists.
+        /// </summary>
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// Runs act, closing every modal window (message box) it opens as the user would; returns
+        /// their messages in order.
+        /// </summary>
+        public static List<string> Dismissing(Action act)
+        {
+            var seen = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form m in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
+                {
+                    seen.Add((string)m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(m) ?? m.Text);
+                    m.Close();
+                }
+            };
+            timer.Start();
+            try { act(); } finally { timer.Dispose(); }
+            return seen;
         }
 
         public List<T> Of<T>(string space = null) where T : Entity

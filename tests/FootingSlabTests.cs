@@ -13,28 +13,8 @@ namespace StructCAD.Tests
     {
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
-        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
         static void Click(object o, string handler, EventArgs e = null) =>
             o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, e ?? EventArgs.Empty });
-
-        /// <summary>Runs act, closing every modal window it opens; returns their messages.</summary>
-        static List<string> Dismissing(Action act)
-        {
-            var seen = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form m in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
-                {
-                    seen.Add((string)m.GetType().GetField("msgbox_text", Any)?.GetValue(m) ?? m.Text);
-                    m.Close();
-                }
-            };
-            timer.Start();
-            try { act(); } finally { timer.Dispose(); }
-            return seen;
-        }
 
         /// <summary>The main window, licensed, after Load Default Settings.</summary>
         static AppForm Prepared(Drawing d)
@@ -42,7 +22,7 @@ namespace StructCAD.Tests
             d.Licensed();
             d.Main.StructCAD();
             AppForm f = d.Main.form;
-            Assert.Equal(new[] { "Settings loaded successfully" }, Dismissing(() => Click(f, "load_default_Click")));
+            Assert.Equal(new[] { "Settings loaded successfully" }, Drawing.Dismissing(() => Click(f, "load_default_Click")));
             return f;
         }
 
@@ -51,11 +31,11 @@ namespace StructCAD.Tests
         {
             Click(f, "add_section_button_Click");
             Click(f, "add_footing_Click");
-            F<TextBox>(f, "footing_name_box").Text = "FA";
-            F<TextBox>(f, "footing_length").Text = "1500";
-            F<TextBox>(f, "footing_depth").Text = "500";
+            Drawing.Field<TextBox>(f, "footing_name_box").Text = "FA";
+            Drawing.Field<TextBox>(f, "footing_length").Text = "1500";
+            Drawing.Field<TextBox>(f, "footing_depth").Text = "500";
             Click(f, "add_footing_stub_Click");
-            F<DataGridView>(f, "footings_table").Rows[0].Cells[1].Value = "1:SEC-1";
+            Drawing.Field<DataGridView>(f, "footings_table").Rows[0].Cells[1].Value = "1:SEC-1";
             Click(f, "footings_table_CellEndEdit", new DataGridViewCellEventArgs(1, 0));
         }
 
@@ -63,9 +43,9 @@ namespace StructCAD.Tests
         static void Reinforce(AppForm f)
         {
             Click(f, "footing_reinforcement_Click");
-            F<ComboBox>(f.reinforcement, "B1").SelectedItem = "T16";
-            F<TextBox>(f.reinforcement, "B1_spacing").Text = "200";
-            F<CheckBox>(f.reinforcement, "no_top_bars").Checked = true;
+            Drawing.Field<ComboBox>(f.reinforcement, "B1").SelectedItem = "T16";
+            Drawing.Field<TextBox>(f.reinforcement, "B1_spacing").Text = "200";
+            Drawing.Field<CheckBox>(f.reinforcement, "no_top_bars").Checked = true;
             Click(f.reinforcement, "steel_ok_button_Click");
         }
 
@@ -108,8 +88,8 @@ namespace StructCAD.Tests
             using var d = new Drawing();
             AppForm f = Prepared(d);
             FootingWithStub(f);
-            var list = F<ComboBox>(f, "FootingList");
-            var grid = F<DataGridView>(f, "footings_table");
+            var list = Drawing.Field<ComboBox>(f, "FootingList");
+            var grid = Drawing.Field<DataGridView>(f, "footings_table");
             Click(f, "copy_footing_Click");
             Assert.Equal(new[] { "1:FA", "2:FA" }, list.Items.Cast<string>());
             Assert.Equal(1500, f.functions.footingTable[1].length);
@@ -162,14 +142,14 @@ namespace StructCAD.Tests
 
             d.Main.StructCAD();
             AppForm g = d.Main.form;
-            Assert.Equal(new[] { "1:FA" }, F<ComboBox>(g, "FootingList").Items.Cast<string>());
-            Assert.Equal("1500", F<TextBox>(g, "footing_length").Text);
-            Assert.Equal("1:SEC-1", F<DataGridView>(g, "footings_table").Rows[0].Cells[1].Value);
+            Assert.Equal(new[] { "1:FA" }, Drawing.Field<ComboBox>(g, "FootingList").Items.Cast<string>());
+            Assert.Equal("1500", Drawing.Field<TextBox>(g, "footing_length").Text);
+            Assert.Equal("1:SEC-1", Drawing.Field<DataGridView>(g, "footings_table").Rows[0].Cells[1].Value);
             // B1_str is not saved; the window must show the saved size.
             Click(g, "footing_reinforcement_Click");
-            Assert.Equal("T16", F<ComboBox>(g.reinforcement, "B1").SelectedItem);
-            Assert.Equal("200", F<TextBox>(g.reinforcement, "B1_spacing").Text);
-            Assert.True(F<CheckBox>(g.reinforcement, "no_top_bars").Checked);
+            Assert.Equal("T16", Drawing.Field<ComboBox>(g.reinforcement, "B1").SelectedItem);
+            Assert.Equal("200", Drawing.Field<TextBox>(g.reinforcement, "B1_spacing").Text);
+            Assert.True(Drawing.Field<CheckBox>(g.reinforcement, "no_top_bars").Checked);
             g.reinforcement.Close();
         }
 
@@ -225,7 +205,7 @@ namespace StructCAD.Tests
         {
             using var d = new Drawing();
             AppForm f = Prepared(d);
-            F<TextBox>(f, "slab_bar_mark").Text = "5";
+            Drawing.Field<TextBox>(f, "slab_bar_mark").Text = "5";
             Assert.Contains("\"steel_num\":5,", f.library.getRecord("SLAB_SETTINGS"));
             d.Answer("0,5000", "4000,0");
             Click(f, "Button10_Click");
@@ -247,7 +227,7 @@ namespace StructCAD.Tests
             Assert.Contains(steel, l => l.StartPoint.X == 2000 && l.EndPoint.X == 2000 && l.StartPoint.DistanceTo(l.EndPoint) > 5000);
             // The window is back; its Bar Mark box holds the next mark, saved.
             Assert.True(f.Visible);
-            Assert.Equal("13", F<TextBox>(f, "slab_bar_mark").Text);
+            Assert.Equal("13", Drawing.Field<TextBox>(f, "slab_bar_mark").Text);
             Assert.Contains("\"steel_num\":13,", f.library.getRecord("SLAB_SETTINGS"));
         }
 
@@ -256,7 +236,7 @@ namespace StructCAD.Tests
         {
             using var d = new Drawing();
             AppForm f = Prepared(d);
-            F<CheckBox>(f, "slab_secondary_check").Checked = true;
+            Drawing.Field<CheckBox>(f, "slab_secondary_check").Checked = true;
             d.Answer("0,5000", "4000,0");
             Click(f, "Button2_Click");
 
@@ -270,7 +250,7 @@ namespace StructCAD.Tests
         {
             using var d = new Drawing();
             AppForm f = Prepared(d);
-            F<CheckBox>(f, "slab_solid_check").Checked = false;
+            Drawing.Field<CheckBox>(f, "slab_solid_check").Checked = false;
             d.Answer("0,5000", "4000,0");
             Click(f, "Button3_Click");
 
@@ -286,10 +266,10 @@ namespace StructCAD.Tests
         {
             using var d = new Drawing();
             AppForm f = Prepared(d);
-            var buttons = Enumerable.Range(2, 16).Select(i => F<Button>(f, "Button" + i)).ToList();
-            F<CheckBox>(f, "slab_solid_check").Checked = false;
+            var buttons = Enumerable.Range(2, 16).Select(i => Drawing.Field<Button>(f, "Button" + i)).ToList();
+            Drawing.Field<CheckBox>(f, "slab_solid_check").Checked = false;
             Assert.Equal(new[] { "Button3" }, buttons.Where(b => b.Enabled).Select(b => b.Name));
-            F<CheckBox>(f, "slab_solid_check").Checked = true;
+            Drawing.Field<CheckBox>(f, "slab_solid_check").Checked = true;
             Assert.All(buttons, b => Assert.True(b.Enabled));
         }
 
@@ -302,7 +282,7 @@ namespace StructCAD.Tests
             using var d = new Drawing();
             AppForm f = Prepared(d);
             d.Answer("0,5000", second);
-            Assert.Equal(new[] { "Wrong point selection!" }, Dismissing(() => Click(f, "Button2_Click")));
+            Assert.Equal(new[] { "Wrong point selection!" }, Drawing.Dismissing(() => Click(f, "Button2_Click")));
             Assert.Empty(d.Entities());
             Assert.True(f.Visible);
         }
@@ -315,9 +295,9 @@ namespace StructCAD.Tests
         {
             using var d = new Drawing();
             AppForm f = Prepared(d);
-            F<CheckBox>(f, "slab_solid_check").Checked = solid;
+            Drawing.Field<CheckBox>(f, "slab_solid_check").Checked = solid;
             d.Answer(answers);
-            Assert.Empty(Dismissing(() => Click(f, "Button3_Click")));
+            Assert.Empty(Drawing.Dismissing(() => Click(f, "Button3_Click")));
             Assert.Empty(d.Entities());
         }
 

@@ -17,7 +17,7 @@ namespace StructCAD.Tests
         {
             d.Licensed();
             d.Main.StructCAD();
-            Message(() => Click(d.Main.form, "load_default_Click"));
+            Drawing.Dismissing(() => Click(d.Main.form, "load_default_Click"));
             return d.Main.form;
         }
 
@@ -26,16 +26,11 @@ namespace StructCAD.Tests
             typeof(AppForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, e ?? EventArgs.Empty });
         }
 
-        static T Get<T>(AppForm f, string field)
-        {
-            return (T)typeof(AppForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
-
         // Types cells 1.. of a sections row (name, member, shape, dim1, dim2, main, side, middle,
         // links, link type; null keeps a cell) and ends the edit.
         static void EditSection(AppForm f, int row, params string[] cells)
         {
-            DataGridViewRow r = Get<DataGridView>(f, "sections_table").Rows[row];
+            DataGridViewRow r = Drawing.Field<DataGridView>(f, "sections_table").Rows[row];
             for (int i = 0; i < cells.Length; i++)
             {
                 if (cells[i] != null) { r.Cells[i + 1].Value = cells[i]; }
@@ -45,7 +40,7 @@ namespace StructCAD.Tests
 
         static void EditStorey(AppForm f, int row, params (int cell, object value)[] cells)
         {
-            DataGridViewRow r = Get<DataGridView>(f, "columns_table").Rows[row];
+            DataGridViewRow r = Drawing.Field<DataGridView>(f, "columns_table").Rows[row];
             foreach (var c in cells) { r.Cells[c.cell].Value = c.value; }
             Click(f, "columns_table_CellEndEdit", new DataGridViewCellEventArgs(1, row));
         }
@@ -54,24 +49,6 @@ namespace StructCAD.Tests
         {
             t.ClearSelection();
             t.Rows[row].Selected = true;
-        }
-
-        // Runs a, closes the modal message box it opens and returns the box's text.
-        static string Message(Action a)
-        {
-            string text = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form m in Application.OpenForms.Cast<Form>().Where(m => m.Modal).ToList())
-                {
-                    text = (string)m.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m);
-                    m.Close();
-                }
-            };
-            timer.Start();
-            try { a(); } finally { timer.Stop(); }
-            return text;
         }
 
         static List<string> Texts(Drawing d) => d.Of<DBText>().ConvertAll(t => t.TextString);
@@ -91,18 +68,18 @@ namespace StructCAD.Tests
 
         static List<string> Rows(AppForm f)
         {
-            return Get<DataGridView>(f, "sections_table").Rows.Cast<DataGridViewRow>()
+            return Drawing.Field<DataGridView>(f, "sections_table").Rows.Cast<DataGridViewRow>()
                 .Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToList();
         }
 
-        static List<string> Columns(AppForm f) => Get<ComboBox>(f, "ColumnList").Items.Cast<object>().Select(o => o.ToString()).ToList();
+        static List<string> Columns(AppForm f) => Drawing.Field<ComboBox>(f, "ColumnList").Items.Cast<object>().Select(o => o.ToString()).ToList();
 
         [Fact]
         public void SectionsAddCopyAndDeleteKeepTheTable()
         {
             using var d = new Drawing();
             AppForm f = Open(d);
-            var t = Get<DataGridView>(f, "sections_table");
+            var t = Drawing.Field<DataGridView>(f, "sections_table");
             Click(f, "add_section_button_Click");
             Click(f, "copy_section_Click");
             Click(f, "add_section_button_Click");
@@ -194,9 +171,9 @@ namespace StructCAD.Tests
         {
             using var d = new Drawing();
             AppForm f = Open(d);
-            var t = Get<DataGridView>(f, "columns_table");
+            var t = Drawing.Field<DataGridView>(f, "columns_table");
             Click(f, "add_column_Click_1");
-            Get<TextBox>(f, "column_name_box").Text = "CA";
+            Drawing.Field<TextBox>(f, "column_name_box").Text = "CA";
             Assert.Equal(new[] { "1:CA" }, Columns(f));
 
             Click(f, "add_storey_Click");
@@ -225,9 +202,9 @@ namespace StructCAD.Tests
             AppForm f = Open(d);
             Click(f, "add_section_button_Click");
             Click(f, "add_column_Click_1");
-            Assert.Equal("Column missing storey data! Please add storey.", Message(() => Click(f, "draw_column_Click")));
+            Assert.Equal("Column missing storey data! Please add storey.", Drawing.Dismissing(() => Click(f, "draw_column_Click")).Single());
             Click(f, "add_storey_Click");
-            Assert.Equal("Section data missing! Please  assign section.", Message(() => Click(f, "draw_column_Click")));
+            Assert.Equal("Section data missing! Please  assign section.", Drawing.Dismissing(() => Click(f, "draw_column_Click")).Single());
             Assert.Empty(d.Entities());
         }
 
@@ -315,7 +292,7 @@ namespace StructCAD.Tests
 
             f.Close();
             d.Main.StructCAD();
-            DataGridViewRow row = Get<DataGridView>(d.Main.form, "columns_table").Rows[1];
+            DataGridViewRow row = Drawing.Field<DataGridView>(d.Main.form, "columns_table").Rows[1];
             Assert.Equal("Roof 2800 1:SEC-1 100 300", string.Join(" ", new[] { 1, 2, 3, 4, 14 }.Select(i => row.Cells[i].Value)));
         }
 

@@ -18,10 +18,8 @@ namespace StructCAD.Tests
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string[] Keys = { "SECTION_SETTINGS", "COLUMN_SETTINGS", "FOOTING_SETTINGS", "SLAB_SETTINGS", "GENERAL_SETTINGS" };
 
-        static T Get<T>(object form, string field) => (T)form.GetType().GetField(field, Any).GetValue(form);
-
         static void Click(object form, string button) =>
-            typeof(Control).GetMethod("OnClick", Any).Invoke(Get<Button>(form, button), new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnClick", Any).Invoke(Drawing.Field<Button>(form, button), new object[] { EventArgs.Empty });
 
         static JObject Record(DrawingLibrary lib, string key) => JObject.Parse(lib.getRecord(key));
 
@@ -66,11 +64,11 @@ namespace StructCAD.Tests
             using var d = new Drawing();
             AppForm app = App(d);
             Settings_Form form = Open(app, open);
-            ComboBox list = Get<ComboBox>(form, box);
+            ComboBox list = Drawing.Field<ComboBox>(form, box);
             object pick = list.Items[list.Items.Count - 1];
             Assert.NotEqual(pick, list.SelectedItem);
             list.SelectedItem = pick;
-            Get<TextBox>(form, numberBox).Text = "40";
+            Drawing.Field<TextBox>(form, numberBox).Text = "40";
 
             Click(form, save);
             Assert.Equal(pick, (string)Record(app.library, key)[field]);
@@ -83,8 +81,8 @@ namespace StructCAD.Tests
             app.Close();
             d.Main.StructCAD(); // a new main window and library, read from the drawing's records
             form = Open(d.Main.form, open);
-            Assert.Equal(pick, Get<ComboBox>(form, box).SelectedItem);
-            Assert.Equal("40", Get<TextBox>(form, numberBox).Text);
+            Assert.Equal(pick, Drawing.Field<ComboBox>(form, box).SelectedItem);
+            Assert.Equal("40", Drawing.Field<TextBox>(form, numberBox).Text);
             form.Close();
             Assert.True(d.Main.form.Visible);
         }
@@ -97,7 +95,7 @@ namespace StructCAD.Tests
             Settings_Form form = Open(app, "slab_settings");
             Click(form, "slab_beam_button");
             Slab_Beams beams = Application.OpenForms.OfType<Slab_Beams>().Single();
-            for (int i = 1; i <= 4; i++) { Get<TextBox>(beams, "slab_b" + i + "_width").Text = (290 + 10 * i).ToString(); }
+            for (int i = 1; i <= 4; i++) { Drawing.Field<TextBox>(beams, "slab_b" + i + "_width").Text = (290 + 10 * i).ToString(); }
 
             Click(beams, "slab_beam_save");
 
@@ -124,7 +122,7 @@ namespace StructCAD.Tests
             {
                 Settings_Form form = Open(app, "toolbox_settings");
                 Click(form, "reset_settings");
-                console = Get<RichTextBox>(form, "import_console").Text;
+                console = Drawing.Field<RichTextBox>(form, "import_console").Text;
             }
             else
             {
@@ -203,9 +201,9 @@ namespace StructCAD.Tests
             Assert.NotNull(lib.getRecord("SECTIONS"));
             Assert.Null(lib.getRecord("COLUMNS"));
             Assert.Equal("SrcBeams", form.sections_struct_layer.SelectedItem);
-            Assert.Equal(2, Get<DataGridView>(app, "sections_table").Rows.Count);
-            Assert.Empty(Get<ComboBox>(app, "ColumnList").Items);
-            Assert.Contains("> 1 layers imported!", Get<RichTextBox>(form, "import_console").Text);
+            Assert.Equal(2, Drawing.Field<DataGridView>(app, "sections_table").Rows.Count);
+            Assert.Empty(Drawing.Field<ComboBox>(app, "ColumnList").Items);
+            Assert.Contains("> 1 layers imported!", Drawing.Field<RichTextBox>(form, "import_console").Text);
         }
 
         [Fact]
