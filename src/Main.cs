@@ -530,9 +530,7 @@ namespace StructCAD
 
             jigLibrary.SingleRebarJig jig = new jigLibrary.SingleRebarJig(library, pPtResFrom.Value);
 
-            // This first Drag result is overwritten by the loop, so the user drags once before the
-            // loop starts and its outcome is never checked.
-            PromptResult pResult = library.document.Editor.Drag(jig);
+            PromptResult pResult = null;
             do
             {
                 pResult = library.document.Editor.Drag(jig);
@@ -567,9 +565,7 @@ namespace StructCAD
 
             jigLibrary.STLeaderJig jig = new jigLibrary.STLeaderJig(library, pPtResFrom.Value);
 
-            // As with the single rebar, the result of this first Drag is discarded and the loop
-            // always drags at least once more.
-            PromptResult pResult = library.document.Editor.Drag(jig);
+            PromptResult pResult = null;
             do
             {
                 pResult = library.document.Editor.Drag(jig);

@@ -243,6 +243,7 @@ namespace StructCAD
                 copy.T2_str = T2_str;
                 copy.B1_str = B1_str;
                 copy.B2_str = B2_str;
+                copy.min_depth = min_depth;
 
                 copyStubsInto(copy);
 
@@ -340,6 +341,8 @@ namespace StructCAD
             {
 
                 bar_mark = 1;
+                first_drawn = null;
+                previous_drawn = null;
 
 
                 //get reference point

@@ -134,7 +134,7 @@ namespace StructCAD
                                     if (middle_bars == 0) middle_temp_str = "";
                                     string side_temp_str = "+" + (side_bars * 2).ToString() + side_bar_type + side_bars_size.ToString();
                                     if (side_bars == 0) side_temp_str = "";
-                                    temp_str = 4.ToString() + "T" + main_bars_size.ToString() + middle_temp_str + side_temp_str;
+                                    temp_str = 4.ToString() + main_bar_type + main_bars_size.ToString() + middle_temp_str + side_temp_str;
                                 }
 
 
@@ -192,10 +192,10 @@ namespace StructCAD
                         }
                         else if (main_bars_number > 0 && element_type == 0)//COLUMN
                         {
-                            DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), "2T" + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                            DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), "2" + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp_txt, "center");
                             mtext_back_offset = lib.MeasureText(temp_txt)[1] + 10;
-                            DBText temp1 = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2T" + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                            DBText temp1 = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2" + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp1, "center+bottom");
                         }
                     }
@@ -480,10 +480,10 @@ namespace StructCAD
                                 // Column side bars are labelled at mid-height on both faces. The
                                 // width of the left label plus 10 becomes the side offset used by
                                 // the height dimension and the inner link leaders.
-                                DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(-10, -dim2 / 2, 0)), side_bars.ToString() + "T" + side_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                                DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(-10, -dim2 / 2, 0)), side_bars.ToString() + side_bar_type + side_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                 lib.alignText(temp_txt, "left");
                                 mtext_side_offset = lib.MeasureText(temp_txt)[0] + 10;
-                                lib.drawText(vec2.copy().translate(vec3d(10 + dim1, -dim2 / 2, 0)), side_bars.ToString() + "T" + side_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                                lib.drawText(vec2.copy().translate(vec3d(10 + dim1, -dim2 / 2, 0)), side_bars.ToString() + side_bar_type + side_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             }
                             // Side bar spacing splits the clear height between corner rows into
                             // side_bars + 1 gaps. The bars are drawn only when that spacing

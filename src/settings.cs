@@ -165,11 +165,13 @@ namespace StructCAD
             }
 
             /// <summary>
-            /// Copies each referenced layer, text style and dimension style from the template file
-            /// into the current drawing, passing the shared count dictionary to every call.
+            /// When check (the layers box) is set, copies each referenced layer, text style and
+            /// dimension style from the template file into the current drawing, passing the shared
+            /// count dictionary to every call.
             /// </summary>
             public void import(DrawingLibrary lib, string file_path, bool check, Dictionary<string, int> count)
             {
+                if (!check) { clean(lib); return; }
                 lib.CopyLayerFromFile(struct_layer, file_path, count);
                 lib.CopyLayerFromFile(label_layer, file_path, count);
                 lib.CopyLayerFromFile(steel_layer, file_path, count);
@@ -295,6 +297,7 @@ namespace StructCAD
             /// </summary>
             public void import(DrawingLibrary lib, string file_path, bool check, Dictionary<string, int> count)
             {
+                if (!check) { clean(lib); return; }
                 lib.CopyLayerFromFile(struct_layer, file_path, count);
                 lib.CopyLayerFromFile(label_layer, file_path, count);
                 lib.CopyLayerFromFile(leader_layer, file_path, count);
@@ -521,6 +524,7 @@ namespace StructCAD
             /// </summary>
             public void import(DrawingLibrary lib, string file_path, bool check, Dictionary<string, int> count)
             {
+                if (!check) { clean(lib); return; }
                 lib.CopyLayerFromFile(struct_layer, file_path, count);
                 lib.CopyLayerFromFile(label_layer, file_path, count);
                 lib.CopyLayerFromFile(leader_layer, file_path, count);
@@ -634,6 +638,7 @@ namespace StructCAD
 
             public void import(DrawingLibrary lib, string file_path, bool check, Dictionary<string, int> count)
             {
+                if (!check) { clean(lib); return; }
                 lib.CopyLayerFromFile(struct_layer, file_path, count);
                 lib.CopyLayerFromFile(viewport_layer, file_path, count);
                 lib.CopyLayerFromFile(leader_layer, file_path, count);
@@ -820,6 +825,7 @@ namespace StructCAD
 
             public void import(DrawingLibrary lib, string file_path, bool check, Dictionary<string, int> count)
             {
+                if (!check) { clean(lib); return; }
                 lib.CopyLayerFromFile(struct_layer, file_path, count);
                 lib.CopyLayerFromFile(maxpan_layer, file_path, count);
                 lib.CopyLayerFromFile(leader_layer, file_path, count);

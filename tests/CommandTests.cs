@@ -183,6 +183,20 @@ namespace StructCAD.Tests
             Assert.Equal(label, Texts(d));
         }
 
+        // One end point finishes the bar or leader, and Esc there cancels it.
+        [Theory]
+        [InlineData("STREBAR")]
+        [InlineData("STLEADER")]
+        public void OneEndPointFinishesAndEscThereCancels(string command)
+        {
+            using var d = new Drawing();
+            Ready(d);
+            d.Run(command, "0,0", Editor.CancelToken, "500,0");
+            Assert.Empty(d.Entities());
+            d.Run(command, "0,0", "1000,0", "2000,0");
+            Assert.Equal(1000, d.Of<Line>().Max(l => Math.Max(l.StartPoint.X, l.EndPoint.X)));
+        }
+
         [Fact]
         public void SectionLineDrawsAMarkAtEachEndWithTheLabel()
         {

@@ -90,9 +90,10 @@ namespace StructCAD.Tests
             FootingWithStub(f);
             var list = Drawing.Field<ComboBox>(f, "FootingList");
             var grid = Drawing.Field<DataGridView>(f, "footings_table");
+            Drawing.Field<TextBox>(f, "footing_min_depth").Text = "1000";
             Click(f, "copy_footing_Click");
             Assert.Equal(new[] { "1:FA", "2:FA" }, list.Items.Cast<string>());
-            Assert.Equal(1500, f.functions.footingTable[1].length);
+            Assert.Equal(new[] { 1500.0, 1000 }, new[] { f.functions.footingTable[1].length, f.functions.footingTable[1].min_depth });
             Click(f, "delete_footing_Click");
             Assert.Equal(new[] { "1:FA" }, list.Items.Cast<string>());
 
@@ -184,6 +185,34 @@ namespace StructCAD.Tests
 
             Assert.Single(Texts(d), t => t == "150 mm Thick RC Slab");
             Assert.Single(Texts(d), t => t == "150 mm Thick Hardcore Layer");
+        }
+
+        // Two stubs drawn, swapped in x and drawn again: the redraw matches the first draw.
+        [Fact]
+        public void ARedrawAfterMovingTheStubsDrawsAsTheFirstDraw()
+        {
+            using var d = new Drawing();
+            AppForm f = Prepared(d);
+            FootingWithStub(f);
+            var grid = Drawing.Field<DataGridView>(f, "footings_table");
+            grid.Rows[0].Selected = true;
+            Click(f, "copy_footing_stub_Click");
+            void Move(int row, string x)
+            {
+                grid.Rows[row].Cells[2].Value = x;
+                Click(f, "footings_table_CellEndEdit", new DataGridViewCellEventArgs(2, row));
+            }
+            Move(0, "400");
+            Move(1, "1100");
+            d.Answer("0,0");
+            Click(f, "draw_footing_Click");
+            List<string> first = Texts(d);
+            Move(0, "1100");
+            Move(1, "400");
+            d.Answer("0,-10000");
+            Click(f, "draw_footing_Click");
+
+            Assert.Equal(first.Concat(first), Texts(d));
         }
 
         [Fact]

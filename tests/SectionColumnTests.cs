@@ -113,6 +113,20 @@ namespace StructCAD.Tests
             Assert.Equal("Text-50", d.LayerOf(Text(d, "SECTION 01 - 01")));
         }
 
+        // Corner and side labels carry the letter typed for their bars, as the others do.
+        [Fact]
+        public void BeamLabelsCarryTheTypedBarLetters()
+        {
+            using var d = new Drawing();
+            AppForm f = Open(d);
+            Click(f, "add_section_button_Click");
+            EditSection(f, 0, null, "Beam", "Rectangular", "250", "600", "4Y20", "1Y12", "0Y16", "R10-200", "Double");
+            d.Answer("0,0");
+            Click(f, "draw_section_Click");
+
+            Assert.Equal(new[] { "1Y12", "1Y12", "2Y20", "2Y20" }, Texts(d).Where(s => s.Contains("Y")).OrderBy(s => s));
+        }
+
         [Fact]
         public void CircularSectionTitleIsPlacedByItsDiameter()
         {

@@ -170,8 +170,11 @@ namespace StructCAD.Tests
             return d.Document.Name;
         }
 
-        [Fact]
-        public void ImportBringsOverTheTickedSettingsAndDataOnly()
+        // Layers and styles come over only with the layers box ticked; unticked, the names fall back.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ImportBringsOverTheTickedSettingsAndDataOnly(bool layers)
         {
             string source = SourceDrawing();
             using var d = new Drawing();
@@ -179,7 +182,7 @@ namespace StructCAD.Tests
             DrawingLibrary lib = app.library;
             string columns = lib.getRecord("COLUMN_SETTINGS");
             Settings_Form form = Open(app, "toolbox_settings");
-            string[] ticked = { "import_sections", "import_layers", "import_section_design_data" };
+            string[] ticked = { "import_sections", layers ? "import_layers" : "", "import_section_design_data" };
             foreach (FieldInfo box in typeof(Settings_Form).GetFields(Any).Where(f => f.FieldType == typeof(CheckBox) && f.Name.StartsWith("import_")))
             {
                 ((CheckBox)box.GetValue(form)).Checked = ticked.Contains(box.Name);
@@ -193,17 +196,18 @@ namespace StructCAD.Tests
             Click(form, "import_drawing");
 
             JObject sections = Record(lib, "SECTION_SETTINGS");
-            Assert.Equal(("SrcBeams", "SrcText"), ((string)sections["struct_layer"], (string)sections["text_style"]));
-            Assert.Contains("SrcBeams", lib.GetLayers());
-            Assert.Contains("SrcText", lib.GetTextStyles());
+            (string, string) names = layers ? ("SrcBeams", "SrcText") : (lib.GetLayers()[0], lib.GetTextStyles()[0]);
+            Assert.Equal(names, ((string)sections["struct_layer"], (string)sections["text_style"]));
+            Assert.Equal(layers, lib.GetLayers().Contains("SrcBeams"));
+            Assert.Equal(layers, lib.GetTextStyles().Contains("SrcText"));
             Assert.DoesNotContain("SrcCols", lib.GetLayers());
             Assert.Equal(columns, lib.getRecord("COLUMN_SETTINGS"));
             Assert.NotNull(lib.getRecord("SECTIONS"));
             Assert.Null(lib.getRecord("COLUMNS"));
-            Assert.Equal("SrcBeams", form.sections_struct_layer.SelectedItem);
+            Assert.Equal(names.Item1, form.sections_struct_layer.SelectedItem);
             Assert.Equal(2, Drawing.Field<DataGridView>(app, "sections_table").Rows.Count);
             Assert.Empty(Drawing.Field<ComboBox>(app, "ColumnList").Items);
-            Assert.Contains("> 1 layers imported!", Drawing.Field<RichTextBox>(form, "import_console").Text);
+            Assert.Equal(layers, Drawing.Field<RichTextBox>(form, "import_console").Text.Contains("> 1 layers imported!"));
         }
 
         [Fact]
