@@ -197,9 +197,8 @@ namespace StructCAD
 
         void ChangeColumnSelection()
         {
-            // ID_Name[1] holds only the text between the first and second ':', so a name that
-            // contains ':' shows up cut short in the name box.
-            string[] ID_Name = ColumnList.SelectedItem.ToString().Split(':');
+            // The split stops at the first ':', so ID_Name[1] keeps a name that contains ':'.
+            string[] ID_Name = ColumnList.SelectedItem.ToString().Split(new[] { ':' }, 2);
             column_index.Text = ": " + ID_Name[0];
             // Setting this text fires column_name_box_TextChanged. That handler writes the name
             // back and refills ColumnList, so this line re-enters the list handling.
@@ -213,7 +212,7 @@ namespace StructCAD
 
             // Same "id:name" format as ColumnList. A null footing would throw on the next lines,
             // so the selected item must exist in the footing table.
-            string[] ID_Name = FootingList.SelectedItem.ToString().Split(':');
+            string[] ID_Name = FootingList.SelectedItem.ToString().Split(new[] { ':' }, 2);
             footing_index.Text = ": " + ID_Name[0];
             footing_name_box.Text = ID_Name[1];
             Details.footing footing = functions.GetFooting(int.Parse(ID_Name[0]), false);

@@ -27,8 +27,7 @@ namespace StructCAD
             // some of the utils may be null if we don't open the New Drawing
             if(ftg!= null && ftg.lib != null)
             {
-                // Closing the drawing closes this dialog as well. The handler is never removed, so
-                // the check for a disposed form keeps a later event from closing it twice.
+                // Closing the drawing closes this dialog as well. Dispose removes the handler.
                 ftg.lib.DrawingClosing += closeHander;
             }
         }
@@ -48,12 +47,12 @@ namespace StructCAD
             loadDefaultBars(T2);
             loadDefaultBars(B2);
 
-            // If the stored bar string is not in default_bars, setting SelectedItem leaves nothing
-            // selected, and saveData would then fail on a null SelectedItem.
-            T1.SelectedItem = ftg.T1_str;
-            T2.SelectedItem = ftg.T2_str;
-            B1.SelectedItem = ftg.B1_str;
-            B2.SelectedItem = ftg.B2_str;
+            // The boxes are editable, so a stored bar string that is not in default_bars still
+            // shows as their text.
+            T1.Text = ftg.T1_str;
+            T2.Text = ftg.T2_str;
+            B1.Text = ftg.B1_str;
+            B2.Text = ftg.B2_str;
 
             T1_spacing.Text = ftg.T1_spacing.ToString();
             T2_spacing.Text = ftg.T2_spacing.ToString();
@@ -81,19 +80,23 @@ namespace StructCAD
 
         /// <summary>
         /// double.Parse throws on text that is empty or not a number, and it uses the current
-        /// culture. If it throws partway through, fields assigned before the failure keep their new
-        /// values and load_bars does not run.
+        /// culture. The spacings are parsed before any field is assigned, so a failure leaves ftg
+        /// as it was.
         /// </summary>
         private void saveData()
         {
-            this.ftg.T1_str = T1.SelectedItem.ToString();
-            this.ftg.B1_str = B1.SelectedItem.ToString();
-            this.ftg.B2_str = B2.SelectedItem.ToString();
-            this.ftg.T2_str = T2.SelectedItem.ToString();
-            this.ftg.T1_spacing = double.Parse(T1_spacing.Text.ToString());
-            this.ftg.B1_spacing = double.Parse(B1_spacing.Text.ToString());
-            this.ftg.B2_spacing = double.Parse(B2_spacing.Text.ToString());
-            this.ftg.T2_spacing = double.Parse(T2_spacing.Text.ToString());
+            double t1_spacing = double.Parse(T1_spacing.Text.ToString());
+            double b1_spacing = double.Parse(B1_spacing.Text.ToString());
+            double b2_spacing = double.Parse(B2_spacing.Text.ToString());
+            double t2_spacing = double.Parse(T2_spacing.Text.ToString());
+            this.ftg.T1_str = T1.Text;
+            this.ftg.B1_str = B1.Text;
+            this.ftg.B2_str = B2.Text;
+            this.ftg.T2_str = T2.Text;
+            this.ftg.T1_spacing = t1_spacing;
+            this.ftg.B1_spacing = b1_spacing;
+            this.ftg.B2_spacing = b2_spacing;
+            this.ftg.T2_spacing = t2_spacing;
 
             if (no_top_bars.Checked)
             {
@@ -135,6 +138,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
+            if (ftg != null && ftg.lib != null) { ftg.lib.DrawingClosing -= closeHander; }
             base.Dispose(disposing);
         }
 

@@ -13,6 +13,7 @@ namespace StructCAD {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            library.DrawingClosing -= closeHandler;
             base.Dispose(disposing);
         }
 

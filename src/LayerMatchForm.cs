@@ -20,7 +20,7 @@ namespace StructCAD {
         public LayerMatchForm(DrawingLibrary lib, Main main_object) {
             this.library = lib;
             // Subscribed before InitializeComponent so the form closes with its drawing instead of
-            // outliving it.
+            // outliving it; Dispose unsubscribes.
             lib.DrawingClosing += new EventHandler(closeHandler);
             InitializeComponent();
             loadLayers();
@@ -39,8 +39,7 @@ namespace StructCAD {
         /// Close dialog when the drawing is closing
         /// </summary>
         public void closeHandler(Object sender, EventArgs e) {
-            // The drawing event can fire after the user already closed the form; closing a
-            // disposed form would throw.
+            // Closing a disposed form would throw.
             if (!this.IsDisposed) {
                 this.Close();
             }

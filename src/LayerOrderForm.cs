@@ -42,7 +42,7 @@ namespace StructCAD
         public LayerOrderForm(DrawingLibrary lib, Main main_object)
         {
             library = lib;
-            // The form closes itself when the drawing it edits closes.
+            // The form closes itself when the drawing it edits closes; Dispose unsubscribes.
             library.DrawingClosing += new EventHandler(closeHandler);
             InitializeComponent();
             load();
@@ -58,8 +58,7 @@ namespace StructCAD
 
         public void closeHandler(object sender, EventArgs e)
         {
-            // Close on a disposed form would throw, so the handler may run after the user has
-            // closed the dialog.
+            // Close on a disposed form would throw.
             if (!IsDisposed)
             {
                 Close();
@@ -229,7 +228,7 @@ namespace StructCAD
             if (TemplateList.Items.Count <= 0 || TemplateList.SelectedIndex == -1) { return; }
             int id = int.Parse(TemplateList.SelectedItem.ToString().Split(':')[0]);
             settings.layerOrderTemplate tmp = get_template(id);
-            string lay = layer_list.SelectedItem.ToString();
+            string lay = layer_list.Text;
             // The same layer is never added twice to one template; a repeated Add is ignored.
             if (tmp.has_layer(lay)) { return; }
             settings.layerOrderObject obj = new settings.layerOrderObject();
@@ -346,6 +345,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
+            library.DrawingClosing -= closeHandler;
             base.Dispose(disposing);
         }
 

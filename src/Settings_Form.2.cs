@@ -319,7 +319,7 @@ namespace StructCAD
             // The console is cleared first so it shows only the output of this import.
             this.import_console.Clear();
             string start_dir = library.GetDrawingDirectory();
-            OpenFileDialog openFileDialog = new OpenFileDialog();
+            using OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Title = "Select Drawing File";
             // With no known drawing directory, browsing starts at the root of C.
             if (start_dir != null)
@@ -433,6 +433,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
+            this.library.DrawingClosing -= new EventHandler(this.closeHander);
             base.Dispose(disposing);
         }
     }

@@ -327,8 +327,7 @@ namespace StructCAD
 
         public void closeHander(object sender, EventArgs e)
         {
-            // The drawing can close after this form has already been closed and disposed. This
-            // check skips Close in that case.
+            // Dispose unsubscribes this handler; the check skips Close on a disposed form.
             if (!IsDisposed)
             {
                 Close();

@@ -88,6 +88,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
+            this.settings.library.DrawingClosing -= this.closeHandler;
             base.Dispose(disposing);
         }
 

@@ -950,6 +950,7 @@ namespace StructCAD
             if (row.Cells[2].Value.ToString() == "Beam") {
                 row.Cells[3].ReadOnly = true;
                 row.Cells[10].ReadOnly = true;
+                checkCircular(row);
             }
             else if (row.Cells[2].Value.ToString() == "Column") {
                 row.Cells[3].ReadOnly = false;

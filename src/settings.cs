@@ -664,6 +664,7 @@ namespace StructCAD
 
                 struct_layer = check_value(struct_layer, layers);
                 viewport_layer = check_value(viewport_layer, layers);
+                leader_layer = check_value(leader_layer, layers);
                 steel_layer = check_value(steel_layer, layers);
                 dim_layer = check_value(dim_layer, layers);
                 dim_style = check_value(dim_style, dimStyles);

@@ -154,6 +154,26 @@ namespace StructCAD.Tests
             g.reinforcement.Close();
         }
 
+        // A typed bar size is kept, also when the window opens again; a bad spacing writes nothing.
+        [Fact]
+        public void ReinforcementKeepsATypedBarSizeAndABadSpacingWritesNothing()
+        {
+            using var d = new Drawing();
+            AppForm f = Prepared(d);
+            FootingWithStub(f);
+            Details.footing ftg = f.functions.footingTable[0];
+            Click(f, "footing_reinforcement_Click");
+            Drawing.Field<ComboBox>(f.reinforcement, "B1").Text = "T40";
+            Drawing.Field<TextBox>(f.reinforcement, "T1_spacing").Text = "";
+            Assert.Throws<TargetInvocationException>(() => Click(f.reinforcement, "steel_ok_button_Click"));
+            Assert.Equal("T12", ftg.B1_str);
+            Drawing.Field<TextBox>(f.reinforcement, "T1_spacing").Text = "250";
+            Click(f.reinforcement, "steel_ok_button_Click");
+            Click(f, "footing_reinforcement_Click");
+            Click(f.reinforcement, "steel_ok_button_Click");
+            Assert.Equal(("T40", 40.0), (ftg.B1_str, ftg.B1));
+        }
+
         [Fact]
         public void FootingTextsTakeTheTextStyleSetting()
         {
