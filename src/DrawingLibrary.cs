@@ -401,7 +401,7 @@ namespace StructCAD
             ObjectId result = ObjectId.Null;
             Document document = this.document;
             Database workingDatabase = document.Database;
-            document.LockDocument();
+            using (document.LockDocument())
             using (Transaction transaction = workingDatabase.TransactionManager.StartTransaction())
             {
                 LinetypeTable linetypeTable = transaction.GetObject(workingDatabase.LinetypeTableId, OpenMode.ForRead) as LinetypeTable;
@@ -426,7 +426,7 @@ namespace StructCAD
             ObjectId result = ObjectId.Null;
             Document document = this.document;
             Database workingDatabase = database;
-            document.LockDocument();
+            using DocumentLock docLock = document.LockDocument();
             string prevArrowHead = Application.GetSystemVariable(arrow) as string;
             Application.SetSystemVariable(arrow, newArrName);
             // An empty previous value means the default arrow, and it is not written back.
@@ -451,7 +451,7 @@ namespace StructCAD
         {
             Document document = this.document;
             Database db = database;
-            document.LockDocument();
+            using (document.LockDocument())
             using (Transaction trans = db.TransactionManager.StartTransaction())
             {
                 LayerTable table = trans.GetObject(db.LayerTableId, OpenMode.ForRead) as LayerTable;
@@ -493,7 +493,7 @@ namespace StructCAD
         {
             Document document = this.document;
             Database db = database;
-            document.LockDocument();
+            using (document.LockDocument())
             using (Transaction trans = db.TransactionManager.StartTransaction())
             {
                 DimStyleTable table = trans.GetObject(db.DimStyleTableId, OpenMode.ForRead) as DimStyleTable;
@@ -520,7 +520,7 @@ namespace StructCAD
         {
             Document document = this.document;
             Database db = database;
-            document.LockDocument();
+            using (document.LockDocument())
             using (Transaction trans = db.TransactionManager.StartTransaction())
             {
                 TextStyleTable table = (trans.GetObject(db.TextStyleTableId, OpenMode.ForRead) as TextStyleTable);
@@ -920,7 +920,7 @@ namespace StructCAD
         /// </summary>
         public void changeSpace(bool model_space = true)
         {
-            document.LockDocument();
+            using DocumentLock docLock = document.LockDocument();
             Editor ed = document.Editor;
             Database db = database;
 
@@ -964,7 +964,7 @@ namespace StructCAD
         /// </summary>
         public Viewport CreateViewport(vec start, double w, double h, vec direction, vec center, double scale = 1, LayerTableRecord layer = null, bool no_commit = false)
         {
-            document.LockDocument();
+            using DocumentLock docLock = document.LockDocument();
             Document doc = document;
             Database db1 = database;
             Viewport viewport = null;
@@ -982,7 +982,7 @@ namespace StructCAD
 
 
            
-                using (var vp = new Autodesk.AutoCAD.DatabaseServices.Viewport())
+                var vp = new Autodesk.AutoCAD.DatabaseServices.Viewport();
                 {
                     vp.CenterPoint = start.pt();
                     vp.Width = w;
@@ -1313,7 +1313,7 @@ namespace StructCAD
                         TextStyleTableRecord tr = (TextStyleTableRecord)themeTrans.GetObject(objId, OpenMode.ForRead);
 
 
-                        Database dbb = Application.DocumentManager.MdiActiveDocument.Database;
+                        Database dbb = this.database;
 
                         using (Transaction tt = dbb.TransactionManager.StartTransaction())
                         {
@@ -1437,7 +1437,7 @@ namespace StructCAD
 
                         Document doc = this.document;
                         Database dbb = this.database;
-                        doc.LockDocument();
+                        using (doc.LockDocument())
                         using (Transaction tt = dbb.TransactionManager.StartTransaction())
                         {
                             LayerTable dTable = tt.GetObject(dbb.LayerTableId, OpenMode.ForWrite) as LayerTable;
@@ -1498,7 +1498,7 @@ namespace StructCAD
         public void organize_layer_object(List<layerOrderObject> objects, List<Entity> entities)
         {
 
-            document.LockDocument();
+            using (document.LockDocument())
             using (Transaction tr = this.create_transition())
             {
                 foreach (layerOrderObject layerObject in objects)
@@ -1532,7 +1532,7 @@ namespace StructCAD
         public void adjustWithLayers(List<Entity> entities, LayerTableRecord original_layer, LayerTableRecord target_layer, DimStyleTableRecord dim_style, TextStyleTableRecord text_style)
         {
             if (original_layer == null) { return; }
-            document.LockDocument();
+            using (document.LockDocument())
             using (Transaction tr = this.create_transition())
             {
                 foreach (Entity entity in entities)
@@ -1715,10 +1715,7 @@ namespace StructCAD
 
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
                 vec start1 = start.copy().translateY(-height);
@@ -1819,7 +1816,7 @@ namespace StructCAD
                 if (bottom_label != null)
                 {
                     vec third_end2 = end.copy().translateX(direction * offset);
-                    label_2 = this.drawText(third_end2, top_label, text_layer, text_style, false, 0, null, no_commit);
+                    label_2 = this.drawText(third_end2, bottom_label, text_layer, text_style, false, 0, null, no_commit);
                     third_end2 = Vectors.point_from_pt3d(label.Position);
                     this.moveText(third_end.translateY(-(extends[1] + leader_length)), label.ObjectId);
                     if (length < 0)
@@ -1872,7 +1869,7 @@ namespace StructCAD
                 if (bottom)
                 {
                     vec position = Vectors.point_from_pt3d(Label.Position);
-                    this.moveText(position.translateY(-(extends[0] + 5)), Label.ObjectId);
+                    this.moveText(position.translateY(-(extends[1] + 5)), Label.ObjectId);
                 }
             }
             return new Entity[] { Label, leader };
@@ -2009,10 +2006,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2103,10 +2097,7 @@ namespace StructCAD
             Database db = database;
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    doc.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : doc.LockDocument();
                 BlockTable bTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2133,10 +2124,7 @@ namespace StructCAD
             Database db = database;
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    doc.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : doc.LockDocument();
                 BlockTable bTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
                 vec start1 = start.copy().translateY(-height);
@@ -2193,10 +2181,7 @@ namespace StructCAD
             vec first_end = l1_p["far"].copy().sub(pof_i).normalized();
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
 
                 Entity l1_e = (Entity)trans.GetObject(l1.Id, OpenMode.ForRead, false);
                 Entity ent1 = (Entity)trans.GetObject(l1.Id, OpenMode.ForWrite);
@@ -2218,7 +2203,7 @@ namespace StructCAD
                 }
                 vec second_end = l2_p["far"].copy().sub(pof_i).normalized();
                 vec l2fillet_pt;
-                if (this.setReturnPt(l2_1p, l2_2p, l1_p["near"]) == "First")
+                if (this.setReturnPt(l2_1p, l2_2p, l2_p["near"]) == "First")
                 {
                     l2fillet_pt = pof_i.copy().add(second_end.copy().scale(radius));
                     l2.StartPoint = l2fillet_pt.pt();
@@ -2271,10 +2256,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2337,10 +2319,7 @@ namespace StructCAD
 
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2389,10 +2368,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
 
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
@@ -2436,10 +2412,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2513,10 +2486,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable blockTable = (BlockTable)trans.GetObject(database.BlockTableId, OpenMode.ForRead);
                 /////////////////////////////////
                 // Get the Layout Manager
@@ -2571,16 +2541,13 @@ namespace StructCAD
 
         /// <summary>
         /// Adds a DBText in model space. When dir is given, the rotation is replaced by dir's angle
-        /// from +X about Z, and any rotation argument is ignored.
+        /// from +X about Z, and any rotation argument is ignored; center then centres it along dir.
         /// </summary>
         public DBText drawText(vec position, string Text, LayerTableRecord Layer = null, Autodesk.AutoCAD.DatabaseServices.TextStyleTableRecord style = null, bool center = false, double rotation = 0, vec dir = null, bool no_commit = false)
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 Document doc = document;
                 Database db = database;
                 BlockTable bTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2619,9 +2586,9 @@ namespace StructCAD
                 {
                     this.alignText(dbtext);
                 }
-                if (dir != null)
+                if (center && dir != null)
                 {
-                    this.alignText(dbtext, "algin", dir);
+                    this.alignText(dbtext, "center+align", dir, -1);
                 }
                 return dbtext;
             }
@@ -2635,7 +2602,7 @@ namespace StructCAD
             using (Transaction trans = this.create_transition())
             {
                 Document doc = document;
-                document.LockDocument();
+                using DocumentLock docLock = document.LockDocument();
                 Database db = database;
                 BlockTable bTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
@@ -2731,10 +2698,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2785,10 +2749,7 @@ namespace StructCAD
                     end1 = end.copy().add(perp.normalized().scale(offset));
                 }
 
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2844,10 +2805,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2877,10 +2835,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2942,10 +2897,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -2999,10 +2951,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
@@ -3035,10 +2984,7 @@ namespace StructCAD
         {
             using (Transaction trans = this.create_transition())
             {
-                if (!no_commit)
-                {
-                    document.LockDocument();
-                }
+                using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 

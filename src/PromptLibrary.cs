@@ -28,11 +28,10 @@ namespace StructCAD {
             if (form != null && !hidden) form.Hide();
             PromptPointOptions promptPointOptions = new PromptPointOptions(message);
             PromptPointResult pt_prompt = lib.document.Editor.GetPoint(promptPointOptions);
-            // A cancel returns the origin, so callers cannot tell it from a real pick at 0,0,0; on
-            // cancel the form also stays hidden.
+            if (form != null && !hidden) form.Show();
+            // A cancel returns the origin, so callers cannot tell it from a real pick at 0,0,0.
             if (pt_prompt.Status == PromptStatus.Cancel) return new vec(0, 0, 0);
             vec vec1 = point_from_pt3d(pt_prompt.Value);
-            if (form != null && !hidden) form.Show();
             return vec1;
         }
 

@@ -1626,7 +1626,7 @@ namespace StructCAD
                         line1.StartPoint = pp1.pt();
                         line1.EndPoint = pp2.pt();
 
-                        if(i == grids.Count - 1)
+                        if(i == grids.Count - 2)
                         {
                             line1.Color = Autodesk.AutoCAD.Colors.Color.FromColorIndex(Autodesk.AutoCAD.Colors.ColorMethod.ByColor, 2);
                         }
@@ -2008,17 +2008,6 @@ namespace StructCAD
 
 
                             return SamplerStatus.Cancel;
-                        }
-
-                        var newValue = distanceResult.Value;
-
-                        // Entering the same distance as before returns NoChange, so the grid is
-                        // not moved again.
-                        if (newValue.Equals(_distance))
-                        {
-                           
-
-                            return SamplerStatus.NoChange;
                         }
 
 
@@ -2587,7 +2576,7 @@ namespace StructCAD
 
 
                     geo.PushModelTransform(UCS);
-                    geo.Circle(pos.pt(), diam, Vector3d.ZAxis);
+                    geo.Circle(pos.pt(), diam / 2, Vector3d.ZAxis);
 
 
                     geo.PopModelTransform();

@@ -22,6 +22,7 @@ namespace StructCAD.Tests
             ((Button)form.Controls.Find("create_viewport", true)[0]).PerformClick();
 
             Viewport vp = Assert.Single(d.Of<Viewport>(BlockTableRecord.PaperSpace));
+            Assert.False(vp.IsDisposed);
             Assert.Equal(new Point3d(150, 120, 0), vp.CenterPoint);
             Assert.Equal(200, vp.Width);
             Assert.Equal(150, vp.Height);

@@ -68,6 +68,17 @@ namespace StructCAD.Tests
             Assert.Equal(labels, Texts(d));
         }
 
+        // Each typed spacing places the next grid that far on, the same spacing again included.
+        [Fact]
+        public void TypedGridSpacingsPlaceEachGridThatFarOn()
+        {
+            using var d = new Drawing();
+            Ready(d);
+            d.Run("STGRIDLINE", "0,0", "MultipleGrids", "0,5000", "3000,2500", "Distance", "2000", "2000", "");
+
+            Assert.Equal("0,0 0,5000; 3000,0 3000,5000; 5000,0 5000,5000; 7000,0 7000,5000", Segs(d));
+        }
+
         [Fact]
         public void BeamLineDrawsTwoEdgesAWidthApartPastEachEnd()
         {
@@ -163,6 +174,8 @@ namespace StructCAD.Tests
             d.Run("STLEADER", "0,0", "Label", "T12", "BarMark", "3", "1000,0");
 
             Assert.Equal("4 T12-03-300", Texts(d));
+            Extents3d text = d.Of<DBText>()[0].GeometricExtents;
+            Assert.Equal(500, (text.MinPoint.X + text.MaxPoint.X) / 2, 6);
             var leaders = d.Of<Leader>();
             Assert.Equal(new[] { "0,0 1000,0", "1000,0 0,0" }, leaders.Select(l => P(l.VertexAt(0)) + " " + P(l.VertexAt(1))));
             Assert.All(leaders, l => Assert.Equal("Leader", d.LayerOf(l)));
@@ -195,6 +208,33 @@ namespace StructCAD.Tests
             Assert.Empty(d.Entities());
             d.Run(command, "0,0", "1000,0", "2000,0");
             Assert.Equal(1000, d.Of<Line>().Max(l => Math.Max(l.StartPoint.X, l.EndPoint.X)));
+        }
+
+        // No command passes these yet: a label pair shows both texts, and a bottom label sits its
+        // height and 5 below the leader.
+        [Fact]
+        public void LabelsShowBothTextsAndABottomLabelSitsItsHeightBelow()
+        {
+            using var d = new Drawing();
+            DrawingLibrary lib = Ready(d);
+            lib.drawLabel2(new Vectors.vec(0, 0, 0), new Vectors.vec(100, 100, 0), 200, null, null, null, null, "TOP", "BOTTOM");
+            lib.drawLabel(new Vectors.vec(0, 500, 0), "T12", 200, null, null, null, null, true);
+
+            Assert.Equal("TOP BOTTOM T12", Texts(d));
+            DBText bottom = d.Of<DBText>()[2];
+            Assert.Equal(500 - lib.MeasureText(bottom)[1] - 5, bottom.Position.Y, 6);
+        }
+
+        [Fact]
+        public void ACancelledPointPickShowsTheWindowItHidAgain()
+        {
+            using var d = new Drawing();
+            DrawingLibrary lib = Ready(d);
+            using var form = new System.Windows.Forms.Form();
+            form.Show();
+            d.Answer(Editor.CancelToken);
+            lib.promptLibrary.GetPointVector("Pick", form);
+            Assert.True(form.Visible);
         }
 
         [Fact]
