@@ -137,14 +137,14 @@ namespace StructCAD
             /// <summary>
             /// A rectangular section has 4 corner bars plus a pair for each side bar and each
             /// middle bar, for example 1 side and 2 middle gives 4 + 2 + 4 = 10. A circular section
-            /// counts main_bars only for columns; any other combination returns 0.
+            /// counts main_bars_number only for columns; any other combination returns 0.
             /// </summary>
             public int get_column_bars()
             {
                 int bars = 0;
                 if (this.type == 1 && this.element_type == 1)
                 {
-                    bars = this.main_bars;
+                    bars = this.main_bars_number;
                 }
                 else if (this.type == 0)
                 {

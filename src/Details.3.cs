@@ -1113,8 +1113,9 @@ namespace StructCAD
                 {
                     sec2 = next_storey.Section;
                     // Only dim1 is compared, so a change in dim2 alone still counts as the same
-                    // section for the bar shape.
-                    if (curr_sec.dim1 != sec2.dim1)
+                    // section for the bar shape. With no section above, draw stops at that
+                    // storey and returns -1.
+                    if (sec2 != null && curr_sec.dim1 != sec2.dim1)
                     {
                         same_storey_dim = false;
                     }

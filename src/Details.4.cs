@@ -292,7 +292,7 @@ namespace StructCAD
                         // In this orientation the continuous bars sit one scaled bar diameter
                         // inside the dots, because that layer lies inside the other.
                         this.lib.drawRebar(left_footing_anchor_pt.copy().translate(new Vec(cover, -cover - rebar_scale * this.T1, 0.0)), right_concrete_pattern.copy().translate(new Vec(-cover, -cover - rebar_scale * this.T1, 0.0)), rebar_length, 1, bend_angle, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
-                        this.lib.drawDonuts(lx_top_left_rebar_pt.copy().translateY(-rebar_scale * this.T1 / 2.0), lx_top_right_rebar_pt.copy().translateY(-rebar_scale * this.T1 / 2.0), rebar_scale * this.T2, this.T2_spacing, rebar_scale * this.T1 / 2.0, rebar_scale * this.T1 / 2.0, this.lib.GetLayer(this.steel_layer), false);
+                        this.lib.drawDonuts(lx_top_left_rebar_pt.copy().translateY(-rebar_scale * this.T1 / 2.0), lx_top_right_rebar_pt.copy().translateY(-rebar_scale * this.T1 / 2.0), rebar_scale * this.T1, this.T1_spacing, rebar_scale * this.T1 / 2.0, rebar_scale * this.T1 / 2.0, this.lib.GetLayer(this.steel_layer), false);
                         Vec ly_anchor_pt5 = lx_top_left_rebar_pt.copy().translateY(-rebar_length / 2.0 - rebar_scale * this.T1);
                         Vec ly_anchor_pt6 = lx_top_left_rebar_pt.copy().translateY(-rebar_scale * this.T1 / 2.0).translateX(rebar_scale * this.T1 / 2.0 + this.T1_spacing);
                         string lx_top_right_bar_str = this.get_rebar_description("T2");

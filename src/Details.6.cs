@@ -27,6 +27,15 @@ namespace StructCAD
             {
 
                 DrawingLibrary lib = ftg.lib;
+                // Overlaps are decided afresh on each draw of the footing, so a column once
+                // suppressed is drawn again when it no longer overlaps.
+                if (index == 0)
+                {
+                    foreach (stub_column st in stub_data)
+                    {
+                        st.section_through = true;
+                    }
+                }
                 // Only columns at or beyond the section mark in y are cut by the section and
                 // drawn. The others fall to the else branch, which at most closes the slab run.
                 if (stub_plan_pos.y >= section_mark.y)
@@ -209,10 +218,11 @@ namespace StructCAD
                                     vec pt3_dsc = stub1_n_base_pt.copy().translate(new vec(50, -1 * slab - ftg.lib.Footing_Settings.hardcore / 2, 0));
                                     string A2_desc = ftg.lib.Footing_Settings.hardcore_description;
                                     lib.drawLabel2(pt3_dsc, pt3_dsc.copy().translateX(-150), -1 * 125, lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style), A2_desc, null, false);
-                                    // With a single column there is no later call to close the
-                                    // slab, so the slab is carried from face B to the far end of
-                                    // the footing here.
-                                    if (next == null && stub_data.Count == 1)
+                                    // With no column after this one, or only a last one
+                                    // suppressed by overlap, no later call closes the slab, so
+                                    // it is carried from face B to the far end of the footing
+                                    // here.
+                                    if (next == null || (index + 1 == stub_data.Count - 1 && next.section_through == false))
                                     {
 
                                         vec stubn1_end = base_pt.copy().translateY(H).translateX(ftg.length);
@@ -327,7 +337,7 @@ namespace StructCAD
                                             vec bottomA = stub1_n_base_pt.copy().translateY(-1 * slab);
                                             var slab_b1 = lib.drawLine(stub1_n_base_pt, stub_col_slabB, lib.GetLayer(struct_layer));
                                             var slab_b2 = lib.drawLine(bottomA, stub_col_slabB.copy().translateY(-1 * slab), lib.GetLayer(struct_layer));
-                                            var slab_b3 = lib.drawLine(bottomA, stub_col_slabA.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));
+                                            var slab_b3 = lib.drawLine(bottomA.copy().translateY(-1 * ftg.lib.Footing_Settings.hardcore), stub_col_slabA.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));
                                             vec bottomA1 = bottomA.copy().translateY(-1 * ftg.lib.Footing_Settings.hardcore);
                                             var leader_hatch1 = lib.drawBreakLine(stub1_n_base_pt, bottomA1, lib.GetLayer(leader_layer));
                                             var slab_b4 = lib.drawLine(stub_col_slabB, stub_col_slabB.copy().translateY(-1 * slab), lib.GetLayer(struct_layer));
@@ -337,14 +347,14 @@ namespace StructCAD
                                             lib.deleteObject(slab_b4.Id);
                                             lib.deleteObject(slab_b44.Id);
                                             vec stub_ext_base_ext1 = base_pt.copy().translateY(H).translateX(ftg.length);
-                                            vec stub_ext_base_dt1 = stub_ext_base_ext1.translateY(-1 * slab);
+                                            vec stub_ext_base_dt1 = stub_ext_base_ext1.copy().translateY(-1 * slab);
                                             var end_light_line1 = lib.drawLine(stub_col_slabB, stub_ext_base_ext1, lib.GetLayer(struct_layer));
                                             var end_bottom_line4 = lib.drawLine(stub_col_slabB.copy().translateY(-1 * slab), stub_ext_base_dt1, lib.GetLayer(struct_layer));
                                             var end_bottom_line5 = lib.drawLine(stub_col_slabB.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), stub_ext_base_dt1.copy().translateY(-1 * ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));
                                             vec stub_ext_base_dth = stub_ext_base_dt1.copy().translateY(-1 * ftg.lib.Footing_Settings.hardcore);
                                             var leader_hatch4 = lib.drawBreakLine(stub_ext_base_ext1, stub_ext_base_dth, lib.GetLayer(leader_layer));
                                             var end_bottom_line6 = lib.drawLine(stub_col_slabB, stub_col_slabB.copy().translateY(-1 * slab), lib.GetLayer(struct_layer));//existing slab top
-                                            var end_bottom_line7 = lib.drawLine(stub_col_slabA.copy().translateY(-1 * slab), stub_col_slabA.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));//existing slab bottom
+                                            var end_bottom_line7 = lib.drawLine(stub_col_slabB.copy().translateY(-1 * slab), stub_col_slabB.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));//existing slab bottom
                                             lib.drawHatchObj(new ObjectIdCollection() { end_light_line1.Id, leader_hatch4.Id, end_bottom_line4.Id, end_bottom_line6.Id }, lib.GetLayer(hatch_style), false, 1, "SOLID");
                                             lib.drawHatchObj(new ObjectIdCollection() { end_bottom_line4.Id, leader_hatch4.Id, end_bottom_line5.Id, end_bottom_line7.Id }, lib.GetLayer(hardcore_layer), false, ftg.lib.Footing_Settings.hardcore_scale, ftg.lib.Footing_Settings.hardcore_pattern);
                                             lib.deleteObject(end_bottom_line6.Id);

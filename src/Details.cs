@@ -487,9 +487,8 @@ namespace StructCAD
             quick_p = "(" + length_of_main_top.ToString() + ")";
             string quick_p2 = "(" + length_of_main_bot.ToString() + ")";
             // The total is printed before steel_num advances, so the T2 mark follows the
-            // bottom-bar mark.
+            // bottom-bar mark. The mark is taken only where the T2 label is drawn below.
             quick_data = (length_of_main_top + length_of_main_bot).ToString() + setting.T2_str + "-" + setting.steel_num.ToString("00") + "-" + setting.T2_spacing.ToString() + " T2";
-            setting.steel_num = (setting.steel_num + 1);
 
 
             if (dir == "x")
@@ -535,6 +534,7 @@ namespace StructCAD
                 Details.DrawText(lib, setting, quick_m, quick_p, dir, false);
                 Details.DrawText(lib, setting, quick_m2, quick_p2, dir, false);
                 Details.DrawText(lib, setting, Vectors.midpoint(quick_m, quick_m2), quick_data, dir, false);
+                setting.steel_num = (setting.steel_num + 1);
 
 
 
@@ -1097,12 +1097,13 @@ namespace StructCAD
                     c1 = Translate(bend1, 0, -b1 / 2 - factor * span);
                 }
 
-                // For a continuous end the hogging line's flag follows has_T1. The value also
-                // carries into the e2 branch below.
-                if ((e1 == 0) && (has_T1 == true)) check_val = true;
-                if ((e1 == 0) && (has_T1 == false)) check_val = false;
+                // For a continuous end the hogging line's flag follows has_T1. The main bar's
+                // flag is kept for the e2 branch below.
+                bool hog_val = check_val;
+                if ((e1 == 0) && (has_T1 == true)) hog_val = true;
+                if ((e1 == 0) && (has_T1 == false)) hog_val = false;
 
-                Autodesk.AutoCAD.DatabaseServices.Line line1 = lib.AddLine(bend1, c1, check_val, setting.steel_layer);
+                Autodesk.AutoCAD.DatabaseServices.Line line1 = lib.AddLine(bend1, c1, hog_val, setting.steel_layer);
 
 
             }

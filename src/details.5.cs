@@ -156,7 +156,7 @@ namespace StructCAD
                     lib.drawDonut(donutPt3, donutSize, lib.GetLayer(leader_layer), false);
 
                     // B2
-                    double xOffset2 = get_rebar_offset(base_pt, ys,1,true);
+                    double xOffset2 = get_rebar_offset(base_pt, ys,0,true);
                     ys.Add(xOffset2);
                     Vec[] linePts4 = get_rebar_positions(base_pt, xOffset2);
                     B2_count = get_rebar_count(B2_spacing, linePts4[0].distance(linePts4[1]))[0];
@@ -253,7 +253,7 @@ namespace StructCAD
                     lib.drawDonut(donutPt3, donutSize, lib.GetLayer(leader_layer), false);
 
                     // B1
-                    double xOffset2 = get_rebar_offset(base_pt, ys, 1, true);
+                    double xOffset2 = get_rebar_offset(base_pt, ys, 0, true);
                     ys.Add(xOffset2);
                     Vec[] linePts4 = get_rebar_positions(base_pt, xOffset2);
                     
@@ -456,7 +456,7 @@ namespace StructCAD
                             {
                                 // compare between st and prevstub 
 
-                                if (st.x - prevStub.x <= 0 || st.check_overlap(prevStub, 1))
+                                if (st.x - prevStub.x <= 0 || st.check_overlap(prevStub))
                                 {
                                     index--;
                                     continue;
@@ -630,7 +630,7 @@ namespace StructCAD
                             {
                                 // compare between st and prevstub 
 
-                                if (st.y - prevStub.y <= 0 || st.check_overlap(prevStub, 0))
+                                if (st.y - prevStub.y <= 0 || st.check_overlap(prevStub, 1))
                                 {
                                     index--;
                                     continue;
@@ -1002,7 +1002,7 @@ namespace StructCAD
             /// Overlap uses strict comparisons, so sections that only touch do not overlap. For
             /// example, [800, 1200] and [1200, 1600] return false. The first branch covers this
             /// section ending no later than the other one. The second covers the other section
-            /// starting below this one and running past its start.
+            /// ending before this one does but past its start, inside it or across it.
             /// </summary>
             public bool check_overlap(stub_column st,int direction = 0)
             {
@@ -1023,7 +1023,7 @@ namespace StructCAD
 
                     else
                     {
-                        if (bounds2[0] < bounds1[0] && bounds2[1] > bounds1[0])
+                        if (bounds2[1] > bounds1[0])
                         {
                             return true;
                         }
@@ -1044,7 +1044,7 @@ namespace StructCAD
                     }
                     else
                     {
-                        if (bounds2[0] < bounds1[0] && bounds2[1] > bounds1[0])
+                        if (bounds2[1] > bounds1[0])
                         {
                             return true;
                         }

@@ -39,7 +39,7 @@ namespace StructCAD
                 if (next_storey != null)
                 {
                     other = next_storey.Section;
-                    if (cur.dim1 != other.dim1)
+                    if (other != null && cur.dim1 != other.dim1)
                     {
                         folding = false;
                     }

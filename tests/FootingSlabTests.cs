@@ -26,13 +26,14 @@ namespace StructCAD.Tests
             return f;
         }
 
-        /// <summary>Section SEC-1 (200x200); footing FA 1500x1000x500 with one centred stub of it.</summary>
-        static void FootingWithStub(AppForm f)
+        /// <summary>Section SEC-1 (200x200); footing FA 1500x1000x500 (or as given) with one centred stub of it.</summary>
+        static void FootingWithStub(AppForm f, string length = "1500", string width = "1000")
         {
             Click(f, "add_section_button_Click");
             Click(f, "add_footing_Click");
             Drawing.Field<TextBox>(f, "footing_name_box").Text = "FA";
-            Drawing.Field<TextBox>(f, "footing_length").Text = "1500";
+            Drawing.Field<TextBox>(f, "footing_length").Text = length;
+            Drawing.Field<TextBox>(f, "footing_width").Text = width;
             Drawing.Field<TextBox>(f, "footing_depth").Text = "500";
             Click(f, "add_footing_stub_Click");
             Drawing.Field<DataGridView>(f, "footings_table").Rows[0].Cells[1].Value = "1:SEC-1";
@@ -47,6 +48,21 @@ namespace StructCAD.Tests
             Drawing.Field<TextBox>(f.reinforcement, "B1_spacing").Text = "200";
             Drawing.Field<CheckBox>(f.reinforcement, "no_top_bars").Checked = true;
             Click(f.reinforcement, "steel_ok_button_Click");
+        }
+
+        /// <summary>Stub i moved to the i-th "x,y" or "x,y,section" given, a copy of the first where there is none.</summary>
+        static void PlaceStubs(AppForm f, params string[] at)
+        {
+            var grid = Drawing.Field<DataGridView>(f, "footings_table");
+            for (int i = 0; i < at.Length; i++)
+            {
+                if (i == grid.Rows.Count) { grid.ClearSelection(); grid.Rows[0].Selected = true; Click(f, "copy_footing_stub_Click"); }
+                string[] p = at[i].Split(',');
+                if (p.Length > 2) { grid.Rows[i].Cells[1].Value = p[2]; }
+                grid.Rows[i].Cells[2].Value = p[0];
+                grid.Rows[i].Cells[3].Value = p[1];
+                Click(f, "footings_table_CellEndEdit", new DataGridViewCellEventArgs(2, i));
+            }
         }
 
         static List<string> Texts(Drawing d) => d.Of<DBText>().Select(t => t.TextString).ToList();
@@ -80,6 +96,75 @@ namespace StructCAD.Tests
             Assert.DoesNotContain(texts, t => t.EndsWith(" T1") || t.EndsWith(" T2"));
             Assert.Equal(new[] { 5000.0 }, StubCentres(d));
             Assert.True(f.Visible);
+        }
+
+        // 1500 x 1000 with top bars: the section cuts along the length and shows T1 as dots, at
+        // twice the bar size (rebar_scaling 2) and the T1 spacing, as many as the T1 label counts.
+        [Fact]
+        public void SectionDotsOfTheTopBarsTakeTheT1SizeAndSpacing()
+        {
+            using var d = new Drawing();
+            AppForm f = Prepared(d);
+            FootingWithStub(f);
+            Click(f, "footing_reinforcement_Click");
+            Drawing.Field<ComboBox>(f.reinforcement, "T1").SelectedItem = "T20";
+            Drawing.Field<TextBox>(f.reinforcement, "T1_spacing").Text = "150";
+            Click(f.reinforcement, "steel_ok_button_Click");
+            d.Answer("0,0");
+            Click(f, "draw_footing_Click");
+
+            Assert.Equal(2, Texts(d).Count(t => t == "10T20-03-150 T1"));
+            Assert.Equal(10, d.Of<Polyline>().Count(p => p.NumberOfVertices == 2 && d.LayerOf(p) == "Steel" && p.ConstantWidth * 2 == 40));
+        }
+
+        // No top bars. Each bottom leader is a line across the bars of its layer, searched for
+        // along its own axis among the stubs: a free gap, not on a bar, a stub or off the footing.
+        // The dots mark where the leaders cross the other layer's bar.
+        [Theory]
+        [InlineData("1500", "1000", new[] { "750,500" }, "(-375,-250) (375,250)")]
+        [InlineData("1000", "1500", new[] { "500,750" }, "(-250,-375) (250,375)")]
+        // P, Q overlap in x only and R, P in y only: the leaders skip those pairs.
+        [InlineData("3000", "2000", new[] { "1600,1200", "1700,1800", "2500,1100" }, "(-700,-900) (1250,450)")]
+        public void BottomLeadersTakeFreeGapsAlongTheirOwnAxis(string length, string width, string[] stubs, string dots)
+        {
+            using var d = new Drawing();
+            AppForm f = Prepared(d);
+            FootingWithStub(f, length, width);
+            PlaceStubs(f, stubs);
+            Reinforce(f);
+            d.Answer("0,0");
+            Click(f, "draw_footing_Click");
+
+            var centres = d.Of<Polyline>().Where(p => p.NumberOfVertices == 2 && d.LayerOf(p) == "Leader")
+                .Select(p => (x: (p.GetPoint2dAt(0).X + p.GetPoint2dAt(1).X) / 2, y: p.GetPoint2dAt(0).Y)).OrderBy(c => c.x);
+            Assert.Equal(dots, string.Join(" ", centres.Select(c => "(" + c.x + "," + c.y + ")")));
+        }
+
+        // 3000 long. Only the section-cut stubs are drawn in the section, one of two that
+        // overlap along it; the slab runs from the footing's left end to face A of the first and
+        // from face B of the last to the right end, dimensioned along the section base.
+        [Theory]
+        // Only the last stub in x (y 300) is cut.
+        [InlineData(new[] { "800,800", "2200,300" }, "-1500 400 1000 1500")]
+        // SEC-1 600 x 600 at 1000 holds the 200 x 200 SEC-2 at 1100 wholly inside.
+        [InlineData(new[] { "1000,500", "1100,500,2:SEC-2" }, "-1500 -800 -200 1500")]
+        public void SectionSlabRunsToTheFootingEnds(string[] stubs, string ends)
+        {
+            using var d = new Drawing();
+            AppForm f = Prepared(d);
+            Click(f, "add_section_button_Click");
+            DataGridViewRow sec = Drawing.Field<DataGridView>(f, "sections_table").Rows[0];
+            sec.Cells[4].Value = sec.Cells[5].Value = "600";
+            Click(f, "sections_table_CellEndEdit", new DataGridViewCellEventArgs(4, 0));
+            FootingWithStub(f, "3000");
+            PlaceStubs(f, stubs);
+            d.Answer("0,0");
+            Click(f, "draw_footing_Click");
+
+            Assert.Single(Texts(d), t => t.StartsWith("6R8-"));
+            double baseY = d.Of<AlignedDimension>().Where(m => m.XLine1Point.X == -1500).Max(m => m.XLine1Point.Y);
+            var along = d.Of<AlignedDimension>().Where(m => m.XLine1Point.Y == baseY && m.XLine2Point.Y == baseY);
+            Assert.Equal(ends, string.Join(" ", along.SelectMany(m => new[] { m.XLine1Point.X, m.XLine2Point.X })));
         }
 
         [Fact]
@@ -215,6 +300,24 @@ namespace StructCAD.Tests
             Assert.Equal(first.Concat(first), Texts(d));
         }
 
+        // Of two overlapping stubs the section draws one; moved apart, both are drawn again.
+        [Fact]
+        public void AStubMovedClearOfAnOverlapIsDrawnAgain()
+        {
+            using var d = new Drawing();
+            AppForm f = Prepared(d);
+            FootingWithStub(f);
+            PlaceStubs(f, "700,500", "800,500");
+            d.Answer("0,0");
+            Click(f, "draw_footing_Click");
+            Assert.Single(Texts(d), t => t.StartsWith("6R8-"));
+            PlaceStubs(f, "400,500", "1100,500");
+            d.Answer("0,-10000");
+            Click(f, "draw_footing_Click");
+
+            Assert.Equal(3, Texts(d).Count(t => t.StartsWith("6R8-")));
+        }
+
         [Fact]
         public void StubSingleLinksLabelCarriesTheLinkCount()
         {
@@ -258,6 +361,22 @@ namespace StructCAD.Tests
             Assert.True(f.Visible);
             Assert.Equal("13", Drawing.Field<TextBox>(f, "slab_bar_mark").Text);
             Assert.Contains("\"steel_num\":13,", f.library.getRecord("SLAB_SETTINGS"));
+        }
+
+        // Left edge continuous, right discontinuous, no T1 layer: the bar across x keeps its hook
+        // at the right edge, up and back along the top.
+        [Fact]
+        public void SlabWithoutTheT1LayerKeepsTheMainBarsHook()
+        {
+            using var d = new Drawing();
+            AppForm f = Prepared(d);
+            f.library.Slab_Settings.has_T1 = false;
+            d.Answer("0,5000", "4000,0");
+            Click(f, "Button8_Click");
+
+            var steel = d.Of<Line>().Where(l => d.LayerOf(l) == "Steel").ToList();
+            Assert.Contains(steel, l => l.StartPoint.X == 4175 && l.EndPoint.X == 4175 && l.EndPoint.Y > l.StartPoint.Y);
+            Assert.Contains(steel, l => l.StartPoint.Y == 2650 && l.EndPoint.Y == 2650 && l.EndPoint.X < l.StartPoint.X);
         }
 
         [Fact]
