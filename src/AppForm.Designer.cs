@@ -10,6 +10,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
+            library.DrawingClosing -= closeHandler;
             base.Dispose(disposing);
         }
 

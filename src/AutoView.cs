@@ -82,6 +82,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
+            library.DrawingClosing -= closeHandler;
             base.Dispose(disposing);
         }
 

@@ -115,6 +115,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
+            this.settings.library.DrawingClosing -= this.closeHandler;
             base.Dispose(disposing);
         }
 
