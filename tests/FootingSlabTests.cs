@@ -269,7 +269,7 @@ namespace StructCAD.Tests
             d.Answer("0,0");
             Click(f, "draw_footing_Click");
 
-            // Plan (footing.cs), stub (details.5.cs) and its section (section.cs) texts.
+            // Plan (footing.cs), stub (Details.FootingRebarAndStub.cs) and its section (section.cs) texts.
             var onTextLayer = d.Of<DBText>().Where(t => d.LayerOf(t) == "Text-25").ToList();
             Assert.Contains(onTextLayer, t => t.TextString == "SECTION 02 - 02");
             Assert.Contains(onTextLayer, t => t.TextString == "R8-150");

@@ -269,7 +269,7 @@ namespace StructCAD.Tests
             d.Answer("0,0");
             Click(f, "drawall_column_Click");
 
-            // 350 + 1000 + 300 + 3200 / 2 + 500 = 3750 (Details.3.cs column.draw).
+            // 350 + 1000 + 300 + 3200 / 2 + 500 = 3750 (Details.ColumnAndStorey.cs column.draw).
             Assert.True(HasLine(d, "Structure", -150, 0, -150, 2850) && HasLine(d, "Structure", 3600, 0, 3600, 2850));
             Assert.Equal(2, Texts(d).Count(s => s == "300x400mm Column C1"));
         }
