@@ -106,8 +106,8 @@ namespace StructCAD.Tests
             Assert.All(dots, p => Assert.Equal("Steel", d.LayerOf(p)));
         }
 
-        // The count is the whole spacings plus one; a leftover of 0.2 spacing or more adds a dot
-        // midway into the last gap.
+        // Dots go every spacing from the start and one at the end; a leftover of 0.2 spacing or more
+        // adds one midway into the last gap when that gap is at least 1.2 spacings.
         [Theory]
         [InlineData(1000, 300, "0 300 600 800 1000")]
         [InlineData(900, 300, "0 300 600 900")]
@@ -182,7 +182,7 @@ namespace StructCAD.Tests
             Assert.Equal("0,-50 0,50; 1000,-50 1000,50", Segs(d));
         }
 
-        // The count is the whole spacings plus one; a leftover above 0.4 spacing adds two.
+        // The count is the whole spacings plus one, or plus two when the leftover is above 0.4 spacing.
         [Theory]
         [InlineData(1000, 300, "4 T10-01-300")]
         [InlineData(1350, 300, "6 T10-01-300")]
@@ -252,7 +252,7 @@ namespace StructCAD.Tests
             Assert.Equal("-110,-130", P(d.Of<DBText>()[0].Position));
         }
 
-        // GetKeywords answers a chosen keyword with OK (the mend in Main.setHatchSettings).
+        // GetKeywords answers a chosen keyword with OK, as Main.setHatchSettings reads it.
         [Fact]
         public void HatchSettingsStoresTheScaleOfTheChosenHatch()
         {

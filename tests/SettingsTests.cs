@@ -11,7 +11,7 @@ using Xunit;
 namespace StructCAD.Tests
 {
     /// <summary>
-    /// The settings windows (issue 9), driven through the main window's buttons, behind the licence.
+    /// The settings windows, driven through the main window's buttons, behind the licence.
     /// </summary>
     public class SettingsTests
     {

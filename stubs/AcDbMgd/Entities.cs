@@ -57,7 +57,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// The block (space) that owns the entity.
         public ObjectId BlockId => ownerId;
 
-        /// Current layer (and text or dimension style) of the working database.
+        /// Current layer and colour ByLayer (and, for text, the current text style) of the working database.
         public void SetDatabaseDefaults()
         {
             Database db = HostApplicationServices.WorkingDatabase;
