@@ -54,8 +54,9 @@ namespace StructCAD
 
         /// <summary>
         /// The index picks the tab of the settings form: 0 sections, 1 columns, 2 footings, 3 slab
-        /// settings, 4 slab reinforcement, 5 toolbox. Every caller hides this form first, and the
-        /// back reference lets the settings form reach it again.
+        /// settings, 4 slab reinforcement, 5 general (opened by the Toolbox tab's Settings button).
+        /// Every caller hides this form first, and the back reference lets the settings form reach
+        /// it again.
         /// </summary>
         void create_setting_window(int index)
         {
@@ -945,14 +946,14 @@ namespace StructCAD
             // example, "12a" gives def.
             try
             {
-                return int.Parse(x.ToString());
+                return int.Parse(x);
             }
             catch
             {
                 return def;
             }
         }
-        //This function handles visibility of the slabs options .
+        //This function enables or disables the slab type buttons to match the solid-slab setting.
         public void loadSlabOptions()
         {
             // A solid slab enables all sixteen edge-condition buttons. Otherwise only Button3
@@ -995,7 +996,7 @@ namespace StructCAD
             Button17.Enabled = false;
             return;
         }
-        //This event automatically updates slab_settings when the data in the bar marl textbox is changed
+        //This event automatically updates slab_settings when the data in the bar mark textbox is changed
         private void slab_bar_mark_TextChanged(object sender, EventArgs e)
         {
             // Text that is not a number falls back to the current steel_num, and zero or negative
@@ -1009,9 +1010,9 @@ namespace StructCAD
             // Writing the cleaned value back fires this handler again. The second pass sees a
             // valid number and stays stable.
             slab_bar_mark.Text = val.ToString();
-            string sim = library.Slab_Settings.Stringify();
+            string json = library.Slab_Settings.Stringify();
             // The settings are saved on every change, not only when the form closes.
-            library.saveRecord("SLAB_SETTINGS", sim);
+            library.saveRecord("SLAB_SETTINGS", json);
         }
         //This event automatically updates slab_settings when the data in the secondary  checkbox is changed
         private void slab_secondary_check_CheckedChanged(object sender, EventArgs e)
@@ -1035,8 +1036,8 @@ namespace StructCAD
                 library.Slab_Settings.is_solid_slab = false;
             }
             // The solid flag is saved, and the button states are updated at once to match.
-            string sim = library.Slab_Settings.Stringify();
-            library.saveRecord("SLAB_SETTINGS", sim);
+            string json = library.Slab_Settings.Stringify();
+            library.saveRecord("SLAB_SETTINGS", json);
             loadSlabOptions();
 
         }

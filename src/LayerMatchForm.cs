@@ -77,7 +77,7 @@ namespace StructCAD {
         }
 
         /// <summary>
-        /// Add text loading protection with exception catching
+        /// Sets a combo cell's value, falling back to the first item when the value is not in the cell's list
         /// </summary>
         /// <param name="cell"></param>
         /// <param name="data"></param>
@@ -179,7 +179,7 @@ namespace StructCAD {
         }
 
         /// <summary>
-        /// Live save button clicked
+        /// Save button clicked
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>

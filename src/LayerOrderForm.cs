@@ -75,9 +75,9 @@ namespace StructCAD
             LoadComboBoxLayers();
             loadOrders();
             // Selecting index 0 raises SelectedIndexChanged, which already loads the template; the
-            // explicit call below also covers the case of an empty list.
+            // explicit call below loads it again and does nothing when the list is empty.
             if (TemplateList.Items.Count > 0) { TemplateList.SelectedIndex = 0; }
-            loadActivateTemplate();
+            loadActiveTemplate();
         }
 
         //loads the templates
@@ -91,8 +91,9 @@ namespace StructCAD
         }
 
         /// <summary>
-        /// Renumbers every template from 1 in list order, so ids shift after an add or delete and
-        /// the combo text must be rebuilt from templates afterward.
+        /// Renumbers every template from 1 in list order, and each template's layers, so a gap left
+        /// by a delete closes at the next add or copy; the combo text must be rebuilt from templates
+        /// afterward.
         /// </summary>
         private void generateIds()
         {
@@ -106,7 +107,7 @@ namespace StructCAD
         }
 
         //loads the active template displayed on list
-        private void loadActivateTemplate()
+        private void loadActiveTemplate()
         {
             //if none
             if (TemplateList.Items.Count <= 0 || TemplateList.SelectedIndex == -1) { return; }
@@ -190,7 +191,7 @@ namespace StructCAD
             tmp.name = "Template " + tmp.id.ToString();
             loadOrders();
             if (TemplateList.Items.Count > 0) { TemplateList.SelectedIndex = TemplateList.Items.Count - 1; }
-            loadActivateTemplate();
+            loadActiveTemplate();
         }
 
         private void delete_template_Click(object sender, EventArgs e)
@@ -203,10 +204,10 @@ namespace StructCAD
             get_template(id, remove: true);
             loadOrders();
             // After a delete the last template becomes active; if the list is empty the detail
-            // fields are cleared and loadActivateTemplate is skipped.
+            // fields are cleared and loadActiveTemplate is skipped.
             if (TemplateList.Items.Count > 0) { TemplateList.SelectedIndex = TemplateList.Items.Count - 1; }
             else { clearActive(); return; }
-            loadActivateTemplate();
+            loadActiveTemplate();
         }
 
         private void copy_template_Click(object sender, EventArgs e)
@@ -219,7 +220,7 @@ namespace StructCAD
             generateIds();
             loadOrders();
             if (TemplateList.Items.Count > 0) { TemplateList.SelectedIndex = TemplateList.Items.Count - 1; }
-            loadActivateTemplate();
+            loadActiveTemplate();
         }
 
         private void add_layer_Click(object sender, EventArgs e)
@@ -336,7 +337,7 @@ namespace StructCAD
             // With no templates there is nothing to load, and the clearing done by clearActive
             // would otherwise trigger a reload.
             if (templates.Count <= 0) { return; }
-            loadActivateTemplate();
+            loadActiveTemplate();
         }
 
         protected override void Dispose(bool disposing)

@@ -130,7 +130,7 @@ namespace StructCAD
                 // Combo values are written as "id:name", so a value with no colon leaves the
                 // section unchanged. A valid id that matches no section clears it.
                 if (sec_combo_val != null && sec_id_name.Length > 1) {
-                    int temp_id = int.Parse(sec_id_name[0].ToString());
+                    int temp_id = int.Parse(sec_id_name[0]);
                     section sec = GetSection(temp_id);
                     if (sec != null) {
                         stubCol.Section = sec;
@@ -289,9 +289,9 @@ namespace StructCAD
         public int generateFootingID(footing obj, List<footing> table)
         {
             int id = 0;
-            foreach (footing sec in table)
+            foreach (footing ftg in table)
             {
-                int loc_id = sec.id;
+                int loc_id = ftg.id;
                 if (id < loc_id)
                 {
                     id = loc_id;
@@ -315,32 +315,32 @@ namespace StructCAD
             }
         }
 
-        public void updateFootingData(TextBox ftg_val, string column_value, string value) {
-            int temp_id = int.Parse(column_value.Split(':')[0]);
-            footing temp_obj = GetFooting(temp_id);
-            if (value == "name")
+        public void updateFootingData(TextBox ftg_val, string list_item, string field) {
+            int temp_id = int.Parse(list_item.Split(':')[0]);
+            footing ftg = GetFooting(temp_id);
+            if (field == "name")
             {
-                temp_obj.name = ftg_val.Text.ToString();
+                ftg.name = ftg_val.Text;
                 
             }
-            else if (value == "length")
+            else if (field == "length")
             {
-                temp_obj.length = get_double(ftg_val.Text.ToString(), temp_obj.length);
+                ftg.length = get_double(ftg_val.Text, ftg.length);
                 
             }
-            else if (value == "width")
+            else if (field == "width")
             {
-                temp_obj.width = get_double(ftg_val.Text.ToString(), temp_obj.width);
+                ftg.width = get_double(ftg_val.Text, ftg.width);
                
             }
-            else if (value == "depth")
+            else if (field == "depth")
             {
-                temp_obj.depth = get_double(ftg_val.Text.ToString(), temp_obj.depth);
+                ftg.depth = get_double(ftg_val.Text, ftg.depth);
                 
             }
-            else if (value == "min_depth")
+            else if (field == "min_depth")
             {
-                temp_obj.min_depth = get_double(ftg_val.Text.ToString(), temp_obj.min_depth);
+                ftg.min_depth = get_double(ftg_val.Text, ftg.min_depth);
                 
             }
         }
@@ -348,7 +348,7 @@ namespace StructCAD
         private double get_double(string x, double def = 0) {
             try {
 
-                return double.Parse(x.ToString());
+                return double.Parse(x);
             }
             catch {
                 return def;
@@ -359,7 +359,7 @@ namespace StructCAD
         private int get_int(string x, int def = 0) {
             try {
 
-                return int.Parse(x.ToString());
+                return int.Parse(x);
             }
             catch {
                 return def;
@@ -425,12 +425,12 @@ namespace StructCAD
             }
         }
 
-        public void copyFooting(string column_value) {
-            int temp_id = int.Parse(column_value.Split(':')[0]);
-            footing copy = GetFooting(temp_id);
-            if (copy != null)
+        public void copyFooting(string list_item) {
+            int temp_id = int.Parse(list_item.Split(':')[0]);
+            footing source = GetFooting(temp_id);
+            if (source != null)
             {
-                footing obj = copy.copy();
+                footing obj = source.copy();
                 // The copy gets a new id, but name is whatever copy() sets; unlike addFooting, it
                 // is not renamed to "F"+id.
                 obj.id = generateFootingID(obj, footingTable);
@@ -533,7 +533,7 @@ namespace StructCAD
                 }
 
                 if (sec_combo_val != null && sec_id_name.Length > 1) {
-                    int temp_id = int.Parse(sec_id_name[0].ToString());
+                    int temp_id = int.Parse(sec_id_name[0]);
                     section sec = GetSection(temp_id);
                     if (sec != null) {
                         store.Section = sec;
@@ -567,7 +567,7 @@ namespace StructCAD
         private bool get_bool(string x, bool def) {
             try {
 
-                return bool.Parse(x.ToString());
+                return bool.Parse(x);
             }
             catch {
                 return def;
@@ -687,8 +687,8 @@ namespace StructCAD
 
         public int generateColumnID(column obj, List<column> table) {
             int id = 0;
-            foreach (column sec in table) {
-                int loc_id = sec.id;
+            foreach (column col in table) {
+                int loc_id = col.id;
                 if (id < loc_id) {
                     id = loc_id;
                 }
@@ -706,10 +706,10 @@ namespace StructCAD
 
         public void updateColumnData(TextBox col_name, string column_value) {
             int temp_id = int.Parse(column_value.Split(':')[0]);
-            column temp_obj = GetColumn(temp_id);
-            if (temp_obj != null)
+            column col = GetColumn(temp_id);
+            if (col != null)
             {
-                temp_obj.updateInfo(col_name.Text);
+                col.updateInfo(col_name.Text);
             }
         }
 
@@ -718,7 +718,7 @@ namespace StructCAD
             if (sectionTable.Count > 0) {
                 foreach (section sec in sectionTable) {
                     string input = sec.id + ":" + sec.name;
-                    SectionList.Items.Add((object)input);
+                    SectionList.Items.Add(input);
                 }
             }
         }
@@ -776,10 +776,10 @@ namespace StructCAD
 
         public void copyColumn(string column_value) {
             int temp_id = int.Parse(column_value.Split(':')[0]);
-            column copy = GetColumn(temp_id);
-            if (copy != null)
+            column source = GetColumn(temp_id);
+            if (source != null)
             {
-                column obj = copy.copy();
+                column obj = source.copy();
                 obj.id = generateColumnID(obj, columnTable);
                 
                 columnTable.Add(obj);
@@ -800,10 +800,10 @@ namespace StructCAD
         {
             // The cast needs cell 0 to hold a boxed int, as updateSectionTable writes it; a string
             // value would throw.
-            section copy = GetSection((int)row.Cells[0].Value);
-            if (copy != null)
+            section source = GetSection((int)row.Cells[0].Value);
+            if (source != null)
             {
-                section obj = copy.copy();
+                section obj = source.copy();
                 obj.id = generateSectionID(obj, sectionTable);
                 
                 sectionTable.Add(obj);
