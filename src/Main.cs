@@ -30,16 +30,16 @@ namespace StructCAD
         public lcMgr lcMGR;
 
         /// <summary>
-        /// With check true the main form is shown and focused; with false it is hidden so drawing
+        /// With show true the main form is shown and focused; with false it is hidden so drawing
         /// commands work on the drawing. A null or disposed form is left alone.
         /// </summary>
-        public void showMainForm(bool check = true)
+        public void showMainForm(bool show = true)
         {
             if (form != null)
             {
                 if (!form.IsDisposed)
                 {
-                    if (check)
+                    if (show)
                     {
                         if (!form.Visible)
                         {
@@ -142,10 +142,10 @@ namespace StructCAD
 
             if (AutoViewForm == null)
             {
-                AutoView grd_form = new AutoView(library, this);
-                this.AutoViewForm = grd_form;
-                grd_form.Show();
-                grd_form.Focus();
+                AutoView view_form = new AutoView(library, this);
+                this.AutoViewForm = view_form;
+                view_form.Show();
+                view_form.Focus();
             }
             else
             {
@@ -163,9 +163,9 @@ namespace StructCAD
 
                     // The replacement view form is shown but not focused, unlike the first-time
                     // path.
-                    AutoView grd_form = new AutoView(library, this);
-                    this.AutoViewForm = grd_form;
-                    grd_form.Show();
+                    AutoView view_form = new AutoView(library, this);
+                    this.AutoViewForm = view_form;
+                    view_form.Show();
                 }
             }
 
@@ -367,8 +367,8 @@ namespace StructCAD
             pResult = null;
             do
             {
-                // Once the size has been fixed, the next drag switches the jig to picking the
-                // side; this is set before Drag so that pass already uses the new stage.
+                // Once the width prompt has run, the next drag switches the jig to the height
+                // prompt (_side); this is set before Drag so that pass already uses the new stage.
                 if (jig._side == false && jig._size_init == true)
                 {
                     jig._side = true;

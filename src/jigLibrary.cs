@@ -68,12 +68,12 @@ namespace StructCAD
 
             public bool init;
 
-            public BeamLineObj(Point3d start,Point3d end,double width,double offset,int alignmnent)
+            public BeamLineObj(Point3d start,Point3d end,double width,double offset,int alignment)
             {
                 _start = start;
                 _end = end;
                 this.width = width;
-                this.alignment = alignmnent;
+                this.alignment = alignment;
                 _offset = offset;
             }   
 
@@ -393,9 +393,10 @@ namespace StructCAD
             }
 
             /// <summary>
-            /// Each keyword only sets input_case and returns OK. The next sample then runs the
-            /// matching sub-prompt through the Editor and resets input_case to 0. Values entered
-            /// are stored both for later segments and on the current one.
+            /// Each keyword sets input_case and returns OK (AddToDrawing also sets _ending, and
+            /// Continuous Beamline sets continuous). The next sample then runs the matching
+            /// sub-prompt through the Editor and resets input_case to 0. Values entered are stored
+            /// both for later segments and on the current one.
             /// </summary>
             protected override SamplerStatus Sampler(JigPrompts prompts)
             {
@@ -649,13 +650,13 @@ namespace StructCAD
             Point3d _end;
             vec _start;
 
-            DBText DumpyText;
+            DBText _text;
 
             public TextJig(Entity ent, DrawingLibrary library, vec start) : base(ent)
             {
                 lib = library;
                 _start = start;
-                DumpyText = ent as DBText;
+                _text = ent as DBText;
             }
 
             protected override bool Update()
@@ -671,7 +672,7 @@ namespace StructCAD
                 double angle = Vector3d.XAxis.GetAngleTo(direction.vector3d(), Vector3d.ZAxis);
 
 
-                DumpyText.Rotation = angle;
+                _text.Rotation = angle;
                 
 
 
@@ -685,7 +686,7 @@ namespace StructCAD
 
 
 
-                lib.AssignEntity(DumpyText);
+                lib.AssignEntity(_text);
 
             }
 
@@ -778,7 +779,7 @@ namespace StructCAD
 
             public bool cancelled;
 
-            Polyline DumpyRect;
+            Polyline _preview_rect;
 
 
             public SectionHatchJig(Entity ent, DrawingLibrary library, vec start) : base(ent)
@@ -787,7 +788,7 @@ namespace StructCAD
                 _top_left = start;
                
 
-                DumpyRect = ent as Polyline;
+                _preview_rect = ent as Polyline;
             }
 
             protected override bool Update()
@@ -800,19 +801,19 @@ namespace StructCAD
 
                 // The polyline is rebuilt from scratch on every update. The vertex removals may
                 // throw once the polyline is empty, which is why their errors are swallowed.
-                DumpyRect.Reset(true, 0);
+                _preview_rect.Reset(true, 0);
 
              
 
                 try
                 {
-                    DumpyRect.RemoveVertexAt(0);
+                    _preview_rect.RemoveVertexAt(0);
 
-                    DumpyRect.RemoveVertexAt(1);
+                    _preview_rect.RemoveVertexAt(1);
 
-                    DumpyRect.RemoveVertexAt(2);
-                    DumpyRect.RemoveVertexAt(3);
-                    DumpyRect.RemoveVertexAt(4);
+                    _preview_rect.RemoveVertexAt(2);
+                    _preview_rect.RemoveVertexAt(3);
+                    _preview_rect.RemoveVertexAt(4);
                 }
                 catch { }
                 
@@ -846,12 +847,12 @@ namespace StructCAD
 
          
 
-                DumpyRect.AddVertexAt(0, p1.pt2d(), 0, 0, 0);
-                DumpyRect.AddVertexAt(1, p1.copy().translateX(measured_width).pt2d(), 0, 0, 0);
-                DumpyRect.AddVertexAt(2, p2.copy().translateX(measured_width).pt2d(), 0, 0, 0);
-                DumpyRect.AddVertexAt(3, p2.pt2d(), 0, 0, 0);
+                _preview_rect.AddVertexAt(0, p1.pt2d(), 0, 0, 0);
+                _preview_rect.AddVertexAt(1, p1.copy().translateX(measured_width).pt2d(), 0, 0, 0);
+                _preview_rect.AddVertexAt(2, p2.copy().translateX(measured_width).pt2d(), 0, 0, 0);
+                _preview_rect.AddVertexAt(3, p2.pt2d(), 0, 0, 0);
 
-                DumpyRect.Closed = true;
+                _preview_rect.Closed = true;
 
 
                  
@@ -897,9 +898,9 @@ namespace StructCAD
             }
 
             /// <summary>
-            /// SetSize first asks for the width, with _side false. The code shown does not set
-            /// _side, so moving on to the height prompt depends on the caller. Text that does not
-            /// parse as a number returns NoChange and keeps the old value.
+            /// SetSize first asks for the width, with _side false; Main.DrawSectionHatch sets _side
+            /// true, which moves on to the height prompt. Text that does not parse as a number
+            /// returns NoChange and keeps the old value.
             /// </summary>
             protected override SamplerStatus Sampler(JigPrompts prompts)
             {
@@ -936,12 +937,12 @@ namespace StructCAD
 
 
 
-                            double pp;
-                            if (double.TryParse(jigpromptResult2.StringResult, out pp))
+                            double width;
+                            if (double.TryParse(jigpromptResult2.StringResult, out width))
                             {
-                                if (!pp.Equals(_width))
+                                if (!width.Equals(_width))
                                 {
-                                    _width = pp;
+                                    _width = width;
 
                                     // A width entry keeps the command going, while a height entry
                                     // ends it.
@@ -999,12 +1000,12 @@ namespace StructCAD
 
 
 
-                            double pp;
-                            if (double.TryParse(jigpromptResult.StringResult, out pp))
+                            double height;
+                            if (double.TryParse(jigpromptResult.StringResult, out height))
                             {
-                                if (!pp.Equals(_height))
+                                if (!height.Equals(_height))
                                 {
-                                    _height = pp;
+                                    _height = height;
 
                                     ending = true;
 
@@ -1184,7 +1185,6 @@ namespace StructCAD
             {
 
                 vec dir = end_base.copy().sub(start_base);
-                double magnitude = dir.magnitude();
                 vec normal = dir.perpendicular2d().normalized();
 
                 if (use_distance)
@@ -1316,9 +1316,9 @@ namespace StructCAD
 
 
             /// <summary>
-            /// Called between Drag calls. It adds the next parallel grid unless the last sample was
-            /// a label or distance edit, or a removal. Those passes return early so the list is not
-            /// extended twice.
+            /// Called between Drag calls. It adds the next parallel grid unless the last sample only
+            /// switched to the distance prompt, was a label edit, or was a removal; on those passes
+            /// the list is not extended.
             /// </summary>
             public void init()
             {
@@ -1422,13 +1422,7 @@ namespace StructCAD
 
                               
 
-                                    vec new_end_point;
-
-                                   
-
-                                        new_end_point = point_from_pt3d(_end);
-
-                                    dist_grid.get_points(last._start, last._end, new_end_point);
+                                    dist_grid.get_points(last._start, last._end, point_from_pt3d(_end));
 
 
                                 }
@@ -1479,7 +1473,6 @@ namespace StructCAD
             public void drawGrid(WorldGeometry geo,GridObj grid)
             {
                 vec dir = grid._end.copy().sub(grid._start);
-                double m = dir.magnitude();
 
                 vec u_dir = dir.normalized();
 
@@ -1670,7 +1663,6 @@ namespace StructCAD
             public void drawFinalGrid(GridObj grid)
             {
                 vec dir = grid._end.copy().sub(grid._start);
-                double m = dir.magnitude();
 
                 vec u_dir = dir.normalized();
 
@@ -1857,20 +1849,20 @@ namespace StructCAD
                 }
                 else if (Regex.IsMatch(label, letterNumPattern))
                 {
-                    string numPart = label.Substring(0, 1);
+                    string letterPart = label.Substring(0, 1);
                     int nextNum = int.Parse(label.Substring(1));
 
-                    if (numPart == "Z")
+                    if (letterPart == "Z")
                     {
-                        numPart = "A";
+                        letterPart = "A";
                         nextNum += 1;
                     }
                     else
                     {
-                        char nextChar = numPart[0];
+                        char nextChar = letterPart[0];
                         nextChar++;
 
-                        numPart = nextChar.ToString();
+                        letterPart = nextChar.ToString();
 
 
 
@@ -1878,7 +1870,7 @@ namespace StructCAD
                     }
 
 
-                    return numPart + nextNum.ToString();
+                    return letterPart + nextNum.ToString();
 
 
                 }
@@ -1929,12 +1921,12 @@ namespace StructCAD
                         promptoptions2.DefaultValue = last_grid.label;
                         promptoptions2.AllowSpaces = true;
 
-                        var doubleresult = lib.document.Editor.GetString(promptoptions2);
-                        if (doubleresult.Status == PromptStatus.OK)
+                        var stringresult = lib.document.Editor.GetString(promptoptions2);
+                        if (stringresult.Status == PromptStatus.OK)
                         {
                             switched = true;
-                            _label = doubleresult.StringResult;
-                            last_grid.label = doubleresult.StringResult;
+                            _label = stringresult.StringResult;
+                            last_grid.label = stringresult.StringResult;
                             return SamplerStatus.OK;
 
 
@@ -2376,8 +2368,8 @@ namespace StructCAD
             double diameter = 16;
 
 
-            vec _top_left;
-            vec _bottom_right;
+            vec _row_start;
+            vec _row_end;
             DrawingLibrary lib;
 
          
@@ -2392,7 +2384,7 @@ namespace StructCAD
             public DonutJig(DrawingLibrary library, vec start)
             {
                 lib = library;
-                _top_left = start;
+                _row_start = start;
                 _end = start.pt();
 
             }
@@ -2422,11 +2414,11 @@ namespace StructCAD
                 double y = 0;
 
 
-                _bottom_right = point_from_pt3d(_end);
+                _row_end = point_from_pt3d(_end);
 
-                var p1 = _top_left.copy();
+                var p1 = _row_start.copy();
 
-                var p2 = _bottom_right.copy();
+                var p2 = _row_end.copy();
 
                 var dir = p2.copy().sub(p1).normalized();
 
@@ -2567,8 +2559,6 @@ namespace StructCAD
 
                 if (geo != null)
                 {
-                    var diam = diameter;
-
                     draw.SubEntityTraits.Fill = new Autodesk.AutoCAD.GraphicsInterface.Fill();
                     draw.SubEntityTraits.FillType =
                     Autodesk.AutoCAD.GraphicsInterface.FillType.FillAlways;
@@ -2576,7 +2566,7 @@ namespace StructCAD
 
 
                     geo.PushModelTransform(UCS);
-                    geo.Circle(pos.pt(), diam / 2, Vector3d.ZAxis);
+                    geo.Circle(pos.pt(), diameter / 2, Vector3d.ZAxis);
 
 
                     geo.PopModelTransform();
@@ -2601,18 +2591,18 @@ namespace StructCAD
 
 
 
-                vec p1 = _top_left.copy();
+                vec p1 = _row_start.copy();
 
-                vec p2 = _bottom_right.copy();
+                vec p2 = _row_end.copy();
 
 
-                vec dir = p2.copy().sub(p1).normalized().perpendicular2d();
+                vec dir_normal = p2.copy().sub(p1).normalized().perpendicular2d();
 
                 switch (alignment)
                 {
                     case 1:
-                        p1.add(dir.copy().scale(-diameter / 2));
-                        p2.add(dir.copy().scale(-diameter / 2));
+                        p1.add(dir_normal.copy().scale(-diameter / 2));
+                        p2.add(dir_normal.copy().scale(-diameter / 2));
 
 
 
@@ -2622,8 +2612,8 @@ namespace StructCAD
                         break;
                     case 2:
 
-                        p1.add(dir.copy().scale((diameter / 2)));
-                        p2.add(dir.copy().scale((diameter / 2)));
+                        p1.add(dir_normal.copy().scale((diameter / 2)));
+                        p2.add(dir_normal.copy().scale((diameter / 2)));
 
                         break;
 
@@ -2739,7 +2729,7 @@ namespace StructCAD
                         jigOptions.Keywords.Add("Alignment");
 
                         jigOptions.UseBasePoint = true;
-                        jigOptions.BasePoint = _top_left.pt();
+                        jigOptions.BasePoint = _row_start.pt();
 
                         jigOptions.UserInputControls = (UserInputControls.Accept3dCoordinates
                          | UserInputControls.NoNegativeResponseAccepted
@@ -3003,12 +2993,12 @@ namespace StructCAD
                         promptoptions2.DefaultValue = bar_label;
                         promptoptions2.AllowSpaces = true;
 
-                        var doubleresult = lib.document.Editor.GetString(promptoptions2);
+                        var stringresult = lib.document.Editor.GetString(promptoptions2);
 
 
-                        if (doubleresult.Status == PromptStatus.OK)
+                        if (stringresult.Status == PromptStatus.OK)
                         {
-                            bar_label = doubleresult.StringResult;
+                            bar_label = stringresult.StringResult;
                             input_case = 0;
                             return SamplerStatus.OK;
                         }
@@ -3201,7 +3191,7 @@ namespace StructCAD
             DrawingLibrary lib;
 
             double _height = 100;
-            double text_size = 1;
+            double label_width = 1;
 
             public SectionMarkJig(DrawingLibrary library, Point3d start, string label)
             {
@@ -3220,7 +3210,7 @@ namespace StructCAD
                 text1.TextString = label;
 
                 var bs = lib.MeasureText(text1);
-                text_size = bs[0];
+                label_width = bs[0];
 
 
             }
@@ -3312,7 +3302,7 @@ namespace StructCAD
                 vec dir = p2.copy().sub(p1).normalized();
 
                 drawSectionMark(geo, p1, p1.copy().add(dir.copy().scale(-200)),-1,0);
-                drawSectionMark(geo, p2, p2.copy().add(dir.copy().scale(200)),1,-0.5*text_size);
+                drawSectionMark(geo, p2, p2.copy().add(dir.copy().scale(200)),1,-0.5*label_width);
 
 
 
@@ -3341,11 +3331,11 @@ namespace StructCAD
                 lib.drawSectionMark(p1, p1.copy().add(dir.copy().scale(-200)), _height, label, lib.GetLayer(lib.General_Settings.leader_layer), lib.GetLayer(lib.General_Settings.text_layer), lib.GetTextStyle(lib.General_Settings.section_text_style), Math.PI / 2.0, -1, -1, dir);
                 // The far end's label is the last entity returned, and it is re-aligned to centre
                 // so it matches the preview.
-                var aa = lib.drawSectionMark(p2, p2.copy().add(dir.copy().scale(200)), _height, label, lib.GetLayer(lib.General_Settings.leader_layer), lib.GetLayer(lib.General_Settings.text_layer), lib.GetTextStyle(lib.General_Settings.section_text_style), Math.PI / 2.0, +1, -1, dir);
-                var a = (DBText)aa[aa.Length - 1];
+                var far_mark = lib.drawSectionMark(p2, p2.copy().add(dir.copy().scale(200)), _height, label, lib.GetLayer(lib.General_Settings.leader_layer), lib.GetLayer(lib.General_Settings.text_layer), lib.GetTextStyle(lib.General_Settings.section_text_style), Math.PI / 2.0, +1, -1, dir);
+                var far_label = (DBText)far_mark[far_mark.Length - 1];
 
 
-                lib.alignText(a, "center+align", dir.copy().scale(-1), 1, false);
+                lib.alignText(far_label, "center+align", dir.copy().scale(-1), 1, false);
 
 
             }
@@ -3574,11 +3564,11 @@ namespace StructCAD
                         var promptoptions3 = new PromptDoubleOptions("\nEnter Hook Length: ");
                         promptoptions3.DefaultValue = _length;
 
-                        var intresult = lib.document.Editor.GetDouble(promptoptions3);
+                        var doubleresult2 = lib.document.Editor.GetDouble(promptoptions3);
 
-                        if (intresult.Status == PromptStatus.OK)
+                        if (doubleresult2.Status == PromptStatus.OK)
                         {
-                            _length = intresult.Value;
+                            _length = doubleresult2.Value;
                             input_case = 0;
                             return SamplerStatus.OK;
 
