@@ -28,11 +28,11 @@ namespace StructCAD
             if(ftg!= null && ftg.lib != null)
             {
                 // Closing the drawing closes this dialog as well. Dispose removes the handler.
-                ftg.lib.DrawingClosing += closeHander;
+                ftg.lib.DrawingClosing += closeHandler;
             }
         }
         
-        public void closeHander(object sender, EventArgs e)
+        public void closeHandler(object sender, EventArgs e)
         {
             if (!this.IsDisposed)
             {
@@ -85,10 +85,10 @@ namespace StructCAD
         /// </summary>
         private void saveData()
         {
-            double t1_spacing = double.Parse(T1_spacing.Text.ToString());
-            double b1_spacing = double.Parse(B1_spacing.Text.ToString());
-            double b2_spacing = double.Parse(B2_spacing.Text.ToString());
-            double t2_spacing = double.Parse(T2_spacing.Text.ToString());
+            double t1_spacing = double.Parse(T1_spacing.Text);
+            double b1_spacing = double.Parse(B1_spacing.Text);
+            double b2_spacing = double.Parse(B2_spacing.Text);
+            double t2_spacing = double.Parse(T2_spacing.Text);
             this.ftg.T1_str = T1.Text;
             this.ftg.B1_str = B1.Text;
             this.ftg.B2_str = B2.Text;
@@ -138,7 +138,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
-            if (ftg != null && ftg.lib != null) { ftg.lib.DrawingClosing -= closeHander; }
+            if (ftg != null && ftg.lib != null) { ftg.lib.DrawingClosing -= closeHandler; }
             base.Dispose(disposing);
         }
 

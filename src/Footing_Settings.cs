@@ -63,7 +63,7 @@ namespace StructCAD
         {
             try
             {
-                return double.Parse(x.ToString());
+                return double.Parse(x);
             }
             catch
             {
@@ -79,30 +79,30 @@ namespace StructCAD
 
         private void footing_settings_save_Click(object sender, EventArgs e)
         {
-            StructCAD.settings.footing_settings settgs = this.settings.library.Footing_Settings;
+            StructCAD.settings.footing_settings footing_settings = this.settings.library.Footing_Settings;
 
-            if (settgs != null)
+            if (footing_settings != null)
             {
-                settgs.has_subgrade_fill = this.footing_has_subgrade_fill.Checked;
-                settgs.subgrade_fill_height = this.get_double(this.footing_subgrade_fill_height.Text, settgs.subgrade_fill_height);
-                settgs.subgrade_scale = this.get_double(this.footing_subgrade_scale.Text, settgs.subgrade_scale);
-                settgs.hardcore = this.get_double(this.footing_hardcore.Text, settgs.hardcore);
-                settgs.hardcore_scale = this.get_double(this.footing_hardcore_scale.Text, settgs.hardcore_scale);
-                settgs.hardcore_pattern = this.footing_hardcore_pattern.Text;
-                settgs.slab_depth = this.get_double(this.footing_slab_depth.Text, settgs.slab_depth);
-                settgs.blinding = this.get_double(this.footing_blinding.Text, settgs.blinding);
-                settgs.blinding_scale = this.get_double(this.footing_blinding_scale.Text, settgs.blinding_scale);
-                settgs.blinding_pattern = this.footing_blinding_pattern.Text;
-                settgs.rebar_scaling = this.get_double(this.footing_rebar_scaling.Text, settgs.rebar_scaling);
-                settgs.min_depth_description = this.footing_min_depth_description.Text;
-                settgs.floor_slab_description = this.footing_floor_slab_description.Text;
-                settgs.hardcore_description = this.footing_hardcore_description.Text;
-                settgs.blinding_description = this.footing_blinding_description.Text;
-                settgs.subgrade_description = this.footing_subgrade_description.Text;
+                footing_settings.has_subgrade_fill = this.footing_has_subgrade_fill.Checked;
+                footing_settings.subgrade_fill_height = this.get_double(this.footing_subgrade_fill_height.Text, footing_settings.subgrade_fill_height);
+                footing_settings.subgrade_scale = this.get_double(this.footing_subgrade_scale.Text, footing_settings.subgrade_scale);
+                footing_settings.hardcore = this.get_double(this.footing_hardcore.Text, footing_settings.hardcore);
+                footing_settings.hardcore_scale = this.get_double(this.footing_hardcore_scale.Text, footing_settings.hardcore_scale);
+                footing_settings.hardcore_pattern = this.footing_hardcore_pattern.Text;
+                footing_settings.slab_depth = this.get_double(this.footing_slab_depth.Text, footing_settings.slab_depth);
+                footing_settings.blinding = this.get_double(this.footing_blinding.Text, footing_settings.blinding);
+                footing_settings.blinding_scale = this.get_double(this.footing_blinding_scale.Text, footing_settings.blinding_scale);
+                footing_settings.blinding_pattern = this.footing_blinding_pattern.Text;
+                footing_settings.rebar_scaling = this.get_double(this.footing_rebar_scaling.Text, footing_settings.rebar_scaling);
+                footing_settings.min_depth_description = this.footing_min_depth_description.Text;
+                footing_settings.floor_slab_description = this.footing_floor_slab_description.Text;
+                footing_settings.hardcore_description = this.footing_hardcore_description.Text;
+                footing_settings.blinding_description = this.footing_blinding_description.Text;
+                footing_settings.subgrade_description = this.footing_subgrade_description.Text;
 
-                string strig = settgs.Stringify();
+                string record = footing_settings.Stringify();
 
-                this.settings.library.saveRecord("FOOTING_SETTINGS", strig);
+                this.settings.library.saveRecord("FOOTING_SETTINGS", record);
             }
             this.Close();
             this.settings.Show();

@@ -263,7 +263,7 @@ namespace StructCAD
             this.label71 = new System.Windows.Forms.Label();
             this.general_grid_text_style = new System.Windows.Forms.ComboBox();
             this.groupBox63 = new System.Windows.Forms.GroupBox();
-            this.general_gird_text_style = new System.Windows.Forms.Label();
+            this.general_text_style_label = new System.Windows.Forms.Label();
             this.general_text_style = new System.Windows.Forms.ComboBox();
             this.groupBox64 = new System.Windows.Forms.GroupBox();
             this.groupBox56 = new System.Windows.Forms.GroupBox();
@@ -2940,7 +2940,7 @@ namespace StructCAD
             // groupBox63
             // 
             this.groupBox63.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.groupBox63.Controls.Add(this.general_gird_text_style);
+            this.groupBox63.Controls.Add(this.general_text_style_label);
             this.groupBox63.Controls.Add(this.general_text_style);
             this.groupBox63.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.groupBox63.Location = new System.Drawing.Point(6, 21);
@@ -2949,14 +2949,14 @@ namespace StructCAD
             this.groupBox63.TabIndex = 4;
             this.groupBox63.TabStop = false;
             // 
-            // general_gird_text_style
+            // general_text_style_label
             // 
-            this.general_gird_text_style.AutoSize = true;
-            this.general_gird_text_style.Location = new System.Drawing.Point(6, 18);
-            this.general_gird_text_style.Name = "general_gird_text_style";
-            this.general_gird_text_style.Size = new System.Drawing.Size(36, 16);
-            this.general_gird_text_style.TabIndex = 2;
-            this.general_gird_text_style.Text = "Text:";
+            this.general_text_style_label.AutoSize = true;
+            this.general_text_style_label.Location = new System.Drawing.Point(6, 18);
+            this.general_text_style_label.Name = "general_text_style_label";
+            this.general_text_style_label.Size = new System.Drawing.Size(36, 16);
+            this.general_text_style_label.TabIndex = 2;
+            this.general_text_style_label.Text = "Text:";
             // 
             // general_text_style
             // 

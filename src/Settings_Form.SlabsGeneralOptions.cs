@@ -22,13 +22,13 @@ namespace StructCAD
             if (slab_settings != null)
             {
 
-                slab_settings.struct_layer = this.get_combox_value(slab_settings.struct_layer, this.slab_struct_layer);
-                slab_settings.text_layer = this.get_combox_value(slab_settings.text_layer, this.slab_text_layer);
-                slab_settings.steel_layer = this.get_combox_value(slab_settings.steel_layer, this.slab_steel_layer);
-                slab_settings.leader_layer = this.get_combox_value(slab_settings.leader_layer, this.slab_leader_layer);
+                slab_settings.struct_layer = this.get_combobox_value(slab_settings.struct_layer, this.slab_struct_layer);
+                slab_settings.text_layer = this.get_combobox_value(slab_settings.text_layer, this.slab_text_layer);
+                slab_settings.steel_layer = this.get_combobox_value(slab_settings.steel_layer, this.slab_steel_layer);
+                slab_settings.leader_layer = this.get_combobox_value(slab_settings.leader_layer, this.slab_leader_layer);
 
-                slab_settings.text_style = this.get_combox_value(slab_settings.text_style, this.slab_text_style);
-                slab_settings.dim_style = this.get_combox_value(slab_settings.dim_style, this.slab_dim_style);
+                slab_settings.text_style = this.get_combobox_value(slab_settings.text_style, this.slab_text_style);
+                slab_settings.dim_style = this.get_combobox_value(slab_settings.dim_style, this.slab_dim_style);
 
                 slab_settings.cover = this.get_double(this.slab_cover.Text, slab_settings.cover);
                 slab_settings.thickness = this.get_double(this.slab_thickness.Text, slab_settings.thickness);
@@ -69,7 +69,7 @@ namespace StructCAD
                 {
                     slab_settings.edge2_discontinous = false;
                 }
-                slab_settings.maxpan_layer = this.get_combox_value(slab_settings.maxpan_layer, this.slab_maxpan_layer);
+                slab_settings.maxpan_layer = this.get_combobox_value(slab_settings.maxpan_layer, this.slab_maxpan_layer);
 
                 slab_settings.label = this.slab_label.Text;
                 if (this.slab_label_check.Checked)
@@ -123,10 +123,10 @@ namespace StructCAD
             settings.slab_settings slab_settings = library.Slab_Settings;
             if (slab_settings != null)
             {
-                slab_settings.B1_str = this.get_combox_value(slab_settings.B1_str, this.slab_B1);
-                slab_settings.B2_str = this.get_combox_value(slab_settings.B2_str, this.slab_B2);
-                slab_settings.T1_str = this.get_combox_value(slab_settings.T1_str, this.slab_T1);
-                slab_settings.T2_str = this.get_combox_value(slab_settings.T2_str, this.slab_T2);
+                slab_settings.B1_str = this.get_combobox_value(slab_settings.B1_str, this.slab_B1);
+                slab_settings.B2_str = this.get_combobox_value(slab_settings.B2_str, this.slab_B2);
+                slab_settings.T1_str = this.get_combobox_value(slab_settings.T1_str, this.slab_T1);
+                slab_settings.T2_str = this.get_combobox_value(slab_settings.T2_str, this.slab_T2);
                 slab_settings.B1_spacing = this.get_double(this.slab_B1_spacing.Text, slab_settings.B1_spacing);
                 slab_settings.B2_spacing = this.get_double(this.slab_B2_spacing.Text, slab_settings.B2_spacing);
                 slab_settings.T1_spacing = this.get_double(this.slab_T1_spacing.Text, slab_settings.T1_spacing);
@@ -224,8 +224,7 @@ namespace StructCAD
             {
                 return;
             }
-            int index = e.TabPageIndex;
-            switch (index)
+            switch (e.TabPageIndex)
             {
                 case 3:
                     this.check_slab_options(this.library.Slab_Settings.is_solid_slab);
@@ -266,18 +265,18 @@ namespace StructCAD
             settings.general_settings general_settings = library.General_Settings;
             if (general_settings != null)
             {
-                general_settings.struct_layer = this.get_combox_value(general_settings.struct_layer, this.general_struct_layer);
-                general_settings.viewport_layer = this.get_combox_value(general_settings.viewport_layer, this.general_viewport_layer);
-                general_settings.text_layer = this.get_combox_value(general_settings.text_layer, this.general_text_layer);
-                general_settings.steel_layer = this.get_combox_value(general_settings.steel_layer, this.general_steel_layer);
-                general_settings.dim_layer = this.get_combox_value(general_settings.dim_layer, this.general_dimension_layer);
-                general_settings.leader_layer = this.get_combox_value(general_settings.leader_layer, this.general_leader_layer);
-                general_settings.gridline_layer = this.get_combox_value(general_settings.gridline_layer, this.general_gridline_layer);
-                general_settings.hatch_style = this.get_combox_value(general_settings.hatch_style, this.general_hatch_layer);
-                general_settings.text_style = this.get_combox_value(general_settings.text_style, this.general_text_style);
-                general_settings.section_text_style = this.get_combox_value(general_settings.section_text_style, this.general_section_text_style);
-                general_settings.grid_text_style = this.get_combox_value(general_settings.grid_text_style, this.general_grid_text_style);
-                general_settings.dim_style = this.get_combox_value(general_settings.dim_style, this.general_dim_style);
+                general_settings.struct_layer = this.get_combobox_value(general_settings.struct_layer, this.general_struct_layer);
+                general_settings.viewport_layer = this.get_combobox_value(general_settings.viewport_layer, this.general_viewport_layer);
+                general_settings.text_layer = this.get_combobox_value(general_settings.text_layer, this.general_text_layer);
+                general_settings.steel_layer = this.get_combobox_value(general_settings.steel_layer, this.general_steel_layer);
+                general_settings.dim_layer = this.get_combobox_value(general_settings.dim_layer, this.general_dimension_layer);
+                general_settings.leader_layer = this.get_combobox_value(general_settings.leader_layer, this.general_leader_layer);
+                general_settings.gridline_layer = this.get_combobox_value(general_settings.gridline_layer, this.general_gridline_layer);
+                general_settings.hatch_style = this.get_combobox_value(general_settings.hatch_style, this.general_hatch_layer);
+                general_settings.text_style = this.get_combobox_value(general_settings.text_style, this.general_text_style);
+                general_settings.section_text_style = this.get_combobox_value(general_settings.section_text_style, this.general_section_text_style);
+                general_settings.grid_text_style = this.get_combobox_value(general_settings.grid_text_style, this.general_grid_text_style);
+                general_settings.dim_style = this.get_combobox_value(general_settings.dim_style, this.general_dim_style);
                 general_settings.cover = this.get_double(this.general_concrete_cover.Text, general_settings.cover);
                 string value = general_settings.Stringify();
                 library.saveRecord("GENERAL_SETTINGS", value);
@@ -337,7 +336,7 @@ namespace StructCAD
             // The dialog result is not read. A cancelled dialog leaves FileName empty, and that is
             // what ends the import.
             openFileDialog.ShowDialog();
-            string filename = (string)null;
+            string filename = null;
             if (openFileDialog.FileName != "")
             {
                 filename = openFileDialog.FileName;
@@ -433,7 +432,7 @@ namespace StructCAD
             {
                 components.Dispose();
             }
-            this.library.DrawingClosing -= new EventHandler(this.closeHander);
+            this.library.DrawingClosing -= new EventHandler(this.closeHandler);
             base.Dispose(disposing);
         }
     }

@@ -252,7 +252,7 @@ namespace StructCAD
         public System.Windows.Forms.Label label70;
         public System.Windows.Forms.ComboBox general_section_text_style;
         public System.Windows.Forms.GroupBox groupBox63;
-        public System.Windows.Forms.Label general_gird_text_style;
+        public System.Windows.Forms.Label general_text_style_label;
         public System.Windows.Forms.ComboBox general_text_style;
         public System.Windows.Forms.GroupBox groupBox64;
         public System.Windows.Forms.GroupBox groupBox65;
@@ -315,17 +315,18 @@ namespace StructCAD
         {
             this.library = library;
             // Closing the drawing closes this form as well.
-            this.library.DrawingClosing += new EventHandler(this.closeHander);
+            this.library.DrawingClosing += new EventHandler(this.closeHandler);
 
             // The controls exist only after this call, so loadSettings must follow it.
             InitializeComponent();
-            // The caption is the title, two spaces and the document name, for example "Settings:
-            // Drawing1.dwg". It is set after InitializeComponent, which sets its own caption.
+            // The caption is the title, a colon, two spaces and the document name, for example
+            // "Settings:  Drawing1.dwg". It is set after InitializeComponent, which sets its own
+            // caption.
             this.Text = this.title + ":  " + library.document.Name;
             loadSettings();
         }
 
-        public void closeHander(object sender, EventArgs e)
+        public void closeHandler(object sender, EventArgs e)
         {
             // Dispose unsubscribes this handler; the check skips Close on a disposed form.
             if (!IsDisposed)
@@ -489,7 +490,7 @@ namespace StructCAD
             var selected = value;
             
             // With no names to offer, the box is emptied and left with no selection.
-            // get_combox_value then finds nothing selected and keeps the stored value on save.
+            // get_combobox_value then finds nothing selected and keeps the stored value on save.
             if (values.Count <=0)
             {
                 view.Items.Clear();
@@ -534,16 +535,16 @@ namespace StructCAD
             var settings = library.Section_Settings;
             if (settings != null)
             {
-                settings.struct_layer = get_combox_value(settings.struct_layer, sections_struct_layer);
-                settings.label_layer = get_combox_value(settings.label_layer, sections_label_layer);
-                settings.hatch_style = get_combox_value(settings.hatch_style, sections_hatch_layer);
-                settings.dim_layer = get_combox_value(settings.dim_layer, sections_dimension_layer);
-                settings.text_layer = get_combox_value(settings.text_layer, sections_text_layer);
-                settings.steel_layer = get_combox_value(settings.steel_layer, sections_steel_layer);
+                settings.struct_layer = get_combobox_value(settings.struct_layer, sections_struct_layer);
+                settings.label_layer = get_combobox_value(settings.label_layer, sections_label_layer);
+                settings.hatch_style = get_combobox_value(settings.hatch_style, sections_hatch_layer);
+                settings.dim_layer = get_combobox_value(settings.dim_layer, sections_dimension_layer);
+                settings.text_layer = get_combobox_value(settings.text_layer, sections_text_layer);
+                settings.steel_layer = get_combobox_value(settings.steel_layer, sections_steel_layer);
 
-                settings.text_style = get_combox_value(settings.text_style, sections_text_style);
-                settings.label_text_style = get_combox_value(settings.label_text_style, sections_label_text_style);
-                settings.dim_style = get_combox_value(settings.dim_style, sections_dim_style);
+                settings.text_style = get_combobox_value(settings.text_style, sections_text_style);
+                settings.label_text_style = get_combobox_value(settings.label_text_style, sections_label_text_style);
+                settings.dim_style = get_combobox_value(settings.dim_style, sections_dim_style);
 
                 // A blank or non-numeric cover leaves the stored cover unchanged.
                 settings.cover = get_double(sections_concrete_cover.Text, settings.cover);
@@ -557,7 +558,7 @@ namespace StructCAD
 
         }
 
-        private string get_combox_value(string default_value, System.Windows.Forms.ComboBox view)
+        private string get_combobox_value(string default_value, System.Windows.Forms.ComboBox view)
         {
             // With nothing selected, this returns the value already stored, so a save never blanks
             // a layer or style name. Only a selected list item is used, never the free text of the
@@ -598,20 +599,20 @@ namespace StructCAD
             var settings = library.Column_Settings;
             if (settings != null)
             {
-                settings.struct_layer = get_combox_value(settings.struct_layer, columns_struct_layer);
-                settings.label_layer = get_combox_value(settings.label_layer, columns_label_layer);
-                settings.hatch_style = get_combox_value(settings.hatch_style, columns_hatch_layer);
-                settings.dim_layer = get_combox_value(settings.dim_layer, columns_dimension_layer);
-                settings.text_layer = get_combox_value(settings.text_layer, columns_text_layer);
-                settings.steel_layer = get_combox_value(settings.steel_layer, columns_steel_layer);
-                settings.kicker_layer = get_combox_value(settings.kicker_layer, columns_kicker_layer);
-                settings.leader_layer = get_combox_value(settings.leader_layer, columns_leader_layer);
+                settings.struct_layer = get_combobox_value(settings.struct_layer, columns_struct_layer);
+                settings.label_layer = get_combobox_value(settings.label_layer, columns_label_layer);
+                settings.hatch_style = get_combobox_value(settings.hatch_style, columns_hatch_layer);
+                settings.dim_layer = get_combobox_value(settings.dim_layer, columns_dimension_layer);
+                settings.text_layer = get_combobox_value(settings.text_layer, columns_text_layer);
+                settings.steel_layer = get_combobox_value(settings.steel_layer, columns_steel_layer);
+                settings.kicker_layer = get_combobox_value(settings.kicker_layer, columns_kicker_layer);
+                settings.leader_layer = get_combobox_value(settings.leader_layer, columns_leader_layer);
 
-                settings.text_style = get_combox_value(settings.text_style, columns_text_style);
-                settings.label_text_style = get_combox_value(settings.label_text_style, columns_label_text_style);
-                settings.section_text_style = get_combox_value(settings.section_text_style, columns_sections_text_style);
+                settings.text_style = get_combobox_value(settings.text_style, columns_text_style);
+                settings.label_text_style = get_combobox_value(settings.label_text_style, columns_label_text_style);
+                settings.section_text_style = get_combobox_value(settings.section_text_style, columns_sections_text_style);
                 
-                settings.dim_style = get_combox_value(settings.dim_style, columns_dim_style);
+                settings.dim_style = get_combobox_value(settings.dim_style, columns_dim_style);
 
                 settings.cover = get_double(columns_concrete_cover.Text, settings.cover);
                 // Same rule as cover: unreadable text keeps the stored overlap factor.
@@ -662,7 +663,7 @@ namespace StructCAD
                 // differently by locale. The ToString used when loading follows the same culture,
                 // so a loaded value parses back. Empty, non-numeric or null input reaches the
                 // catch and returns def. For example, "abc" with def 40 gives 40.
-                return Double.Parse(x.ToString());
+                return Double.Parse(x);
             } catch
             {
                 return def;
@@ -674,21 +675,21 @@ namespace StructCAD
             var settings = library.Footing_Settings;
             if (settings != null)
             {
-                settings.struct_layer = get_combox_value(settings.struct_layer, footing_struct_layer);
-                settings.label_layer = get_combox_value(settings.label_layer, footing_label_layer);
-                settings.hatch_style = get_combox_value(settings.hatch_style, footing_hatch_layer);
-                settings.dim_layer = get_combox_value(settings.dim_layer, footing_dimension_layer);
-                settings.text_layer = get_combox_value(settings.text_layer, footing_text_layer);
-                settings.steel_layer = get_combox_value(settings.steel_layer, footing_steel_layer);
-                settings.kicker_layer = get_combox_value(settings.kicker_layer, footing_kicker_layer);
-                settings.leader_layer = get_combox_value(settings.leader_layer, footing_leader_layer);
-                settings.hardcore_layer = get_combox_value(settings.hardcore_layer, footing_hardcore_layer);
+                settings.struct_layer = get_combobox_value(settings.struct_layer, footing_struct_layer);
+                settings.label_layer = get_combobox_value(settings.label_layer, footing_label_layer);
+                settings.hatch_style = get_combobox_value(settings.hatch_style, footing_hatch_layer);
+                settings.dim_layer = get_combobox_value(settings.dim_layer, footing_dimension_layer);
+                settings.text_layer = get_combobox_value(settings.text_layer, footing_text_layer);
+                settings.steel_layer = get_combobox_value(settings.steel_layer, footing_steel_layer);
+                settings.kicker_layer = get_combobox_value(settings.kicker_layer, footing_kicker_layer);
+                settings.leader_layer = get_combobox_value(settings.leader_layer, footing_leader_layer);
+                settings.hardcore_layer = get_combobox_value(settings.hardcore_layer, footing_hardcore_layer);
 
-                settings.text_style = get_combox_value(settings.text_style, footing_text_style);
-                settings.label_text_style = get_combox_value(settings.label_text_style, footing_label_text_style);
-                settings.section_text_style = get_combox_value(settings.section_text_style, footing_sections_text_style);
+                settings.text_style = get_combobox_value(settings.text_style, footing_text_style);
+                settings.label_text_style = get_combobox_value(settings.label_text_style, footing_label_text_style);
+                settings.section_text_style = get_combobox_value(settings.section_text_style, footing_sections_text_style);
 
-                settings.dim_style = get_combox_value(settings.dim_style, footing_dim_style);
+                settings.dim_style = get_combobox_value(settings.dim_style, footing_dim_style);
 
                 settings.cover = get_double(footing_cover.Text, settings.cover);
                 // An unreadable minimum depth keeps the stored value.
@@ -732,7 +733,7 @@ namespace StructCAD
             {
                 // bool.Parse accepts only "true" or "false" in any letter case, with surrounding
                 // whitespace allowed. Anything else, including "1" or "yes", returns def.
-                return bool.Parse(x.ToString());
+                return bool.Parse(x);
             } catch
             {
 

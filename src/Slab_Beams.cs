@@ -48,7 +48,7 @@ namespace StructCAD
         {
             try
             {
-                return double.Parse(x.ToString());
+                return double.Parse(x);
             }
             catch
             {
@@ -64,18 +64,18 @@ namespace StructCAD
 
         private void slab_beam_save_Click(object sender, EventArgs e)
         {
-            StructCAD.settings.slab_settings settgs = this.settings.library.Slab_Settings;
+            StructCAD.settings.slab_settings slab_settings = this.settings.library.Slab_Settings;
           
-            if (settgs != null)
+            if (slab_settings != null)
             {
-                settgs.left_beam = this.get_double(this.slab_b1_width.Text, settgs.left_beam);
-                settgs.right_beam = this.get_double(this.slab_b2_width.Text, settgs.right_beam);
-                settgs.top_beam = this.get_double(this.slab_b3_width.Text, settgs.top_beam);
-                settgs.bottom_beam = this.get_double(this.slab_b4_width.Text, settgs.bottom_beam);
+                slab_settings.left_beam = this.get_double(this.slab_b1_width.Text, slab_settings.left_beam);
+                slab_settings.right_beam = this.get_double(this.slab_b2_width.Text, slab_settings.right_beam);
+                slab_settings.top_beam = this.get_double(this.slab_b3_width.Text, slab_settings.top_beam);
+                slab_settings.bottom_beam = this.get_double(this.slab_b4_width.Text, slab_settings.bottom_beam);
 
-                string strig = settgs.Stringify();
+                string record = slab_settings.Stringify();
 
-                this.settings.library.saveRecord("SLAB_SETTINGS", strig);
+                this.settings.library.saveRecord("SLAB_SETTINGS", record);
             }
             this.Close();
             this.settings.Show();

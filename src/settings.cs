@@ -380,8 +380,8 @@ namespace StructCAD
 
             /// <summary>
             /// Every value must be supplied, because this constructor has no optional parameters.
-            /// The field initializers only apply to objects created by other means, such as
-            /// deserialization.
+            /// Json.NET also deserializes through this constructor, so the field initializers never
+            /// survive: a key missing from the JSON gives 0.
             /// </summary>
             public footing_data(int id, string name, string[] stubs, double B1, double B2, double B1_spacing, double B2_spacing, bool has_top_bars, double T1, double T2, double T1_spacing, double T2_spacing, double length, double width, double depth, double min_depth)
             {
@@ -486,8 +486,8 @@ namespace StructCAD
             }
 
             /// <summary>
-            /// Resets every numeric value, flag, pattern and description. The layer and style names
-            /// set by init are left alone.
+            /// Resets every numeric value except min_depth, and every flag, pattern and description.
+            /// The layer and style names set by init are left alone.
             /// </summary>
             public void load_settings()
             {
