@@ -116,9 +116,9 @@ namespace StructCAD
 
             // Text styles are created before dimension styles because every default dimension
             // style names "Text-25" as its text style.
-            foreach (string tsyle_str in default_text_style)
+            foreach (string tstyle_str in default_text_style)
             {
-                TextStyleTempData text_temp = JsonConvert.DeserializeObject<TextStyleTempData>(tsyle_str);
+                TextStyleTempData text_temp = JsonConvert.DeserializeObject<TextStyleTempData>(tstyle_str);
                 if (text_temp != null)
                 {
                     TextStyleTableRecord text_style_temp = text_temp.Create();
@@ -462,10 +462,7 @@ namespace StructCAD
                 {
                     ObjectId layerId = table[layer.Name];
                     LayerTableRecord oldLayer = (trans.GetObject(layerId, OpenMode.ForWrite) as LayerTableRecord);
-                    // Replacing a layer requires that first the old layer be deleted 
-                    // but in order to delete a layer we must first make sure that no 
-                    // objects are currently on the layer. To do this we will regen the 
-                    // database using the default '0' layer
+                    // The current layer cannot be erased, so "0" is made current first.
 
                     db.Clayer = table["0"];
                     oldLayer.Erase(true);
@@ -739,11 +736,9 @@ namespace StructCAD
 
 
 
-        public Autodesk.AutoCAD.DatabaseServices.Transaction create_transition()
+        public Autodesk.AutoCAD.DatabaseServices.Transaction create_transaction()
         {
-            Document doc = this.document;
-            Database db = database;
-            return db.TransactionManager.StartTransaction();
+            return database.TransactionManager.StartTransaction();
         }
 
         /// <summary>
@@ -753,9 +748,8 @@ namespace StructCAD
         public List<Entity> selectAll(int selector = 0)
         {
             Document doc = this.document;
-            Database db1 = database;
             List<Entity> entities = new List<Entity>();
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
 
                 PromptSelectionResult selResult = doc.Editor.SelectAll();
@@ -826,7 +820,7 @@ namespace StructCAD
         public List<Entity> select(SelectionFilter filter = null)
         {
             List<Entity> items = new List<Entity>();
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 focusAutoCADView();
 
@@ -867,8 +861,8 @@ namespace StructCAD
         }
 
         /// <summary>
-        /// The height is positive only when p2 lies above p1. Callers pass a lower-left and an
-        /// upper-right point for both values to be positive.
+        /// The height is positive only when p2 lies above p1. Both values are positive only when
+        /// p1 is below and to the left of p2.
         /// </summary>
         public double[] get_bound_size(vec p1, vec p2)
         {
@@ -921,7 +915,6 @@ namespace StructCAD
         public void changeSpace(bool model_space = true)
         {
             using DocumentLock docLock = document.LockDocument();
-            Editor ed = document.Editor;
             Database db = database;
 
            
@@ -1032,14 +1025,14 @@ namespace StructCAD
         {
             using (document.LockDocument())
             {
-                using (Transaction themeTrans = database.TransactionManager.StartTransaction())
+                using (Transaction trans = database.TransactionManager.StartTransaction())
                 {
-                    DBDictionary nod = (DBDictionary)themeTrans.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead);
+                    DBDictionary nod = (DBDictionary)trans.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead);
                     if (!nod.Contains(dictName))
                     { return null; }
-                    DBDictionary pluginDict = themeTrans.GetObject(nod.GetAt(dictName), OpenMode.ForRead) as DBDictionary;
+                    DBDictionary pluginDict = trans.GetObject(nod.GetAt(dictName), OpenMode.ForRead) as DBDictionary;
                     if (pluginDict == null || !pluginDict.Contains(key)) { return null; }
-                    Xrecord data = themeTrans.GetObject(pluginDict.GetAt(key), OpenMode.ForRead) as Xrecord;
+                    Xrecord data = trans.GetObject(pluginDict.GetAt(key), OpenMode.ForRead) as Xrecord;
                     if (data == null) { return null; }
                     ResultBuffer rb = data.Data;
                     if (rb == null) { return null; }
@@ -1069,7 +1062,6 @@ namespace StructCAD
         /// </summary>
         public string GetDrawingDirectory()
         {
-            Document doc = this.document;
             string dbFilename = this.database.Filename;
             if (string.IsNullOrEmpty(dbFilename))
                 return null;
@@ -1090,15 +1082,15 @@ namespace StructCAD
                 // The file is opened for read with all sharing allowed, so a drawing open
                 // elsewhere can still be read. The empty string means no password.
                 database.ReadDwgFile(file_path, FileOpenMode.OpenForReadAndAllShare, true, "");
-                using (Transaction themeTrans = database.TransactionManager.StartTransaction())
+                using (Transaction trans = database.TransactionManager.StartTransaction())
                 {
 
-                    DBDictionary nod = (DBDictionary)themeTrans.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead);
+                    DBDictionary nod = (DBDictionary)trans.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead);
                     if (!nod.Contains(dictName))
                     { return null; }
-                    DBDictionary pluginDict = themeTrans.GetObject(nod.GetAt(dictName), OpenMode.ForRead) as DBDictionary;
+                    DBDictionary pluginDict = trans.GetObject(nod.GetAt(dictName), OpenMode.ForRead) as DBDictionary;
                     if (pluginDict == null || !pluginDict.Contains(key)) { return null; }
-                    Xrecord data = themeTrans.GetObject(pluginDict.GetAt(key), OpenMode.ForRead) as Xrecord;
+                    Xrecord data = trans.GetObject(pluginDict.GetAt(key), OpenMode.ForRead) as Xrecord;
                     if (data == null) { return null; }
                     ResultBuffer rb = data.Data;
                     if (rb == null) { return null; }
@@ -1121,20 +1113,20 @@ namespace StructCAD
             Database database = this.database;
             using (doc.LockDocument())
             {
-                using (Transaction themeTrans = database.TransactionManager.StartTransaction())
+                using (Transaction trans = database.TransactionManager.StartTransaction())
                 {
-                    DBDictionary nod = (DBDictionary)themeTrans.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForWrite);
+                    DBDictionary nod = (DBDictionary)trans.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForWrite);
                     DBDictionary pluginDict;
 
                     if (!nod.Contains(dictName))
                     {
                         pluginDict = new DBDictionary();
                         nod.SetAt(dictName, pluginDict);
-                        themeTrans.AddNewlyCreatedDBObject(pluginDict, true);
+                        trans.AddNewlyCreatedDBObject(pluginDict, true);
                     }
                     else
                     {
-                        pluginDict = themeTrans.GetObject(nod.GetAt(dictName), OpenMode.ForWrite) as DBDictionary;
+                        pluginDict = trans.GetObject(nod.GetAt(dictName), OpenMode.ForWrite) as DBDictionary;
                     }
                     if (pluginDict != null)
                     {
@@ -1142,21 +1134,21 @@ namespace StructCAD
                         Xrecord xRecord;
                         if (pluginDict.Contains(key))
                         {
-                            xRecord = themeTrans.GetObject(pluginDict.GetAt(key), OpenMode.ForWrite) as Xrecord;
+                            xRecord = trans.GetObject(pluginDict.GetAt(key), OpenMode.ForWrite) as Xrecord;
 
                         }
                         else
                         {
                             xRecord = new Xrecord();
                             pluginDict.SetAt(key, xRecord);
-                            themeTrans.AddNewlyCreatedDBObject(xRecord, true);
+                            trans.AddNewlyCreatedDBObject(xRecord, true);
 
                         }
                         ResultBuffer rb = new ResultBuffer(new TypedValue(1, data));
                         xRecord.Data = rb;
                     }
 
-                    themeTrans.Commit();
+                    trans.Commit();
                     // Commits, then writes the drawing to its own file name in the newest DWG
                     // format. Every stored setting therefore becomes a save on disk, and it runs
                     // inside the document lock.
@@ -1178,16 +1170,16 @@ namespace StructCAD
 
             using (document.LockDocument())
             {
-                using (Transaction themeTrans = database.TransactionManager.StartTransaction())
+                using (Transaction trans = database.TransactionManager.StartTransaction())
                 {
 
-                    DBDictionary nod = (DBDictionary)themeTrans.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead);
+                    DBDictionary nod = (DBDictionary)trans.GetObject(database.NamedObjectsDictionaryId, OpenMode.ForRead);
                     if (!nod.Contains(dictName))
                     { return; }
-                    DBDictionary pluginDict = themeTrans.GetObject(nod.GetAt(dictName), OpenMode.ForWrite) as DBDictionary;
+                    DBDictionary pluginDict = trans.GetObject(nod.GetAt(dictName), OpenMode.ForWrite) as DBDictionary;
                     if (pluginDict == null || !pluginDict.Contains(key)) { return; }
                     pluginDict.Remove(key);
-                    themeTrans.Commit();
+                    trans.Commit();
 
                     database.SaveAs(document.Name, true, DwgVersion.Newest, database.SecurityParameters);
                     Message("document save ...");
@@ -1199,11 +1191,9 @@ namespace StructCAD
 
         public DimStyleTableRecord GetDimStyle(string DimName)
         {
-            Document doc = document;
-            Database db = database;
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
-                DimStyleTable dTable = trans.GetObject(db.DimStyleTableId, OpenMode.ForRead) as DimStyleTable;
+                DimStyleTable dTable = trans.GetObject(database.DimStyleTableId, OpenMode.ForRead) as DimStyleTable;
                 if (dTable.Has(DimName))
                 {
                     ObjectId gObject = dTable[DimName];
@@ -1216,13 +1206,13 @@ namespace StructCAD
         public List<string> GetDimStyles()
         {
             List<string> styles = new List<string>();
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 DimStyleTable dTable = trans.GetObject(database.DimStyleTableId, OpenMode.ForRead) as DimStyleTable;
                 DimStyleTableRecord rec = null;
-                foreach (ObjectId layerId in dTable)
+                foreach (ObjectId styleId in dTable)
                 {
-                    rec = trans.GetObject(layerId, OpenMode.ForRead) as DimStyleTableRecord;
+                    rec = trans.GetObject(styleId, OpenMode.ForRead) as DimStyleTableRecord;
                     if (rec != null)
                     {
                         styles.Add(rec.Name);
@@ -1240,11 +1230,9 @@ namespace StructCAD
 
         public TextStyleTableRecord GetTextStyle(string TextStyleName)
         {
-            Document doc = document;
-            Database db = database;
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
-                TextStyleTable dTable = trans.GetObject(db.TextStyleTableId, OpenMode.ForRead) as TextStyleTable;
+                TextStyleTable dTable = trans.GetObject(database.TextStyleTableId, OpenMode.ForRead) as TextStyleTable;
                 if (dTable.Has(TextStyleName))
                 {
                     ObjectId gObject = dTable[TextStyleName];
@@ -1257,13 +1245,13 @@ namespace StructCAD
         public List<string> GetTextStyles()
         {
             List<string> styles = new List<string>();
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 TextStyleTable dTable = trans.GetObject(database.TextStyleTableId, OpenMode.ForRead) as TextStyleTable;
                 TextStyleTableRecord rec = null;
-                foreach (ObjectId layerId in dTable)
+                foreach (ObjectId styleId in dTable)
                 {
-                    rec = trans.GetObject(layerId, OpenMode.ForRead) as TextStyleTableRecord;
+                    rec = trans.GetObject(styleId, OpenMode.ForRead) as TextStyleTableRecord;
                     if (rec != null)
                     {
                         styles.Add(rec.Name);
@@ -1277,11 +1265,9 @@ namespace StructCAD
 
         public LayerTableRecord GetLayer(string layerName)
         {
-            Document doc = document;
-            Database db = database;
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
-                LayerTable lTable = trans.GetObject(db.LayerTableId, OpenMode.ForRead) as LayerTable;
+                LayerTable lTable = trans.GetObject(database.LayerTableId, OpenMode.ForRead) as LayerTable;
                 if (lTable.Has(layerName))
                 {
                     ObjectId gObject = lTable[layerName];
@@ -1303,14 +1289,14 @@ namespace StructCAD
             using (Database database = new Database(false, true))
             {
                 database.ReadDwgFile(file_path, FileOpenMode.OpenForReadAndAllShare, true, "");
-                using (Transaction themeTrans = database.TransactionManager.StartTransaction())
+                using (Transaction trans = database.TransactionManager.StartTransaction())
                 {
-                    TextStyleTable table = themeTrans.GetObject(database.TextStyleTableId, OpenMode.ForRead) as TextStyleTable;
+                    TextStyleTable table = trans.GetObject(database.TextStyleTableId, OpenMode.ForRead) as TextStyleTable;
                     var name = style;
                     if (table.Has(name))
                     {
                         ObjectId objId = table[name];
-                        TextStyleTableRecord tr = (TextStyleTableRecord)themeTrans.GetObject(objId, OpenMode.ForRead);
+                        TextStyleTableRecord tr = (TextStyleTableRecord)trans.GetObject(objId, OpenMode.ForRead);
 
 
                         Database dbb = this.database;
@@ -1348,7 +1334,7 @@ namespace StructCAD
                     {
                         return null;
                     }
-                    themeTrans.Commit();
+                    trans.Commit();
                 }
             }
             return text_style;
@@ -1362,22 +1348,21 @@ namespace StructCAD
         {
 
             if (!IsValidPath(file_path)) { return null; }
-            DimStyleTableRecord text_style = null;
+            DimStyleTableRecord dim_style = null;
             using (Database database = new Database(false, true))
             {
                 database.ReadDwgFile(file_path, FileOpenMode.OpenForReadAndAllShare, true, "");
-                using (Transaction themeTrans = database.TransactionManager.StartTransaction())
+                using (Transaction trans = database.TransactionManager.StartTransaction())
                 {
-                    DimStyleTable table = themeTrans.GetObject(database.DimStyleTableId, OpenMode.ForRead) as DimStyleTable;
+                    DimStyleTable table = trans.GetObject(database.DimStyleTableId, OpenMode.ForRead) as DimStyleTable;
                     var name = dim;
                     if (table.Has(name))
                     {
                         ObjectId objId = table[name];
-                        DimStyleTableRecord tr = (DimStyleTableRecord)themeTrans.GetObject(objId, OpenMode.ForRead);
+                        DimStyleTableRecord tr = (DimStyleTableRecord)trans.GetObject(objId, OpenMode.ForRead);
 
 
 
-                        Document doc = this.document;
                         Database dbb = this.database;
 
                         using (Transaction tt = dbb.TransactionManager.StartTransaction())
@@ -1408,10 +1393,10 @@ namespace StructCAD
                     {
                         return null;
                     }
-                    themeTrans.Commit();
+                    trans.Commit();
                 }
             }
-            return text_style;
+            return dim_style;
         }
         /// <summary>
         /// Same as CopyTextStyleFromFile, for layers. It increments count["Layers"] and locks the
@@ -1424,14 +1409,14 @@ namespace StructCAD
             using (Database database = new Database(false, true))
             {
                 database.ReadDwgFile(file_path, FileOpenMode.OpenForReadAndAllShare, true, "");
-                using (Transaction themeTrans = database.TransactionManager.StartTransaction())
+                using (Transaction trans = database.TransactionManager.StartTransaction())
                 {
-                    LayerTable table = themeTrans.GetObject(database.LayerTableId, OpenMode.ForRead) as LayerTable;
+                    LayerTable table = trans.GetObject(database.LayerTableId, OpenMode.ForRead) as LayerTable;
                     var name = layer;
                     if (table.Has(name))
                     {
                         ObjectId objId = table[name];
-                        LayerTableRecord tr = (LayerTableRecord)themeTrans.GetObject(objId, OpenMode.ForRead);
+                        LayerTableRecord tr = (LayerTableRecord)trans.GetObject(objId, OpenMode.ForRead);
 
 
 
@@ -1466,7 +1451,7 @@ namespace StructCAD
                     {
                         return null;
                     }
-                    themeTrans.Commit();
+                    trans.Commit();
                 }
             }
             return layer1;
@@ -1475,7 +1460,7 @@ namespace StructCAD
         public List<string> GetLayers()
         {
             List<string> layers = new List<string>();
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 LayerTable lTable = trans.GetObject(database.LayerTableId, OpenMode.ForRead) as LayerTable;
                 LayerTableRecord rec = null;
@@ -1499,7 +1484,7 @@ namespace StructCAD
         {
 
             using (document.LockDocument())
-            using (Transaction tr = this.create_transition())
+            using (Transaction tr = this.create_transaction())
             {
                 foreach (layerOrderObject layerObject in objects)
                 {
@@ -1533,7 +1518,7 @@ namespace StructCAD
         {
             if (original_layer == null) { return; }
             using (document.LockDocument())
-            using (Transaction tr = this.create_transition())
+            using (Transaction tr = this.create_transaction())
             {
                 foreach (Entity entity in entities)
                 {
@@ -1563,12 +1548,9 @@ namespace StructCAD
             if (match.Success)
             {
 
-                int i = 0;
-                string c = "0";
-                for (; i < outputs; i++)
+                for (int i = 0; i < outputs; i++)
                 {
-                    c = match.Groups[i + 1].Value;
-                    output.Insert(i, c);
+                    output.Insert(i, match.Groups[i + 1].Value);
                 }
 
                 return output;
@@ -1713,7 +1695,7 @@ namespace StructCAD
         public Line[] drawRectangle(vec start, double width, double height, LayerTableRecord Layer = null, double fillet_radius = 0, bool no_commit = false)
         {
 
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -1751,7 +1733,6 @@ namespace StructCAD
                 // it assumes they are database-resident. With no_commit they are not.
                 if (fillet_radius != 0)
                 {
-                    Editor ed = this.document.Editor;
                     this.Fillet(l, l2, fillet_radius, Layer);
                     this.Fillet(l2, l3, fillet_radius, Layer);
                     this.Fillet(l3, l4, fillet_radius, Layer);
@@ -1797,12 +1778,12 @@ namespace StructCAD
             if (top_label != null)
             {
                 label = this.drawText(third_end, top_label, text_layer, text_style, false, 0, null, no_commit);
-                double[] extends = this.MeasureText(label);
+                double[] extents = this.MeasureText(label);
                 // The horizontal tail grows to the text width plus offset when the text is wider
                 // than the requested length.
-                if (label_length < extends[0])
+                if (label_length < extents[0])
                 {
-                    label_length = extends[0] + offset;
+                    label_length = extents[0] + offset;
                 }
                 if (length < 0)
                 {
@@ -1811,22 +1792,22 @@ namespace StructCAD
                 if (bottom && bottom_label == null)
                 {
                     vec position = Vectors.point_from_pt3d(label.Position);
-                    this.moveText(position.translateY(-(extends[1] + leader_length)), label.ObjectId);
+                    this.moveText(position.translateY(-(extents[1] + leader_length)), label.ObjectId);
                 }
                 if (bottom_label != null)
                 {
                     vec third_end2 = end.copy().translateX(direction * offset);
                     label_2 = this.drawText(third_end2, bottom_label, text_layer, text_style, false, 0, null, no_commit);
                     third_end2 = Vectors.point_from_pt3d(label.Position);
-                    this.moveText(third_end.translateY(-(extends[1] + leader_length)), label.ObjectId);
+                    this.moveText(third_end.translateY(-(extents[1] + leader_length)), label.ObjectId);
                     if (length < 0)
                     {
                         this.alignText(label_2, "left");
                     }
-                    double[] extends2 = this.MeasureText(label_2);
-                    if (label_length < extends2[0])
+                    double[] extents2 = this.MeasureText(label_2);
+                    if (label_length < extents2[0])
                     {
-                        label_length = extends2[0] + offset;
+                        label_length = extents2[0] + offset;
                     }
                 }
 
@@ -1861,7 +1842,7 @@ namespace StructCAD
             if (label != null)
             {
                 Label = this.drawText(end, label, text_layer, text_style, false, 0, null, no_commit);
-                double[] extends = this.MeasureText(Label);
+                double[] extents = this.MeasureText(Label);
                 if (length < 0)
                 {
                     this.alignText(Label, "left");
@@ -1869,7 +1850,7 @@ namespace StructCAD
                 if (bottom)
                 {
                     vec position = Vectors.point_from_pt3d(Label.Position);
-                    this.moveText(position.translateY(-(extends[1] + 5)), Label.ObjectId);
+                    this.moveText(position.translateY(-(extents[1] + 5)), Label.ObjectId);
                 }
             }
             return new Entity[] { Label, leader };
@@ -1884,38 +1865,38 @@ namespace StructCAD
         public void alignText(DBText txt, string align = "center", vec dir = null, double f_size = 1, bool no_commit = false)
         {
             vec position = Vectors.point_from_pt3d(txt.Position);
-            double[] extends = this.MeasureText(txt);
+            double[] extents = this.MeasureText(txt);
 
             switch (align)
             {
                 case "left":
-                    this.moveText(position.copy().translateX(-extends[0] * f_size), txt.ObjectId, no_commit);
+                    this.moveText(position.copy().translateX(-extents[0] * f_size), txt.ObjectId, no_commit);
                     break;
                 case "left+bottom":
-                    this.moveText(position.copy().translate(Vectors.vec3d(extends[0] * f_size, -extends[1] * f_size, 0)), txt.ObjectId, no_commit);
+                    this.moveText(position.copy().translate(Vectors.vec3d(extents[0] * f_size, -extents[1] * f_size, 0)), txt.ObjectId, no_commit);
                     break;
                 case "center+bottom":
-                    this.moveText(position.copy().translate(Vectors.vec3d(-extends[0] * f_size / 2, -extends[1], 0)), txt.ObjectId, no_commit);
+                    this.moveText(position.copy().translate(Vectors.vec3d(-extents[0] * f_size / 2, -extents[1], 0)), txt.ObjectId, no_commit);
                     break;
                 case "center+middle":
-                    this.moveText(position.copy().translate(Vectors.vec3d(-extends[0] * f_size / 2, -extends[1] / 2, 0)), txt.ObjectId, no_commit);
+                    this.moveText(position.copy().translate(Vectors.vec3d(-extents[0] * f_size / 2, -extents[1] / 2, 0)), txt.ObjectId, no_commit);
                     break;
                 case "center":
-                    this.moveText(position.copy().translateX(-extends[0] * f_size / 2), txt.ObjectId, no_commit);
+                    this.moveText(position.copy().translateX(-extents[0] * f_size / 2), txt.ObjectId, no_commit);
                     break;
                 case "bottom":
-                    this.moveText(position.copy().translateY(-extends[1] * f_size), txt.ObjectId, no_commit);
+                    this.moveText(position.copy().translateY(-extents[1] * f_size), txt.ObjectId, no_commit);
                     break;
                 case "center+align":
                     if (dir != null)
                     {
-                        this.moveText(position.copy().translate(dir.normalized().scale(extends[0] * f_size / 2)), txt.ObjectId, no_commit);
+                        this.moveText(position.copy().translate(dir.normalized().scale(extents[0] * f_size / 2)), txt.ObjectId, no_commit);
                     }
                     break;
                 case "center+alignY":
                     if (dir != null)
                     {
-                        this.moveText(position.copy().translate(dir.normalized().scale(extends[1] * f_size / 2)), txt.ObjectId, no_commit);
+                        this.moveText(position.copy().translate(dir.normalized().scale(extents[1] * f_size / 2)), txt.ObjectId, no_commit);
                     }
                     break;
                 // For "offset", f_size is a distance along dir, not a scale factor.
@@ -1935,7 +1916,7 @@ namespace StructCAD
         /// </summary>
         public void adjustTextHeight(DBText txt_obj, double height, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
       
 
@@ -1953,7 +1934,7 @@ namespace StructCAD
 
         public void moveText(vec pos, ObjectId id, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
 
 
@@ -1977,21 +1958,20 @@ namespace StructCAD
         public double[] MeasureText(DBText txt)
         {
 
-            double font_height = txt.Height;
             double ob_rotation = txt.Rotation;
 
             Autodesk.AutoCAD.DatabaseServices.Extents3d extents = txt.GeometricExtents;
 
-            Autodesk.AutoCAD.Geometry.Point3d maxPoint = extents.MinPoint;
-            Autodesk.AutoCAD.Geometry.Point3d minPoint = extents.MaxPoint;
+            Autodesk.AutoCAD.Geometry.Point3d minPoint = extents.MinPoint;
+            Autodesk.AutoCAD.Geometry.Point3d maxPoint = extents.MaxPoint;
             Autodesk.AutoCAD.Geometry.Matrix3d rotationMatrix = Autodesk.AutoCAD.Geometry.Matrix3d.Rotation(-1.0 * ob_rotation, Vector3d.ZAxis, txt.Position);
 
-            maxPoint = maxPoint.TransformBy(rotationMatrix);
             minPoint = minPoint.TransformBy(rotationMatrix);
+            maxPoint = maxPoint.TransformBy(rotationMatrix);
             // Example: a horizontal text with extents from (100,200) to (340,262.5) gives width
             // 240 and height 62.5.
-            double width = minPoint.X - maxPoint.X;
-            double height = minPoint.Y - maxPoint.Y;
+            double width = maxPoint.X - minPoint.X;
+            double height = maxPoint.Y - minPoint.Y;
             return new double[]
             {width, height};
 
@@ -2004,7 +1984,7 @@ namespace StructCAD
         /// </summary>
         public Polyline drawBreakLine(vec start, vec end, LayerTableRecord Layer = null, double guiding_size = -1, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2015,12 +1995,12 @@ namespace StructCAD
                 // tails of 100 beyond each end.
                 double width = 0.20 * distance;
                 double bump_width = 0.8 * width;
-                double start_length = distance / 3;
+                double tail_length = distance / 3;
                 if (guiding_size > 0)
                 {
                     width = 0.20 * guiding_size;
                     bump_width = 0.8 * width;
-                    start_length = guiding_size / 3;
+                    tail_length = guiding_size / 3;
 
                 }
                 vec midPoint = Vectors.midpoint(start, end);
@@ -2037,7 +2017,7 @@ namespace StructCAD
 
 
 
-                poly.AddVertexAt(0, start.copy().add(direction.copy().scale(start_length)).pt2d(), 0, 0, 0);
+                poly.AddVertexAt(0, start.copy().add(direction.copy().scale(tail_length)).pt2d(), 0, 0, 0);
                 poly.AddVertexAt(1, start.pt2d(), 0, 0, 0);
                 poly.AddVertexAt(2, clip_end.pt2d(), 0, 0, 0);
                 poly.AddVertexAt(3, clip_end.copy().add(direction.copy().scale(-0.5 * bump_width).add(perp.copy().scale(width))).pt2d(), 0, 0, 0);
@@ -2045,7 +2025,7 @@ namespace StructCAD
                 poly.AddVertexAt(5, clip_bump.pt2d(), 0, 0, 0);
                 poly.AddVertexAt(6, clip_start.pt2d(), 0, 0, 0);
                 poly.AddVertexAt(7, end.pt2d(), 0, 0, 0);
-                poly.AddVertexAt(8, end.copy().add(direction.copy().scale(-start_length)).pt2d(), 0, 0, 0);
+                poly.AddVertexAt(8, end.copy().add(direction.copy().scale(-tail_length)).pt2d(), 0, 0, 0);
                 poly.Closed = false;
                 if (Layer != null)
                 {
@@ -2074,7 +2054,7 @@ namespace StructCAD
             double b = diameter;
             Line[] rec = this.drawRectangle(pos.copy().translate(vec3d(c, -c, 0)), dim1 - 2 * c, dim2 - 2 * c, this.GetLayer(steel_layer), 15, no_commit);
             ////
-            vec test = pos.copy().translate(vec3d(dim1 - c - 5 - (b / 2), -c - 5 - (b / 2), 0)).copy().sub(pos.copy().translateX(dim1)).normalized();
+            vec hook_dir = pos.copy().translate(vec3d(dim1 - c - 5 - (b / 2), -c - 5 - (b / 2), 0)).copy().sub(pos.copy().translateX(dim1)).normalized();
             vec pt2 = Vectors.point_from_pt3d(rec[0].EndPoint);
             vec pt3 = Vectors.point_from_pt3d(rec[1].StartPoint);
             double dist = distance;
@@ -2082,8 +2062,8 @@ namespace StructCAD
             {
                 dist = diameter;
             }
-            Line line1 = this.drawLine(pt2, pt2.copy().add(test.copy().scale(dist * 3)), this.GetLayer(steel_layer), no_commit);
-            Line line2 = this.drawLine(pt3, pt3.copy().add(test.copy().scale(dist * 3)), this.GetLayer(steel_layer), no_commit);
+            Line line1 = this.drawLine(pt2, pt2.copy().add(hook_dir.copy().scale(dist * 3)), this.GetLayer(steel_layer), no_commit);
+            Line line2 = this.drawLine(pt3, pt3.copy().add(hook_dir.copy().scale(dist * 3)), this.GetLayer(steel_layer), no_commit);
             return new Entity[] { rec[0], rec[1], rec[2], rec[3], line1, line2 };
         }
 
@@ -2095,7 +2075,7 @@ namespace StructCAD
         {
             Document doc = document;
             Database db = database;
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : doc.LockDocument();
                 BlockTable bTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2122,7 +2102,7 @@ namespace StructCAD
         {
             Document doc = document;
             Database db = database;
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : doc.LockDocument();
                 BlockTable bTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2178,8 +2158,8 @@ namespace StructCAD
             Dictionary<string, vec> l2_p = Vectors.get_near_pt(l2_1p, l2_2p, pof_i);
             // This unit vector points from the intersection toward the far end of l1. The trimmed
             // end of l1 is moved along it by radius.
-            vec first_end = l1_p["far"].copy().sub(pof_i).normalized();
-            using (Transaction trans = this.create_transition())
+            vec first_dir = l1_p["far"].copy().sub(pof_i).normalized();
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
 
@@ -2193,24 +2173,24 @@ namespace StructCAD
                 // EndPoint branch.
                 if (this.setReturnPt(l1_1p, l1_2p, l1_p["near"]) == "First")
                 {
-                    l1fillet_pt = pof_i.copy().add(first_end.copy().scale(radius));
+                    l1fillet_pt = pof_i.copy().add(first_dir.copy().scale(radius));
                     l1.StartPoint = l1fillet_pt.pt();
                 }
                 else
                 {
-                    l1fillet_pt = pof_i.copy().add(first_end.copy().scale(radius));
+                    l1fillet_pt = pof_i.copy().add(first_dir.copy().scale(radius));
                     l1.EndPoint = l1fillet_pt.pt();
                 }
-                vec second_end = l2_p["far"].copy().sub(pof_i).normalized();
+                vec second_dir = l2_p["far"].copy().sub(pof_i).normalized();
                 vec l2fillet_pt;
                 if (this.setReturnPt(l2_1p, l2_2p, l2_p["near"]) == "First")
                 {
-                    l2fillet_pt = pof_i.copy().add(second_end.copy().scale(radius));
+                    l2fillet_pt = pof_i.copy().add(second_dir.copy().scale(radius));
                     l2.StartPoint = l2fillet_pt.pt();
                 }
                 else
                 {
-                    l2fillet_pt = pof_i.copy().add(second_end.copy().scale(radius));
+                    l2fillet_pt = pof_i.copy().add(second_dir.copy().scale(radius));
                     l2.EndPoint = l2fillet_pt.pt();
                 }
  
@@ -2220,13 +2200,11 @@ namespace StructCAD
                 // The centre is the intersection offset by radius along both lines. For lines
                 // meeting at a right angle, this point is radius away from both. Example: a corner
                 // at (0,0), lines along +X and +Y and radius 10 give the centre (10,10).
-                vec center_1 = pof_i.copy().add(first_end.copy().scale(radius));
-                center_1.add(second_end.copy().scale(radius));
+                vec center_1 = pof_i.copy().add(first_dir.copy().scale(radius));
+                center_1.add(second_dir.copy().scale(radius));
                 // Picks a third point on the arc by projecting the chord midpoint out from the
                 // centre to the radius. The three-point arc then bulges away from the centre.
                 vec arc_pt = this.getArcMidPt(l1fillet_pt, l2fillet_pt, center_1, radius);
-                double angle1 = Vector3d.XAxis.GetAngleTo(Vectors.get_acVector(l1fillet_pt.copy().sub(center_1)), Vector3d.ZAxis);
-                double angle2 = Vector3d.XAxis.GetAngleTo(Vectors.get_acVector(l2fillet_pt.copy().sub(center_1)), Vector3d.ZAxis);
                 CircularArc3d cir = new CircularArc3d(l1fillet_pt.pt() , arc_pt.pt(), l2fillet_pt.pt());
                 Vector3d normal = cir.Normal;
                 Plane plane = new Plane(cir.Center, normal);
@@ -2254,7 +2232,7 @@ namespace StructCAD
 
         public Arc drawArc(vec start, vec midpt, vec end, LayerTableRecord Layer = null, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2317,7 +2295,7 @@ namespace StructCAD
         public Hatch drawHatch(Polyline poly, LayerTableRecord Layer = null, bool draw_order = false, bool no_commit = false)
         {
 
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2366,7 +2344,7 @@ namespace StructCAD
         /// </summary>
         public Hatch drawHatchObj(ObjectIdCollection ids, LayerTableRecord Layer = null, bool draw_order = false, double pattern_scale = 1, string pattern = "SOLID", bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
 
@@ -2410,7 +2388,7 @@ namespace StructCAD
         /// </summary>
         public Polyline drawDonut(vec center, double outer_diameter, LayerTableRecord Layer = null, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2484,16 +2462,16 @@ namespace StructCAD
         /// </summary>
         public DBText drawLayoutText(vec position, string Text, LayerTableRecord Layer = null, Autodesk.AutoCAD.DatabaseServices.TextStyleTableRecord style = null, double height = -1, bool center = false, double rotation = 0, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable blockTable = (BlockTable)trans.GetObject(database.BlockTableId, OpenMode.ForRead);
                 /////////////////////////////////
                 // Get the Layout Manager
                 Autodesk.AutoCAD.DatabaseServices.LayoutManager lm = Autodesk.AutoCAD.DatabaseServices.LayoutManager.Current;
-                // Get the current layout block record
-                ObjectId btrId = lm.GetLayoutId(lm.CurrentLayout);
-                Layout layout = trans.GetObject(btrId, OpenMode.ForRead) as Layout;
+                // Get the current layout
+                ObjectId layoutId = lm.GetLayoutId(lm.CurrentLayout);
+                Layout layout = trans.GetObject(layoutId, OpenMode.ForRead) as Layout;
 
                 if (layout == null)
                 {
@@ -2545,12 +2523,10 @@ namespace StructCAD
         /// </summary>
         public DBText drawText(vec position, string Text, LayerTableRecord Layer = null, Autodesk.AutoCAD.DatabaseServices.TextStyleTableRecord style = null, bool center = false, double rotation = 0, vec dir = null, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
-                Document doc = document;
-                Database db = database;
-                BlockTable bTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
+                BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
                 /////////////////////////////
@@ -2597,14 +2573,12 @@ namespace StructCAD
         /// Measures a text of the given style without adding it to the drawing. The temporary text
         /// is discarded with the transaction.
         /// </summary>
-        public double[] measureTextDumpy(string Text, TextStyleTableRecord style)
+        public double[] measureTextDummy(string Text, TextStyleTableRecord style)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
-                Document doc = document;
                 using DocumentLock docLock = document.LockDocument();
-                Database db = database;
-                BlockTable bTable = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
+                BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
                 BlockTableRecord bTableRecord = trans.GetObject(bTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite) as BlockTableRecord;
 
                 /////////////////////////////
@@ -2696,7 +2670,7 @@ namespace StructCAD
 
         public Leader drawLeader(vec start, vec end, LayerTableRecord Layer = null, DimStyleTableRecord dim_style = null, vec extend = null, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2738,7 +2712,7 @@ namespace StructCAD
         /// </summary>
         public AlignedDimension drawDim(vec start, vec end, string Text = null, double offset = 0, LayerTableRecord Layer = null, DimStyleTableRecord dim_style = null, Autodesk.AutoCAD.DatabaseServices.TextStyleTableRecord style = null, bool always_center = false, bool no_commit = false, bool short_center = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 vec start1 = start;
                 vec end1 = end;
@@ -2803,7 +2777,7 @@ namespace StructCAD
         /// </summary>
         public Entity applyRotation(Entity entity, double rotation, vec center, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2833,7 +2807,7 @@ namespace StructCAD
         /// </summary>
         public Entity[] drawSectionMark(vec start, vec end, double height, string label, LayerTableRecord Layer = null, LayerTableRecord text_layer = null, TextStyleTableRecord style = null, double angular_offset = Math.PI / 2, int normal = 1, double text_translate_f = 1, vec t_dir = null, bool no_commit = false, int flip = 0)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2895,7 +2869,7 @@ namespace StructCAD
         /// </summary>
         public Line drawLine(vec start, vec end, LayerTableRecord Layer = null, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2925,7 +2899,7 @@ namespace StructCAD
         public void deleteObject(ObjectId id)
         {
             ///////////////////////////////
-            using (Transaction gTrans = this.create_transition())
+            using (Transaction gTrans = this.create_transaction())
                 {
                 gTrans.GetObject(id, OpenMode.ForWrite).Erase();
                 gTrans.Commit();
@@ -2936,7 +2910,7 @@ namespace StructCAD
         public void deleteObjects(Entity[] entities)
         {
             ///////////////////////////////
-            using (Transaction gTrans = this.create_transition())
+            using (Transaction gTrans = this.create_transaction())
             {
                 foreach (Entity ent in entities)
                 {
@@ -2949,7 +2923,7 @@ namespace StructCAD
 
         public Circle drawCircle(vec center, double radius, LayerTableRecord Layer = null, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2980,9 +2954,9 @@ namespace StructCAD
         /// Every vertex gets the same bulge and the same start and end width. The polyline is left
         /// open.
         /// </summary>
-        public Polyline drawPolyline(vec[] vectors, LayerTableRecord Layer = null, double width = 0, double buldge = 0, bool no_commit = false)
+        public Polyline drawPolyline(vec[] vectors, LayerTableRecord Layer = null, double width = 0, double bulge = 0, bool no_commit = false)
         {
-            using (Transaction trans = this.create_transition())
+            using (Transaction trans = this.create_transaction())
             {
                 using DocumentLock docLock = no_commit ? null : document.LockDocument();
                 BlockTable bTable = trans.GetObject(database.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -2993,7 +2967,7 @@ namespace StructCAD
                 int i = 0;
                 foreach (vec v in vectors)
                 {
-                    poly.AddVertexAt(i, v.pt2d(), buldge, width, width);
+                    poly.AddVertexAt(i, v.pt2d(), bulge, width, width);
                     i++;
                 }
                 if (Layer != null)

@@ -161,8 +161,7 @@ namespace StructCAD
                 double j = this.z * v.x - this.x * v.z;
                 double k = this.x * v.y - this.y * v.x;
 
-                vec vec = new vec(i, j, k);
-                return vec;
+                return new vec(i, j, k);
             }
         }
         /// <summary>
@@ -172,7 +171,7 @@ namespace StructCAD
         {
             return Math.PI / 180;
         }
-        public static double Rag2Deg()
+        public static double Rad2Deg()
         {
             return 180 / Math.PI;
         }
@@ -251,8 +250,8 @@ namespace StructCAD
                 return null;
             }
 
-            // Example: lines y=x and y=-x+2 give A1=2,B1=-2,C1=0 and A2=2,B2=2,C2=4 from points
-            // (0,0),(2,2) and (0,2),(2,0), det=8, point (1,1).
+            // Example: lines y=x and y=-x+2 give A1=2,B1=-2,C1=0 and A2=-2,B2=-2,C2=-4 from points
+            // (0,0),(2,2) and (0,2),(2,0), det=-8, point (1,1).
             double x = (l1.C * l2.B - l2.C * l1.B) / det;
             double y = (l1.A * l2.C - l2.A * l1.C) / det;
             return new vec(x, y, 0);
@@ -343,8 +342,7 @@ namespace StructCAD
             double dot = v1n.dot(v2n);
             double v1m = v1n.magnitude();
             double v2m = v2n.magnitude();
-            double theta = Math.Acos(dot / (v1m * v2m));
-            return theta;
+            return Math.Acos(dot / (v1m * v2m));
         }
         /// <summary>
         /// Direction perpendicular to v1-v2, found from the slope; horizontal or vertical inputs
