@@ -218,7 +218,7 @@ namespace StructCAD
                     }
                     else if (this.middle_bars % 2 != 0)
                     {
-                        int half = int.Parse((this.middle_bars / 2).ToString());
+                        int half = this.middle_bars / 2;
                         if (half % 3 == 0)
                         {
                             links = half / 3 * 2;
@@ -250,7 +250,7 @@ namespace StructCAD
                     }
                     else if (this.side_bars % 2 != 0)
                     {
-                        int half = int.Parse((this.side_bars / 2).ToString());
+                        int half = this.side_bars / 2;
                         if (half % 3 == 0)
                         {
                             links = half / 3 * 2;
@@ -419,7 +419,7 @@ namespace StructCAD
                     }
                     else if (this.middle_bars % 2 != 0)
                     {
-                        int half = int.Parse((this.middle_bars / 2).ToString());
+                        int half = this.middle_bars / 2;
                         if (half % 3 == 0)
                         {
                             links = half / 3 * 2;
@@ -441,7 +441,7 @@ namespace StructCAD
                 }
                 else if (this.side_bars % 2 != 0)
                 {
-                    int half = int.Parse((this.side_bars / 2).ToString());
+                    int half = this.side_bars / 2;
                     if (half % 3 == 0)
                     {
                         links = half / 3 * 2;
@@ -583,7 +583,8 @@ namespace StructCAD
             else if(total > 0)
             {
                 // With a rib total the count is the top bars per rib times total + 1, for example
-                // 3 bars and 4 ribs give 15. Without it the count is left out of the label.
+                // 3 bars and a total of 4 pans (5 ribs) give 15. Without it the count is left out
+                // of the label.
                 first_label = ((total+1) * setting.top_bars).ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.top_bars.ToString() + " Per Rib/Top";
                 setting.steel_num++;
                 second_label = ((total + 1) * setting.top_bars).ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.top_bars.ToString() + " Per Rib/Top";
@@ -597,25 +598,25 @@ namespace StructCAD
                 setting.steel_num++;
             }
             Vectors.vec pt3, pt4;
-            Vectors.vec copy2, text_pt, copy3, text_pt_y;
+            Vectors.vec text_pt2, text_pt, pt5, pt6;
             double donut_size;
             if (dir == "x")
             {
                 pt3 = Translate(pt, (-offset), (-t + span / 2 - c + (m + bw) / 2));
                 pt4 = Translate(pt, (-offset), (-t - span / 2 + c + (m + bw) / 2));
                 text_pt = Translate(pt, (-offset), (m + bw));
-                copy3 = Translate(pt2, offset, (-t + span / 2 - c + (m + bw) / 2));
-                text_pt_y = Translate(pt2, offset, (-t - span / 2 + c + (m + bw) / 2));
-                copy2 = Translate(pt2, offset, (m + bw));
+                pt5 = Translate(pt2, offset, (-t + span / 2 - c + (m + bw) / 2));
+                pt6 = Translate(pt2, offset, (-t - span / 2 + c + (m + bw) / 2));
+                text_pt2 = Translate(pt2, offset, (m + bw));
             }
             else
             {
                 pt3 = Translate(pt, (t - span / 2 + c - (m + bw) / 2), offset);
                 pt4 = Translate(pt, (t + span / 2 - c - (m + bw) / 2), offset);
                 text_pt = Translate(pt, (-(m + bw)), offset);
-                copy3 = Translate(pt2, (t - span / 2 + c - (m + bw) / 2), -offset);
-                text_pt_y = Translate(pt2, (t + span / 2 - c - (m + bw) / 2), -offset);
-                copy2 = Translate(pt2, (-(m + bw)), -offset);
+                pt5 = Translate(pt2, (t - span / 2 + c - (m + bw) / 2), -offset);
+                pt6 = Translate(pt2, (t + span / 2 - c - (m + bw) / 2), -offset);
+                text_pt2 = Translate(pt2, (-(m + bw)), -offset);
             }
             // The donut size is 2% of the span, kept between 30 and 50, for example a span of 2000
             // gives 40 and a span of 5000 gives 50.
@@ -637,10 +638,10 @@ namespace StructCAD
             }
             if (e2 == 0)
             {
-                DrawLeader2(lib, setting, copy3, text_pt_y, other);
-                DrawLeader2(lib, setting, text_pt_y, copy3, other);
-                DrawText(lib, setting, copy2, second_label, other, false);
-                lib.drawDonut(copy2, donut_size, lib.GetLayer(setting.leader_layer));
+                DrawLeader2(lib, setting, pt5, pt6, other);
+                DrawLeader2(lib, setting, pt6, pt5, other);
+                DrawText(lib, setting, text_pt2, second_label, other, false);
+                lib.drawDonut(text_pt2, donut_size, lib.GetLayer(setting.leader_layer));
             }
         }
     }

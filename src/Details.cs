@@ -26,7 +26,6 @@ namespace StructCAD
 
             double thickness = settings.thickness;
             double cover = settings.cover;
-            string label = settings.label;
 
             double[] data = new double[2];
 
@@ -79,7 +78,6 @@ namespace StructCAD
             bool has_B1 = settings.has_B1;
             bool has_B2 = settings.has_B2;
             bool has_T1 = settings.has_T1;
-            bool has_T2 = settings.has_T2;
 
 
 
@@ -156,8 +154,6 @@ namespace StructCAD
                 // The leader is first laid out horizontally with the full diagonal length, then
                 // rotated into place.
                 double width = p1.distance(p2);
-                Vectors.vec pp1 = p1.copy();
-                Vectors.vec pp2 = p2.copy();
 
                 //leader
                 Vectors.vec z = Translate(center, -width / 2, 0);
@@ -230,12 +226,12 @@ namespace StructCAD
                 if (!setting.is_secondary)
                 {
 
-                    int num = Details.get_slab_rebar_count(setting.T1_spacing, span)[0];
+                    int bar_count = Details.get_slab_rebar_count(setting.T1_spacing, span)[0];
 
-                    text_1 = num.ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.T1_spacing.ToString() + " T1";
+                    text_1 = bar_count.ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.T1_spacing.ToString() + " T1";
                     setting.steel_num = (setting.steel_num + 1);
 
-                    text_2 = num.ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.T1_spacing.ToString() + " T1";
+                    text_2 = bar_count.ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.T1_spacing.ToString() + " T1";
                     setting.steel_num = (setting.steel_num + 1);
 
 
@@ -243,12 +239,12 @@ namespace StructCAD
             }
             else
             {
-                int num = 0;
+                int bar_count = 0;
 
-                text_1 = num.ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.top_bars.ToString() + " Per Rib/Top";
+                text_1 = bar_count.ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.top_bars.ToString() + " Per Rib/Top";
                 setting.steel_num = (setting.steel_num + 1);
 
-                text_2 = num.ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.top_bars.ToString() + " Per Rib/Top";
+                text_2 = bar_count.ToString() + setting.T1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.top_bars.ToString() + " Per Rib/Top";
                 setting.steel_num = (setting.steel_num + 1);
 
             }
@@ -311,8 +307,7 @@ namespace StructCAD
             Entity[] ret = new Entity[2];
 
             string lyrName = setting.leader_layer;
-            Leader leaderEntity = lib.drawLeader(p1, p2, lib.GetLayer(lyrName), lib.GetDimStyle(setting.dim_style));
-            ret[0] = leaderEntity;
+            ret[0] = lib.drawLeader(p1, p2, lib.GetLayer(lyrName), lib.GetDimStyle(setting.dim_style));
 
             // + sideways or up
             ret[1] = Details.AddExtension(lib, setting, p1, dir);
@@ -331,9 +326,9 @@ namespace StructCAD
             int count = (int)(length / spacing);
 
             // if the remainder is above 0.4 of a spacing, add two bars instead of one
-            double decimal_places = (length / spacing) - count;
+            double fraction = (length / spacing) - count;
 
-            if (decimal_places > 0.4)
+            if (fraction > 0.4)
             {
                 count += 2;
                 return new int[] { count, 2 };
@@ -440,10 +435,10 @@ namespace StructCAD
 
 
             // get number of bars
-            string text_b2 = " ";
+            string bottom_text = " ";
             Vectors.vec eb1;
             Vectors.vec quick_m, quick_m2;
-            int length_of_main_top, length_of_main_bot;
+            int t2_count_top, t2_count_bot;
             string quick_p, quick_data;
             Vectors.vec d4, d5;
             bool has_B1, has_B2, has_T1, has_T2;
@@ -454,16 +449,16 @@ namespace StructCAD
             // uses that layer's spacing over the full span.
             if (short1)
             {
-                int num = Details.get_slab_rebar_count(setting.B2_spacing, span)[0];
+                int bar_count = Details.get_slab_rebar_count(setting.B2_spacing, span)[0];
 
-                text_b2 = num.ToString() + setting.B2_str + "-" + setting.steel_num.ToString("00") + "-" + setting.B2_spacing.ToString() + " B2";
+                bottom_text = bar_count.ToString() + setting.B2_str + "-" + setting.steel_num.ToString("00") + "-" + setting.B2_spacing.ToString() + " B2";
                 setting.steel_num = (setting.steel_num + 1);
             }
             else
             {
-                int num = Details.get_slab_rebar_count(setting.B1_spacing, span)[0];
+                int bar_count = Details.get_slab_rebar_count(setting.B1_spacing, span)[0];
 
-                text_b2 = num.ToString() + setting.B1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.B1_spacing.ToString() + " B1";
+                bottom_text = bar_count.ToString() + setting.B1_str + "-" + setting.steel_num.ToString("00") + "-" + setting.B1_spacing.ToString() + " B1";
                 setting.steel_num = (setting.steel_num + 1);
 
             }
@@ -482,13 +477,13 @@ namespace StructCAD
             quick_m2 = Vectors.midpoint(e2p, d2);
             // T2 counts are the leader segment length divided by T2 spacing, rounded, plus one.
             // For example, 1000/200 gives 6.
-            length_of_main_top = (int)(Math.Round(e1p.distance(d1) / setting.T2_spacing, 0) + 1);
-            length_of_main_bot = (int)(Math.Round(e2p.distance(d2) / setting.T2_spacing, 0) + 1);
-            quick_p = "(" + length_of_main_top.ToString() + ")";
-            string quick_p2 = "(" + length_of_main_bot.ToString() + ")";
+            t2_count_top = (int)(Math.Round(e1p.distance(d1) / setting.T2_spacing, 0) + 1);
+            t2_count_bot = (int)(Math.Round(e2p.distance(d2) / setting.T2_spacing, 0) + 1);
+            quick_p = "(" + t2_count_top.ToString() + ")";
+            string quick_p2 = "(" + t2_count_bot.ToString() + ")";
             // The total is printed before steel_num advances, so the T2 mark follows the
             // bottom-bar mark. The mark is taken only where the T2 label is drawn below.
-            quick_data = (length_of_main_top + length_of_main_bot).ToString() + setting.T2_str + "-" + setting.steel_num.ToString("00") + "-" + setting.T2_spacing.ToString() + " T2";
+            quick_data = (t2_count_top + t2_count_bot).ToString() + setting.T2_str + "-" + setting.steel_num.ToString("00") + "-" + setting.T2_spacing.ToString() + " T2";
 
 
             if (dir == "x")
@@ -507,7 +502,7 @@ namespace StructCAD
             Details.DrawLeader(lib, setting, d2, d1, d4, d5, dir, (mll + c), true, hook);
 
             lib.drawDonut(d3, donut, lib.GetLayer(setting.leader_layer));
-            Details.DrawText(lib, setting, d3, text_b2, dir, true);
+            Details.DrawText(lib, setting, d3, bottom_text, dir, true);
 
 
 
@@ -667,7 +662,6 @@ namespace StructCAD
 
             string lyrName = setting.leader_layer;
 
-            Vectors.vec[] abc = new Vectors.vec[2] { p1, p2 };
 
 
 
@@ -675,18 +669,17 @@ namespace StructCAD
             if (t == true)
             {
 
-                string lyrName2 = setting.leader_layer;
 
 
                 if (hooks == true)
                 {
 
 
-                    // draw the long leader first , then the short leaders after
+                    // draw the main leader first, then its offset branch leader
 
 
-                    lib.drawLeader(p1, p2, lib.GetLayer(lyrName2), lib.GetDimStyle(setting.dim_style));
-                    Entity e1 = Details.AddExtension(lib, setting, p1, dir);
+                    lib.drawLeader(p1, p2, lib.GetLayer(lyrName), lib.GetDimStyle(setting.dim_style));
+                    Details.AddExtension(lib, setting, p1, dir);
 
 
 
@@ -694,10 +687,10 @@ namespace StructCAD
                     if (dir == "x")
                     {
                         Vectors.vec p5 = Translate(p1, 0, -2 * lap);
-                        Entity e2 = Details.AddExtension(lib, setting, p5, dir);
+                        Details.AddExtension(lib, setting, p5, dir);
                         // This adds p2 − p1 to p5, so the branch leader is a parallel copy of the
                         // main one, shifted by 2 × lap.
-                        lib.drawLeader(p5, p5.copy().add((p2.copy().sub(p1)).normalized().scale(p1.distance(p2))), lib.GetLayer(lyrName2), lib.GetDimStyle(setting.dim_style));
+                        lib.drawLeader(p5, p5.copy().add((p2.copy().sub(p1)).normalized().scale(p1.distance(p2))), lib.GetLayer(lyrName), lib.GetDimStyle(setting.dim_style));
 
 
 
@@ -705,9 +698,9 @@ namespace StructCAD
                     else
                     {
                         Vectors.vec p5 = Translate(p1, 2 * lap, 0);
-                        Entity e2 = Details.AddExtension(lib, setting, p5, dir);
+                        Details.AddExtension(lib, setting, p5, dir);
 
-                        lib.drawLeader(p5, p5.copy().add((p2.copy().sub(p1)).normalized().scale(p1.distance(p2))), lib.GetLayer(lyrName2), lib.GetDimStyle(setting.dim_style));
+                        lib.drawLeader(p5, p5.copy().add((p2.copy().sub(p1)).normalized().scale(p1.distance(p2))), lib.GetLayer(lyrName), lib.GetDimStyle(setting.dim_style));
 
                     }
 
@@ -729,10 +722,10 @@ namespace StructCAD
                         p6 = Translate(p2, 2 * lap, 0);
                     }
 
-                    lib.drawLeader(p5, p6, lib.GetLayer(lyrName2), lib.GetDimStyle(setting.dim_style));
+                    lib.drawLeader(p5, p6, lib.GetLayer(lyrName), lib.GetDimStyle(setting.dim_style));
 
 
-                    Entity e1 = Details.AddExtension(lib, setting, p5, dir);
+                    Details.AddExtension(lib, setting, p5, dir);
                 }
 
             }
@@ -744,7 +737,7 @@ namespace StructCAD
                 if (hooks == true)
                 {
                     lib.drawLeader(p1, p2, lib.GetLayer(lyrName), lib.GetDimStyle(setting.dim_style));
-                    Entity e1 = Details.AddExtension(lib, setting, p1, dir);
+                    Details.AddExtension(lib, setting, p1, dir);
                 }
 
             }
@@ -1103,7 +1096,7 @@ namespace StructCAD
                 if ((e1 == 0) && (has_T1 == true)) hog_val = true;
                 if ((e1 == 0) && (has_T1 == false)) hog_val = false;
 
-                Autodesk.AutoCAD.DatabaseServices.Line line1 = lib.AddLine(bend1, c1, hog_val, setting.steel_layer);
+                lib.AddLine(bend1, c1, hog_val, setting.steel_layer);
 
 
             }
@@ -1142,7 +1135,7 @@ namespace StructCAD
                 if ((e2 == 0) && (has_T1 == true)) check_val = true;
                 if ((e2 == 0) && (has_T1 == false)) check_val = false;
 
-                Autodesk.AutoCAD.DatabaseServices.Line line3 = lib.AddLine(bend2, c2, check_val, setting.steel_layer);
+                lib.AddLine(bend2, c2, check_val, setting.steel_layer);
 
 
             }
@@ -1264,12 +1257,11 @@ namespace StructCAD
             Vectors.vec bottomLeft = p1.copy().translateY(-height);
 
             Vectors.vec y1 = Vectors.midpoint(p1, bottomLeft);
-            Vectors.vec y2 = Vectors.midpoint(p1, topRight);
 
 
             // This is the centre of the slab, reached by moving half the width from the left-edge
             // midpoint.
-            Vectors.vec mod_corner = Translate(y1, width / 2, 0);
+            Vectors.vec slab_center = Translate(y1, width / 2, 0);
 
             double span, side;
             string dir, dir2;
@@ -1292,11 +1284,11 @@ namespace StructCAD
             }
             if (settings.use_short_slab)
             {
-                Details.DrawRibs(lib, settings, side, span, mod_corner, dir, true);
+                Details.DrawRibs(lib, settings, side, span, slab_center, dir, true);
             }
             else
             {
-                Details.DrawRibs(lib, settings, span, side, mod_corner, dir2, false);
+                Details.DrawRibs(lib, settings, span, side, slab_center, dir2, false);
             }
 
             Vectors.vec center = Vectors.midpoint(topRight, bottomLeft);
@@ -1341,25 +1333,23 @@ namespace StructCAD
             double maxpan = setting.maxpan;
             double rib_distance = (setting.rib_width + setting.maxpan);
             // Ribs fit in the side length less an edge strip at each end. For example, side 3000,
-            // edge 100, rib 150 and pan 600 give floor(2800/750) = 3 ribs.
+            // edge 100, rib 150 and pan 600 give floor(2800/750) = 3 pans.
             double check_length = side - 2 * setting.edge_space;
 
 
 
-            // number of ribs 
+            // number of pans 
             int number = (int)(check_length / (rib_distance));
-            int number2 = number;
 
             // This is the total width of number pans with the ribs between them. In the example it
             // is 3 × 600 + 2 × 150 = 2100, which leaves 450 on each side to centre the group.
-            double length = (number2 + 1 - 1) * maxpan + (number2 - 1) * rib_width;
+            double length = number * maxpan + (number - 1) * rib_width;
             distance_from_side = (side - length) / 2;
 
 
 
             double s_thick = setting.thickness;
             double s_cover = setting.cover;
-            string label = setting.label;
 
             double[] data = new double[2];
 
@@ -1375,8 +1365,6 @@ namespace StructCAD
 
 
 
-            Vectors.vec p1 = Translate(pt, 0, span / 2);
-            Vectors.vec p2 = Translate(pt, 0, -span / 2);
 
             Vectors.vec o1 = Translate(pt, -side / 2 + distance_from_side, span / 2 - edge);
 
@@ -1400,7 +1388,7 @@ namespace StructCAD
             // The first and last pans use DrawMaxpan1, the second and second-last use DrawMaxpan2
             // (with a flag telling which end), and the inner ones use DrawMaxpan3. The earlier
             // branches win when the slab has few pans.
-            for (i = 0; i < number2; i++)
+            for (i = 0; i < number; i++)
             {
                 // draw each pan, then move over to the next one
                 if ((i == 0) && (number >= 1))
@@ -1522,10 +1510,10 @@ namespace StructCAD
             // The bottom count is bottom_bars per rib times (number + 1).
             if ((setting.has_B1))
             {
-                string T2text = ((setting.bottom_bars * (number + 1)).ToString()) + setting.B1_str + "-" + (setting.steel_num.ToString("00")) + "-" + setting.bottom_bars.ToString() + " Per Rib/Bot";
+                string B1text = ((setting.bottom_bars * (number + 1)).ToString()) + setting.B1_str + "-" + (setting.steel_num.ToString("00")) + "-" + setting.bottom_bars.ToString() + " Per Rib/Bot";
                 setting.steel_num++;
                 lib.drawDonut(c10, donut, lib.GetLayer(setting.leader_layer));
-                DrawText(lib, setting, c10, T2text, check_dir2, false);
+                DrawText(lib, setting, c10, B1text, check_dir2, false);
 
             }
 
@@ -1549,37 +1537,36 @@ namespace StructCAD
                                         Vectors.vec pt, double angle)
         {
 
-            double design_1_2 = setting.rib_width + setting.maxpan;
+            double pitch = setting.rib_width + setting.maxpan;
 
             double distance = p1.distance(p2);
 
             // Pitches fitting the distance are rounded, minus one. For example, 3000/750 = 4 gives
             // 3 ribs and 4 pans, a design width of 3 × 150 + 4 × 600 = 2850, and borders of 75.
-            int work_1_2 = (int)((double)((int)(Math.Round(distance / design_1_2))) + 1 - 2);
+            int rib_count = (int)Math.Round(distance / pitch) + 1 - 2;
 
-            int work_1_2_rounded = work_1_2 + 1;
+            int pan_count = rib_count + 1;
 
-            double designWidth = work_1_2 * bw + work_1_2_rounded * m;
+            double designWidth = rib_count * bw + pan_count * m;
             // center the pans within the available distance
             double designBordersWidth = (distance - designWidth) / 2;
 
 
             Vectors.vec p12 = null;
 
-            int w = work_1_2_rounded;
-            if (work_1_2_rounded >= 1)
+            if (pan_count >= 1)
             {
-                for (int i2 = 1; i2 <= w; i2++)
+                for (int i2 = 1; i2 <= pan_count; i2++)
                 {
                     // The first pan is placed at the border offset and every later one one pitch
                     // further on. The last-pan branch only repeats that step.
-                    if ((i2 == 1) || (i2 == w))
+                    if ((i2 == 1) || (i2 == pan_count))
                     {
                         if (i2 == 1)
                         {
                             p12 = Translate(p1, designBordersWidth, 0);
                         }
-                        if ((i2 == w) && (w != 1))
+                        if ((i2 == pan_count) && (pan_count != 1))
                         {
                             p12 = Translate(p12, m + bw, 0);
 

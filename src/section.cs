@@ -20,15 +20,15 @@ namespace StructCAD
             /// </summary>
             public void draw(vec position, bool column_draw = false, string section_label = "", int bar_mark = -1, bool footing_draw = false, settings.footing_settings ftg_settings = null)
             {
-                vec vec1 = position.copy();
+                vec center = position.copy();
                 vec vec2 = null;
                 // For a rectangle, vec2 is the top-left corner, so position ends up at the centre.
                 // For example, position (0,0) with dim1 300 and dim2 500 gives vec2 (-150, 250).
-                // For a circle, vec2 is the same object as vec1, which is the centre.
+                // For a circle, vec2 is the same object as center.
                 if (type == 0)
-                    vec2 = vec1.copy().translate(new vec(-dim1 / 2, dim2 / 2, 0));
+                    vec2 = center.copy().translate(new vec(-dim1 / 2, dim2 / 2, 0));
                 else
-                    vec2 = vec1;
+                    vec2 = center;
                 settings.section_settings STR_settings = lib.Section_Settings;
                 string STR_layer = STR_settings.struct_layer;
                 string STR_label_layer = STR_settings.label_layer;
@@ -86,9 +86,9 @@ namespace StructCAD
                     double mtext_side_offset = 50;
                     if (main_bars_size == middle_bars_size)
                     {
-                        if (element_type == 0)//COLUMN
+                        if (element_type == 0)//BEAM
                         {
-                            // Column with one bar size throughout: each face carries its middle
+                            // Beam with one bar size throughout: each face carries its middle
                             // bars plus the 2 corner bars. The same text is placed above the top
                             // face and below the bottom face.
                             int temp_quantity = middle_bars + 2;
@@ -97,18 +97,18 @@ namespace StructCAD
                             // The dimension above the section is pushed out by the height of this
                             // label plus 10, so the two do not overlap.
                             mtext_back_offset = lib.MeasureText(temp_txt)[1] + 10;
-                            DBText temp1 = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), temp_quantity.ToString() + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
-                            lib.alignText(temp1, "center+bottom");
+                            DBText bottom_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), temp_quantity.ToString() + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                            lib.alignText(bottom_txt, "center+bottom");
                         }
-                        else if (element_type == 1)//BEAM
+                        else if (element_type == 1)//COLUMN
                         {
-                            // Beam with every bar the same size: one total count is written at the
+                            // Column with every bar the same size: one total count is written at the
                             // centre. For example, 2 side and 3 middle bars give 4 + 4 + 6 = 14.
                             if (main_bars_size == middle_bars_size && side_bars_size == main_bars_size)
                             {
                                 int temp_quantity = 4 + 2 * side_bars + 2 * middle_bars;
                                 string temp_str = temp_quantity.ToString() + main_bar_type + main_bars_size.ToString();
-                                DBText temp_txt = lib.drawText(vec1, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                                DBText temp_txt = lib.drawText(center, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                 lib.alignText(temp_txt, "center+middle");
                             }
                             else
@@ -138,7 +138,7 @@ namespace StructCAD
                                 }
 
 
-                                DBText temp_txt = lib.drawText(vec1, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                                DBText temp_txt = lib.drawText(center, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                                 lib.alignText(temp_txt, "center+middle");
                             }
 
@@ -146,16 +146,16 @@ namespace StructCAD
                     }
                     else
                     {
-                        if (element_type == 1)//BEAM
+                        if (element_type == 1)//COLUMN
                         {
                             if (main_bars_size == middle_bars_size && side_bars_size == main_bars_size)
                             {
                                 int temp_quantity = 4 + 2 * side_bars + 2 * middle_bars;
                                 string temp_str = temp_quantity.ToString() + main_bar_type + main_bars_size.ToString();
-                                // When main and middle sizes differ, beam text is placed at the
+                                // When main and middle sizes differ, column text is placed at the
                                 // centre through drawText's extra flag rather than a separate
                                 // alignment call.
-                                DBText temp_txt = lib.drawText(vec1, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), true);
+                                lib.drawText(center, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), true);
                             }
                             else
                             {
@@ -175,28 +175,28 @@ namespace StructCAD
                                     if (side_bars == 0) side_temp_str = "";
                                     temp_str = 4.ToString() + main_bar_type + main_bars_size.ToString() + middle_temp_str + side_temp_str;
                                 }
-                                DBText temp_txt = lib.drawText(vec1, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), true);
+                                lib.drawText(center, temp_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), true);
                             }
                         }
 
-                        // Column with a middle size different from the main size: the label lists
+                        // Beam with a middle size different from the main size: the label lists
                         // the 2 corner bars of the face plus the middle bars. The bare corner
                         // label below is used only when there are no middle bars.
-                        if (middle_bars > 0 && element_type == 0)//COLUMN
+                        if (middle_bars > 0 && element_type == 0)//BEAM
                         {
                             DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), "2" + main_bar_type + main_bars_size.ToString() + " + " + middle_bars.ToString() + middle_bar_type + middle_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp_txt, "center");
                             mtext_back_offset = lib.MeasureText(temp_txt)[1] + 10;
-                            DBText temp1 = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2" + main_bar_type + main_bars_size.ToString() + " + " + middle_bars.ToString() + middle_bar_type + middle_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
-                            lib.alignText(temp1, "center+bottom");
+                            DBText bottom_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2" + main_bar_type + main_bars_size.ToString() + " + " + middle_bars.ToString() + middle_bar_type + middle_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                            lib.alignText(bottom_txt, "center+bottom");
                         }
-                        else if (main_bars_number > 0 && element_type == 0)//COLUMN
+                        else if (main_bars_number > 0 && element_type == 0)//BEAM
                         {
                             DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, 10, 0)), "2" + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                             lib.alignText(temp_txt, "center");
                             mtext_back_offset = lib.MeasureText(temp_txt)[1] + 10;
-                            DBText temp1 = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2" + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
-                            lib.alignText(temp1, "center+bottom");
+                            DBText bottom_txt = lib.drawText(vec2.copy().translate(vec3d(dim1 / 2, -10 - dim2, 0)), "2" + main_bar_type + main_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
+                            lib.alignText(bottom_txt, "center+bottom");
                         }
                     }
                     //DOWN
@@ -220,24 +220,22 @@ namespace StructCAD
                             if (interval > min_spacing())
                             {
                                 double counter = 0;
-                                double summer = interval;
-                                double temp_y = summer;
+                                double x_offset = interval;
                                 for (; counter < middle_bars; counter++)
                                 {
                                     // Middle bars are mirrored on the top and bottom rows at the
                                     // same x offsets from the left corner bars.
-                                    lib.drawDonut(TL.copy().translateX(temp_y), middle_bars_size, lib.GetLayer(STR_steel_layer));
-                                    lib.drawDonut(BL.copy().translateX(temp_y), middle_bars_size, lib.GetLayer(STR_steel_layer));
-                                    temp_y += interval;
+                                    lib.drawDonut(TL.copy().translateX(x_offset), middle_bars_size, lib.GetLayer(STR_steel_layer));
+                                    lib.drawDonut(BL.copy().translateX(x_offset), middle_bars_size, lib.GetLayer(STR_steel_layer));
+                                    x_offset += interval;
                                 }
                             }
 
-                            // Inner links are drawn only for beams with link_type 1 and at least
+                            // Inner links are drawn only for columns with link_type 1 and at least
                             // two middle bars. The branch is picked by whether the count divides
                             // by 3, then by 2, and otherwise handles odd counts.
                             if (link_type == 1 && element_type == 1 && middle_bars > 1)
                             {
-                                int middle_link_int = get_links("middle");
                                 int side_link_int = get_links("side");
                                 // Counts divisible by 3 get one link per three bars, spanning two
                                 // intervals plus one bar diameter. Its centre is at (3k + 2) ×
@@ -298,7 +296,7 @@ namespace StructCAD
                                     double x1 = TL.distance(TR);
                                     double x2 = dim2 - 2 * COVER;
                                     double x3 = interval + middle_bars_size;
-                                    int times = (int)(middle_bars / 2);
+                                    int times = middle_bars / 2;
                                     double gap = x1 / (times + 1);
                                     int counter1 = 0;
                                     double summer1 = gap;
@@ -334,17 +332,17 @@ namespace StructCAD
                                 }
                                 else if (middle_bars % 2 != 0)
                                 {
-                                    // Odd counts are split around the centre bar. num is the
-                                    // integer half, so 7 bars give 3 and 9 give 4. Links are then
-                                    // laid out on each side of the middle bar from num.
-                                    int num = int.Parse((middle_bars / 2).ToString());
-                                    if (num % 3 == 0)
+                                    // Odd counts are split around the centre bar. half is the
+                                    // integer half, so 7 bars give 3 and 11 give 5. Links are then
+                                    // laid out on each side of the middle bar from half.
+                                    int half = middle_bars / 2;
+                                    if (half % 3 == 0)
                                     {
                                         double x1 = TL.distance(TR);
                                         double x2 = dim2 - 2 * COVER;
                                         double x3 = interval * 2 + middle_bars_size;
-                                        int times = num / 2;
-                                        double gap = x1 / (num + 1);
+                                        int times = half / 2;
+                                        double gap = x1 / (half + 1);
                                         int counter1 = 0;
                                         double summer1 = gap;
                                         for (; counter1 < times; counter1++)
@@ -405,13 +403,13 @@ namespace StructCAD
                                         }
 
                                     }
-                                    else if (num % 2 == 0)
+                                    else if (half % 2 == 0)
                                     {
                                         double x1 = TL.distance(TR);
                                         double x2 = dim2 - 2 * COVER;
                                         double x3 = interval + middle_bars_size;
-                                        int times = (int)(num / 2);
-                                        double gap = x1 / (num + 1);
+                                        int times = half / 2;
+                                        double gap = x1 / (half + 1);
                                         int counter1 = 0;
                                         double summer1 = gap;
                                         for (; counter1 < times; counter1++)
@@ -475,9 +473,9 @@ namespace StructCAD
                         lib.drawDonut(BR, bars_size, lib.GetLayer(STR_steel_layer));
                         if (side_bars > 0)
                         {
-                            if (element_type == 0)//COLUMN
+                            if (element_type == 0)//BEAM
                             {
-                                // Column side bars are labelled at mid-height on both faces. The
+                                // Beam side bars are labelled at mid-height on both faces. The
                                 // width of the left label plus 10 becomes the side offset used by
                                 // the height dimension and the inner link leaders.
                                 DBText temp_txt = lib.drawText(vec2.copy().translate(vec3d(-10, -dim2 / 2, 0)), side_bars.ToString() + side_bar_type + side_bars_size.ToString(), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
@@ -493,18 +491,17 @@ namespace StructCAD
                             if (interval > min_spacing())
                             {
                                 double counter = 0;
-                                double summer = interval;
-                                double temp_x = summer;
+                                double y_offset = interval;
                                 for (; counter < side_bars; counter++)
                                 {
-                                    lib.drawDonut(TL.copy().translateY(-temp_x), side_bars_size, lib.GetLayer(STR_steel_layer));
-                                    lib.drawDonut(TR.copy().translateY(-temp_x), side_bars_size, lib.GetLayer(STR_steel_layer));
-                                    temp_x += interval;
+                                    lib.drawDonut(TL.copy().translateY(-y_offset), side_bars_size, lib.GetLayer(STR_steel_layer));
+                                    lib.drawDonut(TR.copy().translateY(-y_offset), side_bars_size, lib.GetLayer(STR_steel_layer));
+                                    y_offset += interval;
                                 }
                             }
 
                             // Side-face inner links take mark bar_mark + 3, one above the top and
-                            // bottom inner links. They are drawn only for beams with link_type 1
+                            // bottom inner links. They are drawn only for columns with link_type 1
                             // and more than one side bar.
                             if (link_type == 1 && element_type == 1)
                             {
@@ -592,14 +589,14 @@ namespace StructCAD
                                         // Odd side counts use the integer half, as the top and
                                         // bottom faces do, and lay links on both sides of the
                                         // centre bar.
-                                        int num = int.Parse((side_bars / 2).ToString());
-                                        if (num % 3 == 0)
+                                        int half = side_bars / 2;
+                                        if (half % 3 == 0)
                                         {
                                             double x1 = TL.distance(BL);
                                             double x2 = dim1 - 2 * COVER;
                                             double x3 = interval * 2 + side_bars_size;
-                                            int times = num / 2;
-                                            double gap = x1 / (num + 1);
+                                            int times = half / 2;
+                                            double gap = x1 / (half + 1);
                                             int counter1 = 0;
                                             double summer1 = gap;
                                             for (; counter1 < times; counter1++)
@@ -658,13 +655,13 @@ namespace StructCAD
 
 
                                         }
-                                        else if (num % 2 == 0)
+                                        else if (half % 2 == 0)
                                         {
                                             double x1 = TL.distance(BL);
                                             double x2 = dim1 - 2 * COVER;
                                             double x3 = interval + side_bars_size;
-                                            int times = (int)(num / 2);
-                                            double gap = x1 / (num + 1);
+                                            int times = half / 2;
+                                            double gap = x1 / (half + 1);
                                             int counter1 = 0;
                                             double summer1 = gap;
                                             for (; counter1 < times; counter1++)
@@ -728,7 +725,7 @@ namespace StructCAD
                     lib.drawDim(vec2, vec2.copy().translateY(-dim2), null, mtext_side_offset, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style));
 
 
-                    // One middle bar and one side bar on a beam get a single diamond tie through
+                    // One middle bar and one side bar on a column get a single diamond tie through
                     // the four mid-face bars. It is made from four straight legs and four arcs
                     // that wrap each bar.
                     if (side_bars == 1 && middle_bars == 1 && element_type == 1 && link_type == 1)
@@ -738,17 +735,17 @@ namespace StructCAD
                         double offset = Math.Min(middle_bars_size, side_bars_size) * 0.2;
                         if (offset > 10) offset = 10;
                         if (offset < 10) offset = 5;
-                        vec colum_TL = midpoint(TL, BL);
-                        colum_TL.translateX(-side_bars_size / 2);
+                        vec mid_left = midpoint(TL, BL);
+                        mid_left.translateX(-side_bars_size / 2);
 
-                        vec colum_TR = midpoint(TR, BR);
-                        colum_TR.translateX(side_bars_size / 2);
+                        vec mid_right = midpoint(TR, BR);
+                        mid_right.translateX(side_bars_size / 2);
 
-                        vec colum_BL = midpoint(TL, TR);
-                        colum_BL.translateY(middle_bars_size / 2);
+                        vec mid_top = midpoint(TL, TR);
+                        mid_top.translateY(middle_bars_size / 2);
 
-                        vec colum_BR = midpoint(BL, BR);
-                        colum_BR.translateY(-middle_bars_size / 2);
+                        vec mid_bottom = midpoint(BL, BR);
+                        mid_bottom.translateY(-middle_bars_size / 2);
 
                         double sWhole = side_bars_size / 2 + 5;
                         double sClear = sWhole - offset;
@@ -758,11 +755,11 @@ namespace StructCAD
                         double sSize = Math.Sqrt(sWhole * sWhole - sClear * sClear);
                         vec sPerp = new vec(1, 0, 0).perpendicular2d();
 
-                        vec side_TL1 = colum_TL.copy().translate(new vec(offset, 0, 0)).add(sPerp.copy().scale(sSize));
-                        vec side_TL2 = colum_TL.copy().translate(new vec(offset, 0, 0)).add(sPerp.copy().scale(-sSize));
+                        vec mid_left1 = mid_left.copy().translate(new vec(offset, 0, 0)).add(sPerp.copy().scale(sSize));
+                        vec mid_left2 = mid_left.copy().translate(new vec(offset, 0, 0)).add(sPerp.copy().scale(-sSize));
 
-                        vec side_TR1 = colum_TR.copy().translate(new vec(-offset, 0, 0)).add(sPerp.copy().scale(sSize));
-                        vec side_TR2 = colum_TR.copy().translate(new vec(-offset, 0, 0)).add(sPerp.copy().scale(-sSize));
+                        vec mid_right1 = mid_right.copy().translate(new vec(-offset, 0, 0)).add(sPerp.copy().scale(sSize));
+                        vec mid_right2 = mid_right.copy().translate(new vec(-offset, 0, 0)).add(sPerp.copy().scale(-sSize));
 
 
 
@@ -771,37 +768,37 @@ namespace StructCAD
                         double mSize = Math.Sqrt(mWhole * mWhole - mClear * mClear);
                         vec mPerp = new vec(0, 1, 0).perpendicular2d();
 
-                        vec colum_BL1 = colum_BL.copy().translate(new vec(0, -offset, 0)).add(mPerp.copy().scale(mSize));
-                        vec colum_BL2 = colum_BL.copy().translate(new vec(0, -offset, 0)).add(mPerp.copy().scale(-mSize));
+                        vec mid_top1 = mid_top.copy().translate(new vec(0, -offset, 0)).add(mPerp.copy().scale(mSize));
+                        vec mid_top2 = mid_top.copy().translate(new vec(0, -offset, 0)).add(mPerp.copy().scale(-mSize));
 
                         double B = middle_bars_size;
 
                         // Short tails of three bar diameters hang from the top bend; they depend
                         // on middle_bars_size.
-                        lib.drawLine(colum_BL1, colum_BL1.copy().translateY(-B * 3), lib.GetLayer(STR_steel_layer));
-                        lib.drawLine(colum_BL2, colum_BL2.copy().translateY(-B * 3), lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(mid_top1, mid_top1.copy().translateY(-B * 3), lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(mid_top2, mid_top2.copy().translateY(-B * 3), lib.GetLayer(STR_steel_layer));
 
-                        vec colum_BR1 = colum_BR.copy().translate(new vec(0, offset, 0)).add(mPerp.copy().scale(mSize));
-                        vec colum_BR2 = colum_BR.copy().translate(new vec(0, offset, 0)).add(mPerp.copy().scale(-mSize));
+                        vec mid_bottom1 = mid_bottom.copy().translate(new vec(0, offset, 0)).add(mPerp.copy().scale(mSize));
+                        vec mid_bottom2 = mid_bottom.copy().translate(new vec(0, offset, 0)).add(mPerp.copy().scale(-mSize));
 
 
 
                         // The legs join the chord ends in order around the diamond. Swapping the
                         // ends would cross the legs.
-                        lib.drawLine(side_TL1, colum_BL1, lib.GetLayer(STR_steel_layer));
-                        lib.drawLine(colum_BL2, side_TR1, lib.GetLayer(STR_steel_layer));
-                        lib.drawLine(side_TR2, colum_BR2, lib.GetLayer(STR_steel_layer));
-                        lib.drawLine(colum_BR1, side_TL2, lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(mid_left1, mid_top1, lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(mid_top2, mid_right1, lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(mid_right2, mid_bottom2, lib.GetLayer(STR_steel_layer));
+                        lib.drawLine(mid_bottom1, mid_left2, lib.GetLayer(STR_steel_layer));
 
 
 
 
-                        lib.drawArc(side_TL1, colum_TL, side_TL2, lib.GetLayer(STR_steel_layer));
-                        lib.drawArc(side_TR1, colum_TR, side_TR2, lib.GetLayer(STR_steel_layer));
-                        lib.drawArc(colum_BL1, colum_BL, colum_BL2, lib.GetLayer(STR_steel_layer));
-                        lib.drawArc(colum_BR1, colum_BR, colum_BR2, lib.GetLayer(STR_steel_layer));
+                        lib.drawArc(mid_left1, mid_left, mid_left2, lib.GetLayer(STR_steel_layer));
+                        lib.drawArc(mid_right1, mid_right, mid_right2, lib.GetLayer(STR_steel_layer));
+                        lib.drawArc(mid_top1, mid_top, mid_top2, lib.GetLayer(STR_steel_layer));
+                        lib.drawArc(mid_bottom1, mid_bottom, mid_bottom2, lib.GetLayer(STR_steel_layer));
 
-                        vec temp_side = midpoint(colum_BL2, side_TR1);
+                        vec temp_side = midpoint(mid_top2, mid_right1);
                         vec temp_lnk = BR.copy().translate(
                             vec3d(COVER + bars_size / 2 + 5 + 100, 0, 0)
                             );
@@ -817,18 +814,18 @@ namespace StructCAD
 
                     // The main link leader points midway between the bottom-right bar and the next
                     // side bar up. With no side bars, it points midway up the whole right face.
-                    double auxiliar_b_spacing = 0;
+                    double auxiliary_b_spacing = 0;
                     if (side_bars > 0)
                     {
-                        auxiliar_b_spacing = BR.distance(TR);
-                        auxiliar_b_spacing = auxiliar_b_spacing / (side_bars + 1);
+                        auxiliary_b_spacing = BR.distance(TR);
+                        auxiliary_b_spacing = auxiliary_b_spacing / (side_bars + 1);
                     }
                     else
-                        auxiliar_b_spacing = BR.distance(TR);
+                        auxiliary_b_spacing = BR.distance(TR);
 
                     vec link_second_line =
- BR.copy().translate(vec3d(bars_size / 2 + 5, auxiliar_b_spacing / 2, 0));
-                    vec link_second_line_2 = BR.copy().translate(vec3d(COVER + bars_size / 2 + 5 + 100, auxiliar_b_spacing / 2, 0));
+ BR.copy().translate(vec3d(bars_size / 2 + 5, auxiliary_b_spacing / 2, 0));
+                    vec link_second_line_2 = BR.copy().translate(vec3d(COVER + bars_size / 2 + 5 + 100, auxiliary_b_spacing / 2, 0));
 
 
                     // The perimeter link carries mark bar_mark + 1, so marks +1, +2 and +3 belong
@@ -838,7 +835,7 @@ namespace StructCAD
                         link_main = bar_mark + 1;
                     lib.drawLabel2(link_second_line, link_second_line_2, 50, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style), get_link_str(link_main));
 
-                    vec label_pos = vec1.copy();
+                    vec label_pos = center.copy();
                     // The title sits below the section and below the measured top label height,
                     // with 100 more clearance.
                     label_pos.translateY(-dim2 / 2 - mtext_back_offset - 100);
@@ -883,32 +880,32 @@ namespace StructCAD
 
                     double rad = dim1 / 2;
 
-                    vec label_pos = vec1.copy().translateY(rad + 50).translateX(rad);
-                    vec label_pos1 = vec1.copy().translateY(rad + 50).translateX(-rad);
+                    vec dim_start = center.copy().translateY(rad + 50).translateX(rad);
+                    vec dim_end = center.copy().translateY(rad + 50).translateX(-rad);
 
                     // The diameter dimension sits 50 above the circle, across its full width.
-                    lib.drawDim(label_pos, label_pos1, null, 0, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetTextStyle(STR_text_style));
+                    lib.drawDim(dim_start, dim_end, null, 0, lib.GetLayer(STR_dim_layer), lib.GetDimStyle(STR_dim_style), lib.GetTextStyle(STR_text_style));
 
 
                     if (main_bars_number > 0)
                     {
                         // Bars are spread evenly, starting on the +X axis and going anticlockwise.
                         // For example, 6 bars are placed every 60°.
-                        double B = 360.0 / main_bars_number;
+                        double angle_step = 360.0 / main_bars_number;
                         int count = 0;
-                        vec topright = null;
+                        vec bar_offset = null;
                         double R = 0;
                         // Bar centres lie on a circle inset by cover plus half a bar. For example,
                         // diameter 400, cover 40 and bar 20 give R = 150.
                         R = dim1 / 2 - COVER - main_bars_size / 2;
-                        double sum = 0;
+                        double angle_deg = 0;
                         vec bar_pos = null;
                         for (; count < main_bars_number; count++)
                         {
-                            topright = new vec(R * cos(sum * Deg2Rad()), R * sin(sum * Deg2Rad()), 0);
-                            bar_pos = vec2.copy().add(topright);
+                            bar_offset = new vec(R * cos(angle_deg * Deg2Rad()), R * sin(angle_deg * Deg2Rad()), 0);
+                            bar_pos = vec2.copy().add(bar_offset);
                             lib.drawDonut(bar_pos, main_bars_size, lib.GetLayer(STR_steel_layer));
-                            sum += B;
+                            angle_deg += angle_step;
                         }
                         DBText temp_txt = lib.drawText(vec2, main_bars_str, lib.GetLayer(STR_text_layer), lib.GetTextStyle(STR_text_style));
                         lib.alignText(temp_txt, "center+middle");
@@ -928,7 +925,7 @@ namespace StructCAD
                         );
                     }
 
-                    vec label_pos2 = vec1.copy();
+                    vec label_pos2 = center.copy();
                     label_pos2.translateY(-dim1 / 2 - 100);
 
                     string label1 = "SECTION " + id.ToString("00") + " - " + id.ToString("00");
