@@ -199,7 +199,7 @@ namespace StructCAD
 
             /// <summary>
             /// The first and last storeys always take a fresh mark. A middle storey reuses the mark
-            /// of any earlier checked storey with exactly equal height, the last storey included.
+            /// of any earlier checked storey with exactly equal height, the first storey included.
             /// </summary>
             private void configure_bar_mark(storey st, int index)
             {
@@ -444,14 +444,14 @@ namespace StructCAD
                 {
                     // An unknown section id leaves the storey with a null section, which makes
                     // draw return -1 later. int.Parse throws on a non-numeric id.
-                    sec = this.get_section_id(sectionTable, int.Parse(section_id));
+                    sec = this.get_section_by_id(sectionTable, int.Parse(section_id));
                 }
                 
                 this.id = data.id;
                 this.updateInfo(col, data.name, sec, data.height, data.kicker, data.slab_depth_left, data.slab_depth_right, data.bottom_beam_width, data.bottom_beam_depth, data.top_beam_width, data.top_beam_depth, data.has_top_slab, data.top_slab_depth_left, data.top_slab_depth_right, data.storey_offset);
             }
 
-            public section get_section_id(List<section> sectionTable,int id)
+            public section get_section_by_id(List<section> sectionTable,int id)
             {
                 if (sectionTable == null)
                     return null;
@@ -601,8 +601,8 @@ namespace StructCAD
                     draw_storey_leader(lib, index, base_pts,next_storey, storey_type);
 
 
-                    // The bottom storey has no slab below it, so slab lines are drawn only from
-                    // the second storey up.
+                    // The bottom storey's slab lines are drawn by bottom_storey_features, so this
+                    // call covers only the second storey up.
                     if(index > 0)
                     {
                         drawSlabLines(lib, index, base_pts);
@@ -618,9 +618,8 @@ namespace StructCAD
                     vec section_right = section_side.copy().translateX(sec.dim1 / 2.0 + section_offset);
 
                     string section_marker = sec.id.ToString("D2");
-                    string section_text = section_marker;
-                    lib.drawSectionMark(section_left, section_left.copy().translateX(-200.0), 100.0, section_text, lib.GetLayer(this.leader_layer), lib.GetLayer(this.text_layer), lib.GetTextStyle(this.text_style_bigger), Math.PI/2.0, 1, -1.0);
-                    lib.drawSectionMark(section_right, section_right.copy().translateX(200.0), 100.0, section_text, lib.GetLayer(this.leader_layer), lib.GetLayer(this.text_layer), lib.GetTextStyle(this.text_style_bigger),Math.PI/2.0,-1,1.0); //Section marker on the right
+                    lib.drawSectionMark(section_left, section_left.copy().translateX(-200.0), 100.0, section_marker, lib.GetLayer(this.leader_layer), lib.GetLayer(this.text_layer), lib.GetTextStyle(this.text_style_bigger), Math.PI/2.0, 1, -1.0);
+                    lib.drawSectionMark(section_right, section_right.copy().translateX(200.0), 100.0, section_marker, lib.GetLayer(this.leader_layer), lib.GetLayer(this.text_layer), lib.GetTextStyle(this.text_style_bigger),Math.PI/2.0,-1,1.0); //Section marker on the right
 
                     vec draw_base = section_right.copy().translateX(200.0).translateX(500.0+(sec.dim1/2.0));
 
@@ -658,7 +657,7 @@ namespace StructCAD
             private void draw_storey_leader(DrawingLibrary lib, int index, Dictionary<string, vec> base_pts, storey next_storey, string storey_type)
             {
                 double cover = this.col.get_cover();
-                double text_height = 100.0; //Height of the texts
+                double extension_length = 100.0; //Length of the end ticks
 
                 vec mid = Vectors.midpoint(base_pts["left"], base_pts["right"]);
 
@@ -680,7 +679,7 @@ namespace StructCAD
                     {
                         right_pt = right_pt.copy().translateY(this.height - next_storey.bottom_beam_depth - cover);
 
-                        lib.drawDoubleLeader(left_pt, right_pt, text_height, lib.GetLayer(this.steel_layer), lib.GetLayer(this.leader_layer), lib.GetDimStyle(this.dim_style));
+                        lib.drawDoubleLeader(left_pt, right_pt, extension_length, lib.GetLayer(this.steel_layer), lib.GetLayer(this.leader_layer), lib.GetDimStyle(this.dim_style));
                     }
 
                 }
@@ -690,7 +689,7 @@ namespace StructCAD
 
                     right_pt = right_pt.copy().translateY(this.height - this.top_beam_depth - cover);
 
-                    lib.drawDoubleLeader(left_pt, right_pt, text_height, lib.GetLayer(this.steel_layer), lib.GetLayer(this.leader_layer), lib.GetDimStyle(this.dim_style));
+                    lib.drawDoubleLeader(left_pt, right_pt, extension_length, lib.GetLayer(this.steel_layer), lib.GetLayer(this.leader_layer), lib.GetDimStyle(this.dim_style));
 
                 }
 
@@ -776,9 +775,7 @@ namespace StructCAD
             {
                 int next_mark = -1;
 
-                column col = this.col;
-
-                foreach (storey s in col.previous_drawn_storeys)
+                foreach (storey s in this.col.previous_drawn_storeys)
                 {
                     if (s.has_same_section_link(this))
                     {
@@ -1016,7 +1013,7 @@ namespace StructCAD
             private void draw_main_steel_leader(DrawingLibrary lib, int index, Dictionary<string,vec> base_pts,double length,vec pt, double min_offset = 100.0)
             {
                 double cover = this.col.get_cover();
-                double text_height = 100.0;
+                double extension_length = 100.0;
 
                 // For example, with kicker 75, overlap factor 50 and 16 bars, length is 75 + 800 +
                 // 300 + 100 = 1275, so storeys taller than 1275 get the leader just above pt.
@@ -1032,7 +1029,7 @@ namespace StructCAD
                     var text = lib.drawText(b_center.copy().translateX(-cover-200.0), label, lib.GetLayer(this.text_layer), lib.GetTextStyle(this.text_style));
                     lib.alignText(text, "left");
                     var mb = lib.MeasureText(text);
-                    lib.drawSingleLeader(r_pt, b_center.copy().translateX(-cover - 200.0 - mb[0]), text_height, lib.GetLayer(this.steel_layer), lib.GetLayer(this.dim_layer), lib.GetDimStyle(this.dim_style));
+                    lib.drawSingleLeader(r_pt, b_center.copy().translateX(-cover - 200.0 - mb[0]), extension_length, lib.GetLayer(this.steel_layer), lib.GetLayer(this.dim_layer), lib.GetDimStyle(this.dim_style));
                     lib.drawLeader(b_center, r_pt, lib.GetLayer(this.dim_layer), lib.GetDimStyle(this.dim_style));
                     return;
                     
@@ -1047,7 +1044,7 @@ namespace StructCAD
                 var mtext = lib.drawText(left_center.copy().translateX(-cover-200.0), mlabel, lib.GetLayer(this.text_layer), lib.GetTextStyle(this.text_style));
                 lib.alignText(mtext, "left");
                 var mmb = lib.MeasureText(mtext);
-                lib.drawSingleLeader(right_center, left_center.copy().translateX(-cover - 200.0 - mmb[0]), text_height, lib.GetLayer(this.steel_layer), lib.GetLayer(this.dim_layer), lib.GetDimStyle(this.dim_style));
+                lib.drawSingleLeader(right_center, left_center.copy().translateX(-cover - 200.0 - mmb[0]), extension_length, lib.GetLayer(this.steel_layer), lib.GetLayer(this.dim_layer), lib.GetDimStyle(this.dim_style));
 
                 lib.drawLeader(left_center, right_center, lib.GetLayer(this.dim_layer), lib.GetDimStyle(this.dim_style));
 
@@ -1072,9 +1069,7 @@ namespace StructCAD
             {
                 int next_mark = -1;
 
-                column col = this.col;
-
-                foreach (storey s in col.previous_checked_storeys)
+                foreach (storey s in this.col.previous_checked_storeys)
                 {
                     if (s.height == this.height)
                     {
@@ -1144,7 +1139,7 @@ namespace StructCAD
 
                                 //Draw vertical steel until it meets the upper steel
 
-                                double temp_depth = next_storey.slab_depth_left;
+                                double vert_shift = next_storey.slab_depth_left;
 
                                 // When the section narrows above, the crank starts at least 200
                                 // below the storey top, or twice the upper slab depth if that is
@@ -1153,17 +1148,17 @@ namespace StructCAD
                                 {
                                     //Increased width can cause the length from the ending bars to be longer than a straight connecting steel, hence we need to increase the slab depth on this neighborhood
 
-                                    temp_depth = next_storey.slab_depth_left * 2.0;
+                                    vert_shift = next_storey.slab_depth_left * 2.0;
 
 
-                                    temp_depth = Math.Max(200.0, temp_depth);//Ensure 200 slab minimum
+                                    vert_shift = Math.Max(200.0, vert_shift);//Ensure 200 slab minimum
 
                                 }
 
                                 // translateY here moves ptLeft4 itself, not a copy, so ptLeft4 is
-                                // now lowered by temp_depth; the leader call after the switch does
+                                // now lowered by vert_shift; the leader call after the switch does
                                 // not read ptLeft4, so the change stays local to this branch.
-                                var ptLeft4a = ptLeft4.translateY(-temp_depth);
+                                var ptLeft4a = ptLeft4.translateY(-vert_shift);
 
                                 lib.drawLine(ptLeft3, ptLeft4a, lib.GetLayer(this.steel_layer));
                                 // The crank target is the upper section's left bar line, shifted
@@ -1252,22 +1247,22 @@ namespace StructCAD
 
                                 //Draw vertical steel until it meets the upper steel
                                 
-                                double temp_depth = next_storey.slab_depth_left;
+                                double vert_shift = next_storey.slab_depth_left;
 
                                 if (curr_sec.dim1 > sec2.dim1)
                                 {
                                     //Increased width can cause the length from the ending bars to be longer than a straight connecting steel, hence we need to increase the slab depth on this neighborhood
 
-                                    temp_depth = next_storey.slab_depth_left * 2.0;
+                                    vert_shift = next_storey.slab_depth_left * 2.0;
 
 
-                                    temp_depth = Math.Max(200.0, temp_depth);//Ensure 200 slab minimum
+                                    vert_shift = Math.Max(200.0, vert_shift);//Ensure 200 slab minimum
 
                                 }
 
                                 // ptLeft4 is moved in place here as well, so any later use of
                                 // ptLeft4 in this case would see the lowered point.
-                                var ptLeft4a = ptLeft4.translateY(-temp_depth);
+                                var ptLeft4a = ptLeft4.translateY(-vert_shift);
 
                                 lib.drawLine(ptLeft3, ptLeft4a, lib.GetLayer(this.steel_layer));
                                 if (this.storey_offset == 0.0 && next_storey.storey_offset == 0.0)

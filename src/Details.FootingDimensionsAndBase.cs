@@ -36,7 +36,7 @@ namespace StructCAD
                     // y_stubs is filled by the call above, so the order of these calls matters;
                     // the same holds for x_stubs before the left chain.
                     Dimension static_bottom_dim = this.get_dims_along(y_stubs, bottom_left, bottom_right, null, 0, 100.0);
-                    Dimension static_right_dim = this.get_dims_along(get_sort_y(), top_right, bottom_right, x_stubs, 1, -100.0);
+                    this.get_dims_along(get_sort_y(), top_right, bottom_right, x_stubs, 1, -100.0);
                     Dimension static_left_y_dim = this.get_dims_along(x_stubs, top_left, bottom_left, null, 1, 100.0);
 
                     Vec left_y_anchor_pt = bottom_left.copy();
@@ -97,14 +97,14 @@ namespace StructCAD
                     this.lib.drawDim(top_right, top_right.copy().translateY(-stb1.y + stb1.Section.dim2 / 2.0), null, -100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), false, false, false);
                     this.lib.drawDim(top_right.copy().translateY(-stb1.y + stb1.Section.dim2 / 2.0), top_right.copy().translateY(-stb1.y + stb1.Section.dim2 / 2.0 - stb1.Section.dim2), null, -100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), false, false, false);
                     this.lib.drawDim(top_right.copy().translateY(-stb1.y + stb1.Section.dim2 / 2.0 - stb1.Section.dim2), bottom_right, null, -100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), false, false, false);
-                    Dimension footing_left_dim = this.lib.drawDim(top_left, bottom_left, null, 100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), false, false, false);
+                    this.lib.drawDim(top_left, bottom_left, null, 100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), false, false, false);
                     this.lib.drawDim(left, right, null, 100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), false, false, false);
                 }
 
                 string section_title = this.length.ToString() + "x" + this.width.ToString() + "x" + this.depth.ToString() + this.lib.General_Settings.units + "  Footing " + this.name;
                 Vec label_anchor_left_pt = Vectors.midpoint(left, right);
-                double label_width = 400.0;
-                DBText label_text = this.lib.drawText(label_anchor_left_pt.copy().translateY(-label_width), section_title, this.lib.GetLayer(this.label_layer), this.lib.GetTextStyle(this.label_text_style), true, 0.0, null, false);
+                double label_offset = 400.0;
+                DBText label_text = this.lib.drawText(label_anchor_left_pt.copy().translateY(-label_offset), section_title, this.lib.GetLayer(this.label_layer), this.lib.GetTextStyle(this.label_text_style), true, 0.0, null, false);
                 this.lib.alignText(label_text, "bottom", null, 1.0, false);
 
 
@@ -125,15 +125,15 @@ namespace StructCAD
                 }
 
                 // The section number is id + 1 padded to two digits, for example id 0 gives "01".
-                string scale = (id + 1).ToString("D2");
+                string section_no = (id + 1).ToString("D2");
 
                 Vec sec_pt1 = mark_pt.copy().translateX(-150);
                 Vec sec_pt2 = mark_pt.copy().translateX(150 + section_pt_x * 2);
 
-                lib.drawSectionMark(sec_pt1, sec_pt1.copy().translateX(-200), 100, scale, lib.GetLayer(leader_layer), lib.GetLayer(text_layer), lib.GetTextStyle(text_style_bigger), Math.PI/2, -1, text_translate_f: -1, t_dir: null, no_commit: false);
+                lib.drawSectionMark(sec_pt1, sec_pt1.copy().translateX(-200), 100, section_no, lib.GetLayer(leader_layer), lib.GetLayer(text_layer), lib.GetTextStyle(text_style_bigger), Math.PI/2, -1, text_translate_f: -1, t_dir: null, no_commit: false);
 
 
-                lib.drawSectionMark(sec_pt2, sec_pt2.copy().translateX(200), 100, scale, lib.GetLayer(leader_layer), lib.GetLayer(text_layer), lib.GetTextStyle(text_style_bigger), Math.PI / 2, 1, text_translate_f: 1, t_dir: null, no_commit: false);
+                lib.drawSectionMark(sec_pt2, sec_pt2.copy().translateX(200), 100, section_no, lib.GetLayer(leader_layer), lib.GetLayer(text_layer), lib.GetTextStyle(text_style_bigger), Math.PI / 2, 1, text_translate_f: 1, t_dir: null, no_commit: false);
                 // footing_spacing is twice the half-width the marks need plus 1500, with at least
                 // 1500 each side, so the next footing drawn does not overlap these marks.
                 footing_spacing = Math.Max(sec_pt2.copy().translateX(200).distance(center) + 1500-(length/2), 1500) * 2;
@@ -170,11 +170,11 @@ namespace StructCAD
                 Vec right_anchor_pt = Vectors.midpoint(base_pt, base_pt.copy().translateX(length));
                 right_anchor_pt.y = center_point.y;
                 Vec section_title_anchor_pt = right_anchor_pt.copy();
-                double subgrade_fil_height = 0.0;
+                double subgrade_fill_height = 0.0;
                 // Both branches raise the anchor by 500; only the fill height is different.
                 if (this.lib.Footing_Settings.has_subgrade_fill)
                 {
-                    subgrade_fil_height = this.lib.Footing_Settings.subgrade_fill_height;
+                    subgrade_fill_height = this.lib.Footing_Settings.subgrade_fill_height;
                     right_anchor_pt.translateY(500.0);
                 }
                 else
@@ -191,8 +191,8 @@ namespace StructCAD
                 Vec left_subgrade_anchor_pt = left_blinding_anchor_pt.copy();
                 // The blinding sits on top of any subgrade fill, so its line is raised by the fill
                 // height; with no fill the height is 0.
-                left_blinding_anchor_pt.translateY(subgrade_fil_height);
-                right_blinding_anchor_pt.translateY(subgrade_fil_height);
+                left_blinding_anchor_pt.translateY(subgrade_fill_height);
+                right_blinding_anchor_pt.translateY(subgrade_fill_height);
                 this.lib.drawLine(left_blinding_anchor_pt, right_blinding_anchor_pt, this.lib.GetLayer(this.struct_layer), false);
                 Polyline blinding_rect = this.lib.drawRectanglePoly(left_blinding_anchor_pt, this.length, -footing_sets.blinding, null, false);
                 this.lib.drawHatchObj(
@@ -211,16 +211,16 @@ namespace StructCAD
                 double[] blinding_label_dimension = this.lib.MeasureText(blinding_label);
                 this.lib.drawLeader(blinding_label_anchor_pt, blinding_label_anchor_pt.copy().translateX(-100.0 - blinding_label_dimension[0]), this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), null, false);
 
-                this.lib.drawDim(left_blinding_anchor_pt.copy().translateY(-subgrade_fil_height), right_blinding_anchor_pt.copy().translateY(-subgrade_fil_height), null, 100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style),false,false,false);
+                this.lib.drawDim(left_blinding_anchor_pt.copy().translateY(-subgrade_fill_height), right_blinding_anchor_pt.copy().translateY(-subgrade_fill_height), null, 100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style),false,false,false);
                 if (this.lib.Footing_Settings.has_subgrade_fill)
                 {
-                    Polyline subgrade_rect = this.lib.drawRectanglePoly(left_subgrade_anchor_pt, this.length, -subgrade_fil_height, null, false);
+                    Polyline subgrade_rect = this.lib.drawRectanglePoly(left_subgrade_anchor_pt, this.length, -subgrade_fill_height, null, false);
                     this.lib.drawHatchObj(new ObjectIdCollection
                     {
                         subgrade_rect.Id
                     }, this.lib.GetLayer(this.lib.Footing_Settings.hardcore_layer), false, this.lib.Footing_Settings.subgrade_scale, this.lib.Footing_Settings.hardcore_pattern, false);
                     this.lib.deleteObject(subgrade_rect.Id);
-                    Vec subgrade_label_anchor_pt = left_subgrade_anchor_pt.copy().translate(new Vec(50.0, subgrade_fil_height / 2.0, 0.0));
+                    Vec subgrade_label_anchor_pt = left_subgrade_anchor_pt.copy().translate(new Vec(50.0, subgrade_fill_height / 2.0, 0.0));
                     string subgrade_description = footing_sets.subgrade_description;
                     DBText subgrade_label = this.lib.drawText(subgrade_label_anchor_pt.copy().translateX(-100.0), subgrade_description, this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), false, 0.0, null, false);
                     this.lib.alignText(subgrade_label, "left", null, 1.0, false);
@@ -243,14 +243,14 @@ namespace StructCAD
                 Vec bottom_left_concrete_pattern = bottom_right_concrete_pattern.copy().translateX(-this.length);
                 this.lib.drawDim(right_concrete_pattern, bottom_right_concrete_pattern, null, -100.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), false, false, false);
                 double cover = this.get_cover();
-                double rebar_length = this.get_hook_height();
-                double bend_angle = 0.0;
+                double hook_height = this.get_hook_height();
+                double hook_length = 0.0;
                 double rebar_scale = this.lib.Footing_Settings.rebar_scaling;
                 // A negative hook height is taken to mean no given value, so the bar legs fill the
                 // depth between the top and bottom cover.
-                if (rebar_length < 0.0)
+                if (hook_height < 0.0)
                 {
-                    rebar_length = this.depth - 2.0 * cover;
+                    hook_height = this.depth - 2.0 * cover;
                 }
                 // The bar layer seen along the section depends on which plan dimension is longer,
                 // so the section shows T2 and B2 as dots when width >= length, and T1 and B1
@@ -261,27 +261,27 @@ namespace StructCAD
                     {
                         Vec lx_top_left_rebar_pt = left_footing_anchor_pt.copy().translate(new Vec(cover, -cover, 0.0));
                         Vec lx_top_right_rebar_pt = right_concrete_pattern.copy().translate(new Vec(-cover, -cover, 0.0));
-                        this.lib.drawRebar(lx_top_left_rebar_pt, lx_top_right_rebar_pt, rebar_length, 1, bend_angle, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
+                        this.lib.drawRebar(lx_top_left_rebar_pt, lx_top_right_rebar_pt, hook_height, 1, hook_length, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
                         this.lib.drawDonuts(lx_top_left_rebar_pt.copy().translateY(-rebar_scale * this.T2 / 2.0), lx_top_right_rebar_pt.copy().translateY(-rebar_scale * this.T2 / 2.0), rebar_scale * this.T2, this.T2_spacing, rebar_scale * this.T2 / 2.0, rebar_scale * this.T2 / 2.0, this.lib.GetLayer(this.steel_layer), false);
-                        Vec ly_anchor_pt1 = lx_top_left_rebar_pt.copy().translateY(-rebar_length / 2.0);
+                        Vec ly_anchor_pt1 = lx_top_left_rebar_pt.copy().translateY(-hook_height / 2.0);
                         Vec ly_anchor_pt2 = lx_top_left_rebar_pt.copy().translateY(-rebar_scale * this.T2 / 2.0).translateX(rebar_scale * this.T2 / 2.0 + this.T2_spacing);
                         string lx_top_right_bar_str = this.get_rebar_description("T1");
                         string lx_top_left_bar_str = this.get_rebar_description("T2");
                         this.lib.drawLabel2(ly_anchor_pt1, ly_anchor_pt1.copy().translateX(-cover - 125.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_top_right_bar_str, null, false, 100.0, false);
                         this.lib.drawLabel2(ly_anchor_pt2, ly_anchor_pt2.copy().translateX(-cover - 150.0 - this.T2_spacing).translateY(rebar_scale * this.T2 / 2.0 + cover + 150.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_top_left_bar_str, null, false, 100.0, false);
                     }
-                    Vec lx_bottom_right_rebar_pt = bottom_left_concrete_pattern.copy().translate(new Vec(cover, cover, 0.0));
-                    Vec lx_bottom_left_rebar_pt = bottom_right_concrete_pattern.copy().translate(new Vec(-cover, cover, 0.0));
-                    this.lib.drawRebar(lx_bottom_right_rebar_pt, lx_bottom_left_rebar_pt, rebar_length, -1, bend_angle, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
-                    this.lib.drawDonuts(lx_bottom_right_rebar_pt.copy().translateY(rebar_scale * this.B2 / 2.0), lx_bottom_left_rebar_pt.copy().translateY(rebar_scale * this.B2 / 2.0), rebar_scale * this.B2, this.B2_spacing, rebar_scale * this.B2 / 2.0, rebar_scale * this.B2 / 2.0, this.lib.GetLayer(this.steel_layer), false);
-                    Vec ly_anchor_pt3 = lx_bottom_right_rebar_pt.copy().translateY(rebar_length / 2.0);
-                    Vec ly_anchor_pt4 = lx_bottom_right_rebar_pt.copy().translateY(rebar_scale * this.B2 / 2.0).translateX(rebar_scale * this.B2 / 2.0 + this.B2_spacing);
+                    Vec lx_bottom_left_rebar_pt = bottom_left_concrete_pattern.copy().translate(new Vec(cover, cover, 0.0));
+                    Vec lx_bottom_right_rebar_pt = bottom_right_concrete_pattern.copy().translate(new Vec(-cover, cover, 0.0));
+                    this.lib.drawRebar(lx_bottom_left_rebar_pt, lx_bottom_right_rebar_pt, hook_height, -1, hook_length, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
+                    this.lib.drawDonuts(lx_bottom_left_rebar_pt.copy().translateY(rebar_scale * this.B2 / 2.0), lx_bottom_right_rebar_pt.copy().translateY(rebar_scale * this.B2 / 2.0), rebar_scale * this.B2, this.B2_spacing, rebar_scale * this.B2 / 2.0, rebar_scale * this.B2 / 2.0, this.lib.GetLayer(this.steel_layer), false);
+                    Vec ly_anchor_pt3 = lx_bottom_left_rebar_pt.copy().translateY(hook_height / 2.0);
+                    Vec ly_anchor_pt4 = lx_bottom_left_rebar_pt.copy().translateY(rebar_scale * this.B2 / 2.0).translateX(rebar_scale * this.B2 / 2.0 + this.B2_spacing);
                     string lx_bottom_right_bar_str = this.get_rebar_description("B1");
                     string lx_bottom_left_bar_str = this.get_rebar_description("B2");
                     this.lib.drawLabel2(ly_anchor_pt3, ly_anchor_pt3.copy().translateX(-cover - 125.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_bottom_right_bar_str, null, false, 100.0, false);
                     // The bottom label leader drops below the blinding and any fill so the text
                     // clears the hatched layers.
-                    this.lib.drawLabel2(ly_anchor_pt4, ly_anchor_pt4.copy().translateX(-cover - 150.0 - this.B2_spacing).translateY(-rebar_scale * this.B2 / 2.0 - cover - this.lib.Footing_Settings.blinding - subgrade_fil_height - 100.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_bottom_left_bar_str, null, false, 100.0, false);
+                    this.lib.drawLabel2(ly_anchor_pt4, ly_anchor_pt4.copy().translateX(-cover - 150.0 - this.B2_spacing).translateY(-rebar_scale * this.B2 / 2.0 - cover - this.lib.Footing_Settings.blinding - subgrade_fill_height - 100.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_bottom_left_bar_str, null, false, 100.0, false);
                 }
                 else
                 {
@@ -291,25 +291,25 @@ namespace StructCAD
                         Vec lx_top_right_rebar_pt = right_concrete_pattern.copy().translate(new Vec(-cover, -cover, 0.0));
                         // In this orientation the continuous bars sit one scaled bar diameter
                         // inside the dots, because that layer lies inside the other.
-                        this.lib.drawRebar(left_footing_anchor_pt.copy().translate(new Vec(cover, -cover - rebar_scale * this.T1, 0.0)), right_concrete_pattern.copy().translate(new Vec(-cover, -cover - rebar_scale * this.T1, 0.0)), rebar_length, 1, bend_angle, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
+                        this.lib.drawRebar(left_footing_anchor_pt.copy().translate(new Vec(cover, -cover - rebar_scale * this.T1, 0.0)), right_concrete_pattern.copy().translate(new Vec(-cover, -cover - rebar_scale * this.T1, 0.0)), hook_height, 1, hook_length, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
                         this.lib.drawDonuts(lx_top_left_rebar_pt.copy().translateY(-rebar_scale * this.T1 / 2.0), lx_top_right_rebar_pt.copy().translateY(-rebar_scale * this.T1 / 2.0), rebar_scale * this.T1, this.T1_spacing, rebar_scale * this.T1 / 2.0, rebar_scale * this.T1 / 2.0, this.lib.GetLayer(this.steel_layer), false);
-                        Vec ly_anchor_pt5 = lx_top_left_rebar_pt.copy().translateY(-rebar_length / 2.0 - rebar_scale * this.T1);
+                        Vec ly_anchor_pt5 = lx_top_left_rebar_pt.copy().translateY(-hook_height / 2.0 - rebar_scale * this.T1);
                         Vec ly_anchor_pt6 = lx_top_left_rebar_pt.copy().translateY(-rebar_scale * this.T1 / 2.0).translateX(rebar_scale * this.T1 / 2.0 + this.T1_spacing);
                         string lx_top_right_bar_str = this.get_rebar_description("T2");
                         string lx_top_left_bar_str = this.get_rebar_description("T1");
                         this.lib.drawLabel2(ly_anchor_pt5, ly_anchor_pt5.copy().translateX(-cover - 125.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_top_right_bar_str, null, false, 100.0, false);
                         this.lib.drawLabel2(ly_anchor_pt6, ly_anchor_pt6.copy().translateX(-cover - 150.0 - this.T1_spacing).translateY(rebar_scale * this.T1 / 2.0 + cover + 150.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_top_left_bar_str, null, false, 100.0, false);
                     }
-                    this.lib.drawRebar(bottom_left_concrete_pattern.copy().translate(new Vec(cover, cover + rebar_scale * this.B1, 0.0)), bottom_right_concrete_pattern.copy().translate(new Vec(-cover, cover + rebar_scale * this.B1, 0.0)), rebar_length, -1, bend_angle, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
-                    Vec lx_bottom_right_rebar_pt = bottom_left_concrete_pattern.copy().translate(new Vec(cover, cover, 0.0));
-                    Vec lx_bottom_left_rebar_pt = bottom_right_concrete_pattern.copy().translate(new Vec(-cover, cover, 0.0));
-                    this.lib.drawDonuts(lx_bottom_right_rebar_pt.copy().translateY(rebar_scale * this.B1 / 2.0), lx_bottom_left_rebar_pt.copy().translateY(rebar_scale * this.B1 / 2.0), rebar_scale * this.B1, this.B1_spacing, rebar_scale * this.B1 / 2.0, rebar_scale * this.B1 / 2.0, this.lib.GetLayer(this.steel_layer), false);
-                    Vec ly_anchor_pt7 = lx_bottom_right_rebar_pt.copy().translateY(rebar_length / 2.0 + rebar_scale * this.B1);
-                    Vec ly_anchor_pt8 = lx_bottom_right_rebar_pt.copy().translateY(rebar_scale * this.B1 / 2.0).translateX(rebar_scale * this.B1 / 2.0 + this.B1_spacing);
+                    this.lib.drawRebar(bottom_left_concrete_pattern.copy().translate(new Vec(cover, cover + rebar_scale * this.B1, 0.0)), bottom_right_concrete_pattern.copy().translate(new Vec(-cover, cover + rebar_scale * this.B1, 0.0)), hook_height, -1, hook_length, true, true, true, this.lib.GetLayer(this.steel_layer), 10.0, false);
+                    Vec lx_bottom_left_rebar_pt = bottom_left_concrete_pattern.copy().translate(new Vec(cover, cover, 0.0));
+                    Vec lx_bottom_right_rebar_pt = bottom_right_concrete_pattern.copy().translate(new Vec(-cover, cover, 0.0));
+                    this.lib.drawDonuts(lx_bottom_left_rebar_pt.copy().translateY(rebar_scale * this.B1 / 2.0), lx_bottom_right_rebar_pt.copy().translateY(rebar_scale * this.B1 / 2.0), rebar_scale * this.B1, this.B1_spacing, rebar_scale * this.B1 / 2.0, rebar_scale * this.B1 / 2.0, this.lib.GetLayer(this.steel_layer), false);
+                    Vec ly_anchor_pt7 = lx_bottom_left_rebar_pt.copy().translateY(hook_height / 2.0 + rebar_scale * this.B1);
+                    Vec ly_anchor_pt8 = lx_bottom_left_rebar_pt.copy().translateY(rebar_scale * this.B1 / 2.0).translateX(rebar_scale * this.B1 / 2.0 + this.B1_spacing);
                     string lx_bottom_left_bar_str = this.get_rebar_description("B2");
                     string lx_bottom_right_bar_str = this.get_rebar_description("B1");
                     this.lib.drawLabel2(ly_anchor_pt7, ly_anchor_pt7.copy().translateX(-cover - 125.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_bottom_left_bar_str, null, false, 100.0, false);
-                    this.lib.drawLabel2(ly_anchor_pt8, ly_anchor_pt8.copy().translateX(-cover - 150.0 - this.B1_spacing).translateY(-rebar_scale * this.B1 / 2.0 - cover - this.lib.Footing_Settings.blinding - subgrade_fil_height - 100.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_bottom_right_bar_str, null, false, 100.0, false);
+                    this.lib.drawLabel2(ly_anchor_pt8, ly_anchor_pt8.copy().translateX(-cover - 150.0 - this.B1_spacing).translateY(-rebar_scale * this.B1 / 2.0 - cover - this.lib.Footing_Settings.blinding - subgrade_fill_height - 100.0), -125.0, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetLayer(this.text_layer), this.lib.GetTextStyle(this.text_style), lx_bottom_right_bar_str, null, false, 100.0, false);
                 }
                 string min_footing_depth_label = "(" + this.lib.Footing_Settings.min_depth_description + ")" + "\n" + this.min_depth.ToString() + " " + this.lib.General_Settings.units + " min.";
                 // The dimension covers at least the minimum founding depth; if the footing with
@@ -380,10 +380,8 @@ namespace StructCAD
                 Dimension stb_dim = null;
                 stub_column stb2 = null;
                 int n = 0;
-                // This aliases stbs_data and does not sort it; the caller's list order sets the
-                // dimension order.
-                List<stub_column> stbs_sorted = stbs_data;
-                foreach (stub_column stb1 in stbs_sorted)
+                // The caller's list order sets the dimension order.
+                foreach (stub_column stb1 in stbs_data)
                 {
                     Vec[] stb_pts = stb1.get_section_bound_pts(p1, direction);
                     if (stb2 == null)
@@ -406,7 +404,7 @@ namespace StructCAD
                             // When the last stub overlaps, the only closing dimension runs from
                             // the previous stub's far edge to p2; stb_dim then holds that
                             // dimension.
-                            if (n == stbs_sorted.Count - 1)
+                            if (n == stbs_data.Count - 1)
                             {
                                 if (stb2 != null)
                                 {
@@ -433,11 +431,11 @@ namespace StructCAD
 
                     // On the last stub the chain also closes from this stub's far edge to p2, so
                     // the dimensions span p1 to p2 with no break.
-                    if (n == stbs_sorted.Count - 1)
+                    if (n == stbs_data.Count - 1)
                     {
-                        stb_dim = this.lib.drawDim(p1_, p2_, null, offset, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), true, false, false);//left stub and space
-                        this.lib.drawDim(stb_pts[0], stb_pts[1], null, offset, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), true, false, false);//left stub
-                        this.lib.drawDim(stb_pts[1], p2, null, offset, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), true, false, false);//space and right stub
+                        stb_dim = this.lib.drawDim(p1_, p2_, null, offset, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), true, false, false);//gap before stub
+                        this.lib.drawDim(stb_pts[0], stb_pts[1], null, offset, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), true, false, false);//stub
+                        this.lib.drawDim(stb_pts[1], p2, null, offset, this.lib.GetLayer(this.dim_layer), this.lib.GetDimStyle(this.dim_style), this.lib.GetTextStyle(this.text_style), true, false, false);//gap to end
                     }
                     else
                     {

@@ -49,7 +49,7 @@ namespace StructCAD
                 List<double> xs = new List<double>();
 
                double hook_height =  get_hook_height();
-                double hooktype = 0;
+                double hook_length = 0;
 
 
 
@@ -74,24 +74,24 @@ namespace StructCAD
                         Vec[] T2rebar = get_rebar_positions(base_pt, Tb2);
                         // The fourth argument is the hook direction. Top and bottom bars in the
                         // same direction use opposite signs, so their hooks turn opposite ways.
-                        lib.drawRebar(T2rebar[0], T2rebar[1], hook_height,-1, hooktype, true, true, true, lib.GetLayer(steel_layer), 10,false);
+                        lib.drawRebar(T2rebar[0], T2rebar[1], hook_height,-1, hook_length, true, true, true, lib.GetLayer(steel_layer), 10,false);
 
                         Tb1 = get_rebar_offset(base_pt, xs, 1);
                         xs.Add(Tb1);
                         Vec[] T1rebar = get_rebar_positions(base_pt, Tb1,1);
-                        lib.drawRebar(T1rebar[0], T1rebar[1], hook_height, 1, hooktype, true, true, true, lib.GetLayer(steel_layer), 10,false);
+                        lib.drawRebar(T1rebar[0], T1rebar[1], hook_height, 1, hook_length, true, true, true, lib.GetLayer(steel_layer), 10,false);
 
                     }
                     // draw bottom rebar 
-                    double B2 = get_rebar_offset(base_pt, ys,0,true);
-                    ys.Add(B2);
-                    Vec[] B2rebar = get_rebar_positions(base_pt, B2);
-                    lib.drawRebar(B2rebar[0], B2rebar[1], hook_height, 1, hooktype, true, true, true, lib.GetLayer(steel_layer), 10,false);
+                    double Bb2 = get_rebar_offset(base_pt, ys,0,true);
+                    ys.Add(Bb2);
+                    Vec[] B2rebar = get_rebar_positions(base_pt, Bb2);
+                    lib.drawRebar(B2rebar[0], B2rebar[1], hook_height, 1, hook_length, true, true, true, lib.GetLayer(steel_layer), 10,false);
 
-                    double B1 = get_rebar_offset(base_pt, xs,1,true);
-                    xs.Add(B1);
-                    Vec[] B1rebar = get_rebar_positions(base_pt, B1,1);
-                    lib.drawRebar(B1rebar[0], B1rebar[1], hook_height, -1, hooktype, true, true, true, lib.GetLayer(steel_layer), 10,false);
+                    double Bb1 = get_rebar_offset(base_pt, xs,1,true);
+                    xs.Add(Bb1);
+                    Vec[] B1rebar = get_rebar_positions(base_pt, Bb1,1);
+                    lib.drawRebar(B1rebar[0], B1rebar[1], hook_height, -1, hook_length, true, true, true, lib.GetLayer(steel_layer), 10,false);
 
                     // The four marks are consecutive from bar_mark. After the += 3, bar_mark
                     // equals the last mark used here, and process_main_bar_mark increments before
@@ -103,7 +103,7 @@ namespace StructCAD
                     bar_mark += 3;
 
 
-                    // LEADERSS
+                    // LEADERS
                     if (has_top_bars)
                     {
 
@@ -152,7 +152,7 @@ namespace StructCAD
                     lib.drawRebarLeader(linePts3[0], linePts3[1], dimOffset, bartext3, lib.GetLayer(steel_layer), lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style) , 0, -1, null, false);
 
                     // Donut 3
-                    Vec donutPt3 = base_pt.copy().translate(new Vec(B2, -yOffset2, 0));
+                    Vec donutPt3 = base_pt.copy().translate(new Vec(Bb2, -yOffset2, 0));
                     lib.drawDonut(donutPt3, donutSize, lib.GetLayer(leader_layer), false);
 
                     // B2
@@ -164,7 +164,7 @@ namespace StructCAD
                     lib.drawRebarLeader(linePts4[0], linePts4[1], dimOffset, bartext4, lib.GetLayer(steel_layer), lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style) , Math.PI/2, 1, null, false);
 
                     // Donut 4
-                    Vec donutPt4 = base_pt.copy().translate(new Vec(xOffset2, -B1, 0));
+                    Vec donutPt4 = base_pt.copy().translate(new Vec(xOffset2, -Bb1, 0));
                     lib.drawDonut(donutPt4, donutSize, lib.GetLayer(leader_layer), false);
 
 
@@ -175,8 +175,8 @@ namespace StructCAD
                 else if (width >= length)
                 {
 
-                    double ycover = 0;
-                    double xcover = 0;
+                    double Tb1 = 0;
+                    double Tb2 = 0;
 
                     b1_bar_mark = bar_mark;
                     b2_bar_mark = bar_mark + 1;
@@ -186,30 +186,30 @@ namespace StructCAD
 
                     if (has_top_bars)
                     {
-                        ycover = get_rebar_offset(base_pt, ys);
-                        ys.Add(ycover);
-                        Vec[] T1rebar = get_rebar_positions(base_pt, ycover);
-                        lib.drawRebar(T1rebar[0], T1rebar[1], hook_height, -1, hooktype, true, true, true, lib.GetLayer(steel_layer), 10, false);
+                        Tb1 = get_rebar_offset(base_pt, ys);
+                        ys.Add(Tb1);
+                        Vec[] T1rebar = get_rebar_positions(base_pt, Tb1);
+                        lib.drawRebar(T1rebar[0], T1rebar[1], hook_height, -1, hook_length, true, true, true, lib.GetLayer(steel_layer), 10, false);
 
-                        xcover = get_rebar_offset(base_pt, xs, 1);
-                        xs.Add(xcover);
-                        Vec[] T2rebar = get_rebar_positions(base_pt, xcover,1);
-                        lib.drawRebar(T2rebar[0], T2rebar[1], hook_height, 1, hooktype, true, true, true, lib.GetLayer(steel_layer), 10, false);
+                        Tb2 = get_rebar_offset(base_pt, xs, 1);
+                        xs.Add(Tb2);
+                        Vec[] T2rebar = get_rebar_positions(base_pt, Tb2,1);
+                        lib.drawRebar(T2rebar[0], T2rebar[1], hook_height, 1, hook_length, true, true, true, lib.GetLayer(steel_layer), 10, false);
                     }
 
                     // draw bottom rebar 
-                    double B1 = get_rebar_offset(base_pt, ys, 0, true);
-                    ys.Add(B1);
-                    Vec[] B1rebar = get_rebar_positions(base_pt, B1);
-                    lib.drawRebar(B1rebar[0], B1rebar[1], hook_height, 1, hooktype, true, true, true, lib.GetLayer(steel_layer), 10, false);
+                    double Bb1 = get_rebar_offset(base_pt, ys, 0, true);
+                    ys.Add(Bb1);
+                    Vec[] B1rebar = get_rebar_positions(base_pt, Bb1);
+                    lib.drawRebar(B1rebar[0], B1rebar[1], hook_height, 1, hook_length, true, true, true, lib.GetLayer(steel_layer), 10, false);
 
-                    double B2 = get_rebar_offset(base_pt, xs, 1,true);
-                    xs.Add(B2);
-                    Vec[] B2rebar = get_rebar_positions(base_pt, B2,1);
-                    lib.drawRebar(B2rebar[0], B2rebar[1], hook_height, -1, hooktype, true, true, true, lib.GetLayer(steel_layer), 10, false);
+                    double Bb2 = get_rebar_offset(base_pt, xs, 1,true);
+                    xs.Add(Bb2);
+                    Vec[] B2rebar = get_rebar_positions(base_pt, Bb2,1);
+                    lib.drawRebar(B2rebar[0], B2rebar[1], hook_height, -1, hook_length, true, true, true, lib.GetLayer(steel_layer), 10, false);
 
 
-                    // LEADERSS
+                    // LEADERS
                     if (has_top_bars)
                     {
 
@@ -223,7 +223,7 @@ namespace StructCAD
                         lib.drawRebarLeader(linePts2[0], linePts2[1], dimOffset, bartext2, lib.GetLayer(steel_layer), lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style), 0, -1, null, false);
 
                         // Donut 2
-                        Vec donutPt2 = base_pt.copy().translate(new Vec(ycover, -yOffset, 0));
+                        Vec donutPt2 = base_pt.copy().translate(new Vec(Tb1, -yOffset, 0));
                         lib.drawDonut(donutPt2, donutSize, lib.GetLayer(leader_layer), false);
 
                         // T1
@@ -235,7 +235,7 @@ namespace StructCAD
                         lib.drawRebarLeader(linePts[0], linePts[1], dimOffset, bartext, lib.GetLayer(steel_layer), lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style), Math.PI / 2, 1, null, false);
 
                         // Donut 1
-                        Vec donutPt1 = base_pt.copy().translate(new Vec(xOffset, -xcover, 0));
+                        Vec donutPt1 = base_pt.copy().translate(new Vec(xOffset, -Tb2, 0));
                         lib.drawDonut(donutPt1, donutSize, lib.GetLayer(leader_layer), false);
                     }
 
@@ -249,7 +249,7 @@ namespace StructCAD
                     lib.drawRebarLeader(linePts3[0], linePts3[1], dimOffset, bartext3, lib.GetLayer(steel_layer), lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style) , 0, -1, null, false);
 
                     // Donut 3
-                    Vec donutPt3 = base_pt.copy().translate(new Vec(B1, -yOffset2, 0));
+                    Vec donutPt3 = base_pt.copy().translate(new Vec(Bb1, -yOffset2, 0));
                     lib.drawDonut(donutPt3, donutSize, lib.GetLayer(leader_layer), false);
 
                     // B1
@@ -262,7 +262,7 @@ namespace StructCAD
                     lib.drawRebarLeader(linePts4[0], linePts4[1], dimOffset, bartext4, lib.GetLayer(steel_layer), lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), lib.GetLayer(text_layer), lib.GetTextStyle(text_style), Math.PI / 2, 1, null, false);
 
                     // Donut 4
-                    Vec donutPt4 = base_pt.copy().translate(new Vec(xOffset2, -B2, 0));
+                    Vec donutPt4 = base_pt.copy().translate(new Vec(xOffset2, -Bb2, 0));
                     lib.drawDonut(donutPt4, donutSize, lib.GetLayer(leader_layer), false);
 
 
@@ -405,7 +405,7 @@ namespace StructCAD
                         }
                     }
 
-                    // REVERSE ITEREATION
+                    // REVERSE ITERATION
                     else
                     {
                         // The reverse search walks from the stub nearest the far edge back toward
@@ -583,7 +583,7 @@ namespace StructCAD
                         }
                     }
 
-                    // REVERSE ITEREATION
+                    // REVERSE ITERATION
                     else
                     {
                         index = stubs.Count - 1;
@@ -664,7 +664,7 @@ namespace StructCAD
                     }
                 }
 
-                // INDEIVITAL STUB WITH SPACE IN BETWEEN 
+                // INDIVIDUAL STUB WITH SPACE IN BETWEEN 
                 if (!added)
                 {
                     if (direction == 0)
@@ -769,7 +769,7 @@ namespace StructCAD
 
                 // Fallback measured from the edge: twice the cover, capped at 100. Direction 1
                 // adds 25 so lines in the two directions are not at the same depth. For example,
-                // cover 40 gives 80, or 105 in Y. In reverse with length 3000, this gives 2920.
+                // cover 50 gives 100, or 125 in Y. In reverse with length 3000, this gives 2900.
                 if (!added)
                 {
 
@@ -911,17 +911,15 @@ namespace StructCAD
             /// </summary>
             public string Stringify()
             {
-                string strA = null;
+                string sec_id = null;
 
                 if (Section != null)
                 {
-                    strA = Section.id.ToString();
+                    sec_id = Section.id.ToString();
                 }
                 
 
-                settings.stub_column_data d = new settings.stub_column_data(id,name, x, y, strA,kicker);
-
-                return JsonConvert.SerializeObject(d); 
+                return JsonConvert.SerializeObject(new settings.stub_column_data(id,name, x, y, sec_id,kicker)); 
             }
 
             /// <summary>
@@ -960,8 +958,7 @@ namespace StructCAD
                 // horizontal
                 if (direction == 0)
                 {
-                    int type = Section.type;
-                    if (type == 0)
+                    if (Section.type == 0)
                     {
                         offset1 = x - Section.dim1 / 2;
                         offset2 = x + Section.dim1 / 2;
@@ -1069,16 +1066,16 @@ namespace StructCAD
 
                 settings.stub_column_data data = JsonConvert.DeserializeObject<settings.stub_column_data>(str);
 
-                string road = data.section_id;
+                string section_id = data.section_id;
 
-                section Section = null;
-                if (road != null)
+                section sec = null;
+                if (section_id != null)
                 {
-                    Section = get_section_id(sectionTable, Int32.Parse(road));
+                    sec = get_section_by_id(sectionTable, Int32.Parse(section_id));
                 }
 
                 id = data.id; 
-                updateInfo(data.x, data.y, ftg, data.name, Section,data.kicker);
+                updateInfo(data.x, data.y, ftg, data.name, sec,data.kicker);
 
 
             }
@@ -1108,18 +1105,18 @@ namespace StructCAD
             /// Returns the first section with a matching id, or null when the table is null or no
             /// section matches.
             /// </summary>
-            public section get_section_id(List<section> sectionTable, int id)
+            public section get_section_by_id(List<section> sectionTable, int id)
             {
                 if (sectionTable == null)
                 {
                     return null;
                 }
 
-                foreach(section Section in sectionTable)
+                foreach(section sec in sectionTable)
                 {
-                    if (Section.id == id)
+                    if (sec.id == id)
                     {
-                        return Section; 
+                        return sec; 
                     }
                 }
 
@@ -1178,9 +1175,7 @@ namespace StructCAD
                 this.hardcore_layer = fSettings.hardcore_layer;
 
 
-                settings.column_settings column_settings = ftg.lib.Column_Settings;
-
-                this.overlap_factor = column_settings.overlap_factor;
+                this.overlap_factor = ftg.lib.Column_Settings.overlap_factor;
 
 
             }

@@ -73,17 +73,17 @@ namespace StructCAD
                             ftg.first_drawn = this;
                         }
                         double lower = ftg.min_depth;
-                        double uppper = ftg.depth;
+                        double upper = ftg.depth;
                         double slab = ftg.lib.Footing_Settings.slab_depth;
                         double h = height;
                         // Minimum visible column height is the lap length plus 400. For example,
                         // bar size 12 and overlap_factor 40 give 480 + 400 = 880.
                         double min = Section.main_bars_size * overlap_factor + 300 + 100;
-                        h = Math.Max(h, min); //don't include towel rail height here
+                        h = Math.Max(h, min);
                                               //calculate section independent variables
 
 
-                        double H = lower - (uppper + ftg.lib.Footing_Settings.blinding);
+                        double H = lower - (upper + ftg.lib.Footing_Settings.blinding);
                         // Clamped so the slab and hardcore layers always fit under the column.
                         // With slab 150 and hardcore 150, an H of 200 becomes 300.
                         H = Math.Max(slab + ftg.lib.Footing_Settings.hardcore, H);
@@ -111,16 +111,16 @@ namespace StructCAD
                             vec stub_col_topB1 = stub_col_slabB.copy().translateY(h);
                             lib.drawLine(stub_col_slabA, stub_col_topA1, lib.GetLayer(struct_layer));
                             lib.drawLine(stub_col_slabB, stub_col_topB1, lib.GetLayer(struct_layer));
-                            var stub_ht_dim = lib.drawDim(stub_col_topA1, stub_col_topB1, null, -1 * 50, lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), null, false);
+                            lib.drawDim(stub_col_topA1, stub_col_topB1, null, -1 * 50, lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), null, false);
                             // The column top ends in a break line instead of a closed edge,
                             // because only a stub of the column is shown.
-                            var leader = lib.drawBreakLine(stub_col_topA1, stub_col_topB1, lib.GetLayer(leader_layer));
+                            lib.drawBreakLine(stub_col_topA1, stub_col_topB1, lib.GetLayer(leader_layer));
 
                             double cvrSide = Section.cover();
                             // The main bar runs one cover inside face B, from the footing top up
                             // to the lap length plus kicker above the slab.
                             vec stub_col_slabA1 = stub_col_topB.copy().translateX(-1 * cvrSide);
-                            var stub_col_main_reinfA = lib.drawLine(stub_col_slabA1, stub_col_topB.copy().translate(new vec(-1 * cvrSide, H + steelLength + kicker, 0)), lib.GetLayer(steel_layer));
+                            lib.drawLine(stub_col_slabA1, stub_col_topB.copy().translate(new vec(-1 * cvrSide, H + steelLength + kicker, 0)), lib.GetLayer(steel_layer));
                             lib.drawLine(stub_col_slabA.copy().translateY(kicker), stub_col_slabB.copy().translateY(kicker), lib.GetLayer(kicker_layer)); //draw kickers
 
                             // The starter bar sits one more cover inboard, so it shows as a
@@ -131,7 +131,7 @@ namespace StructCAD
                             vec kicker_top = kicker_ext.copy().translateY(steelLength + kicker);
                             vec kicker_1_steel = stub_col_topB.copy().translate(new vec(-1 * cvrSide, H + steelLength + kicker + 300, 0));
                             vec main_steel_end = stub_col_topB.copy().translate(new vec(-1 * cvrSide, H + h, 0));
-                            var stub_col_kicker_ext_steel = lib.drawLine(kicker_ext, kicker_top, lib.GetLayer(steel_layer));
+                            lib.drawLine(kicker_ext, kicker_top, lib.GetLayer(steel_layer));
                             lib.drawLine(kicker_top, kicker_1_steel, lib.GetLayer(steel_layer));
                             lib.drawLine(kicker_1_steel, main_steel_end, lib.GetLayer(steel_layer));
 
@@ -156,10 +156,10 @@ namespace StructCAD
                             // depth, up by cover, then up by the bar layer of the shorter footing
                             // direction, scaled by rebar_scaling. B2 is used unless width is less
                             // than length, in which case B1 is used.
-                            vec lg_steel_base = stub_col_slabA1.copy().translateY(-1 * uppper + ftg.get_cover() + ftg.B2 * ftg.lib.Footing_Settings.rebar_scaling);
+                            vec lg_steel_base = stub_col_slabA1.copy().translateY(-1 * upper + ftg.get_cover() + ftg.B2 * ftg.lib.Footing_Settings.rebar_scaling);
                             if (ftg.width < ftg.length)
                             {
-                                lg_steel_base = stub_col_slabA1.copy().translateY(-1 * uppper + ftg.get_cover() + ftg.B1 * ftg.lib.Footing_Settings.rebar_scaling);
+                                lg_steel_base = stub_col_slabA1.copy().translateY(-1 * upper + ftg.get_cover() + ftg.B1 * ftg.lib.Footing_Settings.rebar_scaling);
 
                             }
                             // The horizontal bar leg is ten bar diameters, capped at 300. For
@@ -245,7 +245,7 @@ namespace StructCAD
                                 }
                                 else
                                 {
-                                    //else drw ground floor slab beneath it
+                                    //else draw ground floor slab beneath it
                                     Details.stub_column prev = ftg.previous_drawn;
                                     // previous_drawn is null when no earlier column of this
                                     // footing has drawn yet.
@@ -293,11 +293,11 @@ namespace StructCAD
                                                 var end_bottom_line4 = lib.drawLine(stub_col_slabB.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), stub_ext_basedt.copy().translateY(-1 * ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));
                                                 vec stub_ext_basedh = stub_ext_basedt.copy().translateY(-1 * ftg.lib.Footing_Settings.hardcore);
                                                 var leader_hatch3 = lib.drawBreakLine(stub_ext_base_ext, stub_ext_basedh, lib.GetLayer(leader_layer));
-                                                var ext_line_bottm_end = lib.drawLine(stub_col_slabB, stub_col_slabB.copy().translateY(-1 * slab), lib.GetLayer(struct_layer));//existing slab top
+                                                var ext_line_bottom_end = lib.drawLine(stub_col_slabB, stub_col_slabB.copy().translateY(-1 * slab), lib.GetLayer(struct_layer));//existing slab top
                                                 var ext_end_bottom_line2 = lib.drawLine(stub_col_slabB.copy().translateY(-1 * slab), stub_col_slabB.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));//existing slab bottom
-                                                lib.drawHatchObj(new ObjectIdCollection() { light_line_end_ext1.Id, leader_hatch3.Id, end_bottom_line3.Id, ext_line_bottm_end.Id }, lib.GetLayer(hatch_style), false, 1, "SOLID");
+                                                lib.drawHatchObj(new ObjectIdCollection() { light_line_end_ext1.Id, leader_hatch3.Id, end_bottom_line3.Id, ext_line_bottom_end.Id }, lib.GetLayer(hatch_style), false, 1, "SOLID");
                                                 lib.drawHatchObj(new ObjectIdCollection() { end_bottom_line3.Id, leader_hatch3.Id, end_bottom_line4.Id, ext_end_bottom_line2.Id }, lib.GetLayer(hardcore_layer), false, ftg.lib.Footing_Settings.hardcore_scale, ftg.lib.Footing_Settings.hardcore_pattern);
-                                                lib.deleteObject(ext_line_bottm_end.Id); lib.deleteObject(ext_end_bottom_line2.Id);
+                                                lib.deleteObject(ext_line_bottom_end.Id); lib.deleteObject(ext_end_bottom_line2.Id);
 
                                                 lib.drawDim(stub_col_topB, base_pt.copy().translateX(ftg.length), null, -1 * 100, lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), null, false);
 
@@ -314,11 +314,11 @@ namespace StructCAD
                                             var end_bottom_line4 = lib.drawLine(stub_col_slabB.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), stub_ext_basedt.copy().translateY(-1 * ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));
                                             vec stub_ext_basedh = stub_ext_basedt.copy().translateY(-1 * ftg.lib.Footing_Settings.hardcore);
                                             var leader_hatch3 = lib.drawBreakLine(stub_ext_base_ext, stub_ext_basedh, lib.GetLayer(leader_layer));
-                                            var ext_line_bottm_end = lib.drawLine(stub_col_slabB, stub_col_slabB.copy().translateY(-1 * slab), lib.GetLayer(struct_layer));//existing slab top
+                                            var ext_line_bottom_end = lib.drawLine(stub_col_slabB, stub_col_slabB.copy().translateY(-1 * slab), lib.GetLayer(struct_layer));//existing slab top
                                             var ext_end_bottom_line2 = lib.drawLine(stub_col_slabB.copy().translateY(-1 * slab), stub_col_slabB.copy().translateY(-1 * slab - ftg.lib.Footing_Settings.hardcore), lib.GetLayer(struct_layer));//existing slab bottom
-                                            lib.drawHatchObj(new ObjectIdCollection() { light_line_end_ext1.Id, leader_hatch3.Id, end_bottom_line3.Id, ext_line_bottm_end.Id }, lib.GetLayer(hatch_style), false, 1, "SOLID");
+                                            lib.drawHatchObj(new ObjectIdCollection() { light_line_end_ext1.Id, leader_hatch3.Id, end_bottom_line3.Id, ext_line_bottom_end.Id }, lib.GetLayer(hatch_style), false, 1, "SOLID");
                                             lib.drawHatchObj(new ObjectIdCollection() { end_bottom_line3.Id, leader_hatch3.Id, end_bottom_line4.Id, ext_end_bottom_line2.Id }, lib.GetLayer(hardcore_layer), false, ftg.lib.Footing_Settings.hardcore_scale, ftg.lib.Footing_Settings.hardcore_pattern);
-                                            lib.deleteObject(ext_line_bottm_end.Id); lib.deleteObject(ext_end_bottom_line2.Id);
+                                            lib.deleteObject(ext_line_bottom_end.Id); lib.deleteObject(ext_end_bottom_line2.Id);
 
                                             lib.drawDim(stub_col_topB, base_pt.copy().translateX(ftg.length), null, -1 * 100, lib.GetLayer(dim_layer), lib.GetDimStyle(dim_style), null, false);
                                         }
@@ -387,10 +387,10 @@ namespace StructCAD
                             // column's footing, so the closing slab lines up with the one already
                             // drawn.
                             double lower = prev.ftg.min_depth;
-                            double uppper = prev.ftg.depth;
+                            double upper = prev.ftg.depth;
                             double slab = prev.ftg.lib.Footing_Settings.slab_depth;
 
-                            double H = lower - (uppper + ftg.lib.Footing_Settings.blinding);
+                            double H = lower - (upper + ftg.lib.Footing_Settings.blinding);
                             H = Math.Max(slab + ftg.lib.Footing_Settings.hardcore, H);
                             if (H > 0)
                             {

@@ -132,7 +132,7 @@ namespace StructCAD
                 T2_spacing = ftg.T2_spacing;
                 B1_spacing = ftg.B1_spacing;
                 B2_spacing = ftg.B2_spacing;
-                B1_str = "T" + B1; B2_str = "T" + B2; T1_str = "T" + T1; T2_str = "T" + T2;
+                B1_str = bar_type + B1; B2_str = bar_type + B2; T1_str = bar_type + T1; T2_str = bar_type + T2;
 
                 depth = ftg.depth;
                 width = ftg.width;
@@ -205,8 +205,7 @@ namespace StructCAD
             /// </summary>
             public double get_cover()
             {
-                settings.footing_settings sett = lib.Footing_Settings;
-                return System.Math.Max(default_cover, sett.cover);
+                return System.Math.Max(default_cover, lib.Footing_Settings.cover);
 
 
 
@@ -315,7 +314,7 @@ namespace StructCAD
                 {
                     double minV = System.Math.Max(10 * B1, 10 * T1);
                     // With top bars the leg is half the depth between covers less one cover, at
-                    // least 10 diameters: depth 600, cover 50 gives 450 / 2 - 50 = 200, raised to
+                    // least 10 diameters: depth 600, cover 50 gives 500 / 2 - 50 = 200, raised to
                     // 250 for 25 mm bars.
                     V = (depth - (2 * cover)) / 2 - cover;
                     V = System.Math.Max(minV, V);
@@ -379,17 +378,17 @@ namespace StructCAD
                 //place_rebar
                 place_rebar(rec_pt);
 
-                vec footing_base = drawBase(rec_pt, right_overhang);//return center of base
+                vec footing_base = drawBase(rec_pt, right_overhang);// top-left corner of the footing in section
 
 
-                //draw stub colums 
+                //draw stub columns 
 
                 vec rfPosition = null;
 
-                int val = 0;
+                int index = 0;
 
 
-                // Stubs are drawn from left to right in x, and val is each stub's position in that
+                // Stubs are drawn from left to right in x, and index is each stub's position in that
                 // order.
                 List<stub_column> st = get_sort_x();
 
@@ -406,8 +405,8 @@ namespace StructCAD
 
                     // Stub y is measured downward from the top edge, so it is subtracted.
                     rfPosition = rec_pt.copy().translate(new vec(s.x, -s.y, 0));
-                    s.draw(rec_pt, rfPosition, val, footing_base, dims[1], st);
-                    val++;
+                    s.draw(rec_pt, rfPosition, index, footing_base, dims[1], st);
+                    index++;
                 }
 
                 return 1;

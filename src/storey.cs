@@ -33,7 +33,7 @@ namespace StructCAD
 
                 // Straight continuation is assumed unless the next storey's dim1 differs, in which
                 // case the bar must be cranked to the new face.
-                bool folding = true;
+                bool same_dim = true;
                 section cur = this.Section, other = null;
 
                 if (next_storey != null)
@@ -41,7 +41,7 @@ namespace StructCAD
                     other = next_storey.Section;
                     if (other != null && cur.dim1 != other.dim1)
                     {
-                        folding = false;
+                        same_dim = false;
                     }
                 }
 
@@ -85,7 +85,7 @@ namespace StructCAD
                         {
                             // A full-height bar only continues straight when the next section has
                             // the same dim1.
-                            if (folding)
+                            if (same_dim)
                             {
                                 lib.drawLine(top_start_pt, top_start_pt.copy().translateY(overlap_height), lib.GetLayer(steel_layer));
                             }
@@ -156,10 +156,10 @@ namespace StructCAD
                     bot_lvl = System.Math.Max(slab_depth_left, slab_depth_right);
                     // Despite their names, "right" extends 500 to the left of the left face and
                     // "left" extends 500 to the right of the right face.
-                    vec right = base_pts["left"].copy().translateX(-500);
-                    vec left = base_pts["right"].copy().translateX(500);
-                    vec right_slb = base_pts["left"].copy().translate(new vec(-500, -bot_lvl, 0));
-                    vec left_slb = base_pts["right"].copy().translate(new vec(500, -bot_lvl, 0));
+                    vec right = base_pts["left"].copy().translateX(-slab_extents);
+                    vec left = base_pts["right"].copy().translateX(slab_extents);
+                    vec right_slb = base_pts["left"].copy().translate(new vec(-slab_extents, -bot_lvl, 0));
+                    vec left_slb = base_pts["right"].copy().translate(new vec(slab_extents, -bot_lvl, 0));
 
                     Autodesk.AutoCAD.DatabaseServices.Line right_line, left_line, right_slb_line, left_slb_line;
 
@@ -172,7 +172,7 @@ namespace StructCAD
                         right_breakline = lib.drawBreakLine(right, right_slb, lib.GetLayer(leader_layer), -1, false),
                         left_breakline = lib.drawBreakLine(left, left_slb, lib.GetLayer(leader_layer), -1, false);
 
-                    //dim settigns
+                    //dim settings
                     lib.drawDim(right, right_slb, Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
                     // The ids are added in order around the slab outline so the hatch boundary
                     // forms one closed loop; reordering them can break the hatch.
@@ -194,10 +194,10 @@ namespace StructCAD
                     double btm_beam_lvl = bottom_beam_depth;
                     double beam_width = bottom_beam_width;
 
-                    vec right = base_pts["left"].copy().translateX(-500);
-                    vec left = base_pts["right"].copy().translateX(500);
-                    vec right_slb = base_pts["left"].copy().translate(new vec(-500, -lft_slab_lvl, 0));
-                    vec left_slb = base_pts["right"].copy().translate(new vec(500, -rgt_slab_lvl, 0));
+                    vec right = base_pts["left"].copy().translateX(-slab_extents);
+                    vec left = base_pts["right"].copy().translateX(slab_extents);
+                    vec right_slb = base_pts["left"].copy().translate(new vec(-slab_extents, -lft_slab_lvl, 0));
+                    vec left_slb = base_pts["right"].copy().translate(new vec(slab_extents, -rgt_slab_lvl, 0));
 
                     Autodesk.AutoCAD.DatabaseServices.Line right_line, left_line, right_slb_line, left_slb_line;
 
@@ -226,7 +226,7 @@ namespace StructCAD
                         right_breakline = lib.drawBreakLine(right, right_slb, lib.GetLayer(leader_layer), -1, false),
                         left_breakline = lib.drawBreakLine(left, left_slb, lib.GetLayer(leader_layer), -1, false);
 
-                    //dim settigns
+                    //dim settings
                     lib.drawDim(right, right_slb, Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
                     lib.drawDim(right_slb, right_slb.copy().translateY(-(btm_beam_lvl - lft_slab_lvl)), Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
                     // The right-hand slab depth is dimensioned only when it differs from the left
@@ -279,11 +279,11 @@ namespace StructCAD
                         double beam_width = top_beam_width;
 
 
-                        vec right = base_pts["left"].copy().translateY(height).translateX(-500);
-                        vec left = base_pts["right"].copy().translateY(height).translateX(500);
+                        vec right = base_pts["left"].copy().translateY(height).translateX(-slab_extents);
+                        vec left = base_pts["right"].copy().translateY(height).translateX(slab_extents);
                         vec btm_pt = bottom_pt.copy().translateY(height);
-                        vec right_slb = base_pts["left"].copy().translateY(height).translate(new vec(-500, -lft_slab_lvl, 0));
-                        vec left_slb = base_pts["right"].copy().translateY(height).translate(new vec(500, -rgt_slab_lvl, 0));
+                        vec right_slb = base_pts["left"].copy().translateY(height).translate(new vec(-slab_extents, -lft_slab_lvl, 0));
+                        vec left_slb = base_pts["right"].copy().translateY(height).translate(new vec(slab_extents, -rgt_slab_lvl, 0));
 
                         Autodesk.AutoCAD.DatabaseServices.Line right_line, left_line, right_slb_line, left_slb_line;
 
@@ -312,7 +312,7 @@ namespace StructCAD
                             right_breakline = lib.drawBreakLine(right, right_slb, lib.GetLayer(leader_layer), -1, false),
                             left_breakline = lib.drawBreakLine(left, left_slb, lib.GetLayer(leader_layer), -1, false);
 
-                        //dim settigns
+                        //dim settings
                         lib.drawDim(right, right_slb, Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
                         lib.drawDim(right_slb, right_slb.copy().translateY(-(btm_beam_lvl - lft_slab_lvl)), Layer: lib.GetLayer(dim_layer), dim_style: lib.GetDimStyle(dim_style), style: lib.GetTextStyle(text_style));
 

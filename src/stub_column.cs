@@ -97,10 +97,10 @@ namespace StructCAD
                 }
 
                 int has_other = 0;
-                // let's just check for circular section: nearly-square and general-circ
+                // A non-square rectangle has middle and side links of different shapes.
                 if (Section.type == 0 && Section.dim1 != Section.dim2)
                 {
-                    has_other = 1; // we're assuming general-cell here
+                    has_other = 1;
                 }
 
                 return new int[] { total_Internal, middle_links, side_links, has_other };
@@ -147,27 +147,27 @@ namespace StructCAD
                                     // it's 1 middle link, so draw it standalone
                                     string val = t_links.ToString() + Section.get_link_str(mark + 1);
                                     val += "+" + side_links.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 2);
-                                    return val + "";
+                                    return val;
                                 }
                                 else if (side_links == 1 && middle_links > 1)
                                 {
                                     // it's 1 side link, so draw it standalone
                                     string val = middle_links.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 1);
                                     val += "+" + t_links.ToString() + Section.get_link_str(mark + 2);
-                                    return val + "";
+                                    return val;
                                 }
                                 else if (side_links == 1 && middle_links == 1)
                                 {
                                     // it's 1 side link, so draw it standalone
                                     string val = t_links.ToString() + Section.get_link_str(mark + 1);
                                     val += "+" + t_links.ToString() + Section.get_link_str(mark + 2);
-                                    return val + "";
+                                    return val;
                                 }
 
                                 string str = middle_links.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 1);
                                 str += "+" + side_links.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 2);
                                 
-                                return str + "";
+                                return str;
                             }
                             else if(side_links>0 && middle_links <= 0)
                             {
@@ -213,27 +213,27 @@ namespace StructCAD
                                     // it's 1 middle link, so draw it standalone
                                     string val = t_links.ToString() + Section.get_link_str(mark + 1);
                                     val += "+" + side_links.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 2);
-                                    return val + "";
+                                    return val;
                                 }
                                 else if (side_links == 1 && middle_links > 1)
                                 {
                                     // it's 1 side link, so draw it standalone
                                     string val = middle_links.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 1);
                                     val += "+" + t_links.ToString() + Section.get_link_str(mark + 2);
-                                    return val + "";
+                                    return val;
                                 }
                                 else if (side_links == 1 && middle_links == 1)
                                 {
                                     // it's 1 side link, so draw it standalone
                                     string val = t_links.ToString() + Section.get_link_str(mark + 1);
                                     val += "+" + t_links.ToString() + Section.get_link_str(mark + 2);
-                                    return val + "";
+                                    return val;
                                 }
 
                                 string str = middle_links.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 1);
                                 str += "+" + side_links.ToString() + "x" + t_links.ToString() + Section.get_link_str(mark + 2);
 
-                                return str + "";
+                                return str;
                             }
                             else if (side_links > 0 && middle_links <= 0)
                             {
